@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace Program01.Log
+{
+    class Controler 
+    {
+       
+    }
+}

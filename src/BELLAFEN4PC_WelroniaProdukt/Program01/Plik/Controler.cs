@@ -1,0 +1,9 @@
+using System.IO.Ports;
+
+namespace Program01.Plik
+{
+    class Controler 
+    {
+       
+    }
+}

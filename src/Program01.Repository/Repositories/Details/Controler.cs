@@ -1,0 +1,9 @@
+namespace Program01.Szczegoly
+{
+	internal class Controler
+	{
+		public Controler ()
+		{
+		}
+	}
+}
