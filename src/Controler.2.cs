@@ -1,4 +1,3 @@
-using Model;
 using Program01;
 using System;
 using System.Windows;
@@ -24,7 +23,7 @@ namespace Program01.Produkt
          * @param    System.Int32    grid top Margin
          * @return   void     
          */
-        public void ViewStyle3(Model.Model produkt, int marginTop)
+        public void ViewStyle3(Model produkt, int marginTop)
         {
             string temperature = "   -  ";
             float temperature2;
@@ -88,7 +87,7 @@ namespace Program01.Produkt
             TransformGroup group = new TransformGroup();
             RotateTransform rotation1 = new RotateTransform(-30, 90, 30);
 
-            model = new Model.Model();
+            model = new Model();
             model = produkt;
             //zerowanie zawartosci contenera 
             model.Contener.Children.Clear();
@@ -131,7 +130,7 @@ namespace Program01.Produkt
             model.btnUp.Background = rozmiarTopBxrushup;
             model.btnUp.Click += moveUp;
             model.btnUp.BorderThickness = new System.Windows.Thickness(0);
-            model.btnUp.Tag = new Model.Model[] { model };
+            model.btnUp.Tag = new Model[] { model };
             model.setbtnUp(model.btnUp, model.getSlaveIdParam());
             model.btnUp.Margin = new System.Windows.Thickness(864, 0, 0, 170);
             model.btnUp.VerticalAlignment = System.Windows.VerticalAlignment.Top;
@@ -145,7 +144,7 @@ namespace Program01.Produkt
             model.btnDown.Background = rozmiarTopBxrushdown;
             model.btnDown.BorderThickness = new System.Windows.Thickness(0);
             model.btnDown.Click += moveDown;
-            model.btnDown.Tag = new Model.Model[] { model };
+            model.btnDown.Tag = new Model[] { model };
             model.setbtnDown(model.btnDown, model.SlaveIdParam);
             model.btnDown.Margin = new System.Windows.Thickness(925, 0, 0, 170);
             model.btnDown.VerticalAlignment = System.Windows.VerticalAlignment.Top;
@@ -232,7 +231,7 @@ namespace Program01.Produkt
             
             model.txt_Nastawa.PreviewTextInput += ValidationTextBox;
             model.txt_Nastawa.PreviewTextInput += downloadFromTxtBox;
-            model.txt_Nastawa.Tag = new Model.Model[] { model };
+            model.txt_Nastawa.Tag = new Model[] { model };
             model.txt_Nastawa.FontSize = 14;
             model.txt_Nastawa.VerticalContentAlignment = System.Windows.VerticalAlignment.Center;
             model.txt_Nastawa.Foreground = new SolidColorBrush(System.Windows.Media.Colors.Black);
@@ -251,7 +250,7 @@ namespace Program01.Produkt
             model.btnPlus.Background = myBrushPlus;
             model.btnPlus.BorderThickness = new System.Windows.Thickness(0);
             model.btnPlus.Click += zwiekszNast;
-            model.btnPlus.Tag = new Model.Model[] { model };
+            model.btnPlus.Tag = new Model[] { model };
             model.btnPlus.Margin = new System.Windows.Thickness(167, 60, 100, 70);
             model.btnPlus.VerticalAlignment = System.Windows.VerticalAlignment.Top;
             model.Contener.Children.Add(model.btnPlus);
@@ -263,7 +262,7 @@ namespace Program01.Produkt
             model.btnMinus.Background = myBrushMinus;
             model.btnMinus.BorderThickness = new System.Windows.Thickness(0);
             model.btnMinus.Click += zmniejszNast;
-            model.btnMinus.Tag = new Model.Model[] { model };
+            model.btnMinus.Tag = new Model[] { model };
             model.btnMinus.Margin = new System.Windows.Thickness(360, 60, 100, 10);
             model.btnMinus.VerticalAlignment = System.Windows.VerticalAlignment.Top;
             model.btnMinus.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
@@ -301,7 +300,7 @@ namespace Program01.Produkt
             model.btnSzczgoly.FontSize = 12;
             model.btnSzczgoly.BorderThickness = new System.Windows.Thickness(0);
             model.btnSzczgoly.Click += detailsList;
-            model.btnSzczgoly.Tag = new Model.Model[] { model };
+            model.btnSzczgoly.Tag = new Model[] { model };
             model.btnSzczgoly.Margin = new System.Windows.Thickness(360, 208, 0, 10);
             model.btnSzczgoly.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
             model.btnSzczgoly.VerticalAlignment = System.Windows.VerticalAlignment.Top;
@@ -318,7 +317,7 @@ namespace Program01.Produkt
             model.btnEdycja.Content = "Edytuj Produkt   ";
             model.btnEdycja.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Right;
             model.btnEdycja.Click += listEdit;
-            model.btnEdycja.Tag = new Model.Model[] { model };
+            model.btnEdycja.Tag = new Model[] { model };
             model.btnEdycja.Margin = new System.Windows.Thickness(709, 1, 0, 170);
             model.btnEdycja.VerticalAlignment = System.Windows.VerticalAlignment.Top;
             model.Contener.Children.Add(model.btnEdycja);

@@ -1,4 +1,3 @@
-using Elfar.SqlServerCe;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -657,7 +656,7 @@ namespace Program01.Produkt {
                 catch (Exception)
                 {
                 }
-                clearArrayString(file);
+                clearArrayString(this.file);
             }
         }
     }

@@ -1,4 +1,3 @@
-using Elfar.SqlServerCe;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Program01.Plik;
@@ -23,7 +22,7 @@ using System.Windows.Media;
 
 namespace Program01.Produkt
 {
-     class Controler : Repository
+     partial class Controler : Repository
     {
          Plik.Repository Plik_Repo = new Plik.Repository();
          Baza.Repository Baza_Repo = new Baza.Repository();
@@ -63,6 +62,9 @@ namespace Program01.Produkt
       
         int counterOnLine = 0;
         public static int sendMac =0;
+        public System.Windows.Threading.DispatcherTimer dispatcherTimer = new System.Windows.Threading.DispatcherTimer();
+        public System.Windows.Threading.DispatcherTimer DisPatcherTimer = new System.Windows.Threading.DispatcherTimer();
+        public System.Windows.Threading.DispatcherTimer DisPatcherToList = new System.Windows.Threading.DispatcherTimer();
  
         public static System.Windows.Style mouseover = new System.Windows.Style();
 

@@ -8,7 +8,6 @@ using Program01.Communication;
 using System.Windows.Media;
 using System.IO;
 using System.Timers;
-using Elfar.SqlServerCe;
 using System.Data.SqlServerCe;
 
 namespace Program01.Produkt

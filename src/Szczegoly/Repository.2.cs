@@ -10,7 +10,6 @@ namespace Program01.Szczegoly
 {
     partial class Repository : Program01.Produkt.Repository
     {
-        public static Model produkt;
         private DataSet ds = new DataSet();
         private Program01.Baza.Repository Baza_Repository = new Program01.Baza.Repository();
         private Program01.Produkt.Repository Produkt_Repository = new Program01.Produkt.Repository();
@@ -50,51 +49,6 @@ namespace Program01.Szczegoly
 
         public static string pathFromexe = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
         public static Pie PieChart = new Pie();
-        public class AutoClosingMessageBox
-        {
-            System.Threading.Timer _timeoutTimer;
-            string _caption;
-            const int WM_CLOSE = 0x0010;
-            [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
-            static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
-            [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-            static extern IntPtr SendMessage(IntPtr hWnd, UInt32 Msg, IntPtr wParam, IntPtr lParam);
-            AutoClosingMessageBox(string text, string caption, int timeout)
-            {
-                _caption = caption;
-                _timeoutTimer = new System.Threading.Timer(OnTimerElapsed,
-                    null, timeout, System.Threading.Timeout.Infinite);
-                System.Windows.MessageBox.Show(text, caption);
-            }
-            public static void Show(string text, string caption, int timeout)
-            {
-                new AutoClosingMessageBox(text, caption, timeout);
-            }
-            void OnTimerElapsed(object state)
-            {
-                IntPtr mbWnd = FindWindow(null, _caption);
-                if (mbWnd != IntPtr.Zero)
-                    SendMessage(mbWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
-                _timeoutTimer.Dispose();
-            }
-        }
-        public DataTable getLogsFromDb(Model details)
-        {
-            SqlCeConnection sqlCeConnection = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Bellafen.sdf");
-            sqlCeConnection.Open();
-
-            SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT Data, Temp, Temp_2, Temp_3, Temp_4, Alarm FROM Parametry WHERE (Data >= @TimeStart) AND (Data <= @TimeEnd) AND (IdProd = @IdProd)", sqlCeConnection);
-            sqlCeCommand.Parameters.Add("@TimeStart", SqlDbType.DateTime).Value = details.ReportStartTime;
-            sqlCeCommand.Parameters.Add("@TimeEnd", SqlDbType.DateTime).Value = details.ReportEndTime;
-            sqlCeCommand.Parameters.AddWithValue("@IdProd", details.ID);
-            SqlCeDataAdapter sqlCeDataAdapter = new SqlCeDataAdapter(sqlCeCommand);
-            DataTable dt = new DataTable("Parametry");
-            sqlCeDataAdapter.Fill(dt);
-            dt.Columns.Add("Value", typeof(System.String));
-            dt.Columns.Add("Key", typeof(int));
-
-            return dt;
-        }
         public Chart selectChart(int option)
         {
             Chart ChartType = new Chart();

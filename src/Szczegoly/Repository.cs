@@ -9,21 +9,12 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Baml2006;
 using Program01.Plik;
-using Elfar.SqlServerCe;
 
 namespace Program01.Szczegoly
 {
-    class Repository : Program01.Produkt.Repository
+    partial class Repository : Program01.Produkt.Repository
     {
         public int Rekordy = 0;
-        public static string StaticTimeStart;
-        public static string StaticTimeMiddle;
-        public static string StaticTimeEnd;
-        Program01.Plik.Repository Plik_Repository;
-        public static Chart liniowy;
-        public static Chart Liniowy2;
-        public static Chart Liniowy3;
-        public static Chart Liniowy4;
               
         public List<Wykres> selectTemp_2 (string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
         {

@@ -11,12 +11,12 @@ using System.IO;
 
 namespace Program01.Produkt
 {
-    class Repository : Program01.GlobalElements
+    partial class Repository : Program01.GlobalElements
     {
         /**
          * @Plik_Repository - Repozytorium klasy plikow
          */
-        Plik.Repository Plik_Repository;
+        Plik.Repository Plik_Repository = new Plik.Repository();
         DateTime dt;
 
         /**

@@ -5,12 +5,11 @@ using System.Windows;
 using Program01.Plik;
 using Program01.Baza;
 using Program01.Conf;
-using Program01.Elements;
 namespace Program01.Communication
 {
     class Repository:GlobalElements
     {
-        private Model Conf_Model = new Model();
+        private Conf.Model Conf_Model = new Conf.Model();
         public static string[] parametry = new string[21];
        //-----------Registry touch-panel
         

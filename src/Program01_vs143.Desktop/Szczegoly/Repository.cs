@@ -12,22 +12,13 @@ using System.Windows.Controls.DataVisualization.Charting;
 
 namespace Program01.Szczegoly
 {
-    class Repository : Produkt.Repository 
+    partial class Repository : Produkt.Repository 
     {
          
-        public Grid Params;
-        public Grid TopRow;
-        private int id;
-        public int Rekordy = 0;
-        public static Model produkt;
         public static string StaticTimeStart = null;
         public static string StaticTimeMiddle = null;
         public static string StaticTimeEnd = null;
-        public Grid View1;
-        public Grid GridKolowy;
-        public static Chart liniowy;
 
-        public static Pie PieChart;
         public Model showdetails(Produkt.Model prod,Model DetailsModel, int max, int min, int LiczbaAlarmow, int typTemp, string status)
         {
             Uri relUri = new Uri("images/top_Static_Btn_Help.png", System.UriKind.Relative);
@@ -175,7 +166,7 @@ namespace Program01.Szczegoly
 
             produkt.Name = DetailsModel.Name;
             
-            BRARERIA.Produkt.View viewStyle1 = setStyle("details_btnEdit");
+            ESCO4.Produkt.View viewStyle1 = setStyle("details_btnEdit");
             DetailsModel.Edycja.Height = viewStyle1.height;
             DetailsModel.Edycja.Width = viewStyle1.width;
             DetailsModel.Edycja.FontSize = 12;
@@ -191,7 +182,7 @@ namespace Program01.Szczegoly
             DetailsModel.Edycja.Padding = new Thickness(viewStyle1.padding, 0, 0, 0);
             TopRow.Children.Add(DetailsModel.Edycja);
 
-            BRARERIA.Produkt.View viewStyle2 = setStyle("btn_wroc_alert");
+            ESCO4.Produkt.View viewStyle2 = setStyle("btn_wroc_alert");
             DetailsModel.Wroc.Height = viewStyle2.height;
             DetailsModel.Wroc.Width = viewStyle2.width;
             DetailsModel.Wroc.Content = gettranslate_desc("btn_wroc");
@@ -242,7 +233,7 @@ namespace Program01.Szczegoly
             Params.Children.Add(DetailsModel.Alarmy);
             produkt.Alarmy = DetailsModel.Alarmy;
             
-            BRARERIA.Produkt.View viewStyle3 = setStyle("details_raport");
+            ESCO4.Produkt.View viewStyle3 = setStyle("details_raport");
             DetailsModel.Raport.Height = viewStyle3.height;
             DetailsModel.Raport.Width = viewStyle3.width;
             DetailsModel.Raport.Content = gettranslate_desc("raport");

@@ -344,7 +344,7 @@ namespace Program01.Produkt
             model.StatusParam.Width = 180;
             model.StatusParam.Content = @"Produkt Offline ";
             model.StatusParam.FontSize = 14;
-            model.StatusParam.Background = new SolidColorBrush(this.StatusColor);
+            model.StatusParam.Background = new SolidColorBrush(StatusColor);
             model.StatusParam.BorderBrush = new SolidColorBrush(Colors.Violet);
             model.StatusParam.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
             model.StatusParam.Margin = new Thickness(650, 60, 0, 10);
@@ -367,7 +367,7 @@ namespace Program01.Produkt
             model.ListStatus_1.Width = 180;
             model.ListStatus_1.Content = "";
             model.ListStatus_1.FontSize = 14;
-            model.ListStatus_1.Background = new SolidColorBrush(this.StatusColor);
+            model.ListStatus_1.Background = new SolidColorBrush(StatusColor);
             model.ListStatus_1.BorderBrush = new SolidColorBrush(Colors.Violet);
             model.ListStatus_1.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
             model.ListStatus_1.Margin = new Thickness(650, 107, 0, 10);
@@ -403,7 +403,7 @@ namespace Program01.Produkt
             model.ListStatus_2.Width = 180;
             model.ListStatus_2.Content = "";
             model.ListStatus_2.FontSize = 14;
-            model.ListStatus_2.Background = new SolidColorBrush(this.StatusColor);
+            model.ListStatus_2.Background = new SolidColorBrush(StatusColor);
             model.ListStatus_2.BorderBrush = new SolidColorBrush(Colors.Violet);
             model.ListStatus_2.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
             model.ListStatus_2.Margin = new Thickness(650, 155, 0, 10);

@@ -19,15 +19,10 @@ using System.Windows.Media.Imaging;
 using System.Windows.Ink;
 using System.Xml.Linq;
 using System.ComponentModel;
-using Elfar.UniModbus.ModbusRTU.Master;
-using Elfar.UniModbus.ModbusRTU.Slave;
 using Program01.Baza;
 using Program01.Plik;
-using Program01.Konfiguracja;
 using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Controls.DataVisualization;
-using Program01.ModbusRTU;
-using Program01.Logowanie;
 using System.Windows.Media.Effects;
 
 

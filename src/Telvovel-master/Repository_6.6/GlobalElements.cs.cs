@@ -9,7 +9,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Resources;
 using System.ComponentModel;
 using System.IO;
-using Program01.Bluetooth;
 
 namespace Program01.Produkt
 {
@@ -773,7 +772,7 @@ namespace Program01.Produkt
             bool _result = checkArray(ArrayZnalezioneId);
             if (_result)
             {
-                ViewEdit(0);
+                getSetupEditParameter(0);
             }
             else
                 ViewProductFound();

@@ -1,12 +1,8 @@
-using PechkinExport;
-using Program01.Giper;
 using Program01.Plik;
-using Program01.Usb;
 using Program01.Szczegoly;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using WPF.BindUITimer;
 using System.Windows.Media;
 using Program01.Baza;
 using System.ComponentModel;
@@ -36,11 +32,11 @@ namespace Program01.Produkt
                     }
                     if (SortArray[0] == "" && status_license == true)
                     {
-                        if (old_version_velveza[0] != "brak")
+                        if (old_version_esco[0] != "brak")
                         {
                             //modal stworz nowe ustawienia oraz pobierz ustawienia z poprzedniej wersji
-                            Grid gridSetDescriptionCOM = setDescription("Na komputerze znajduje się oprogramowanie VELVEZA w wersji " + old_version_velveza[0] + " Czy chcesz pobrać ustawienia produktów z poprzedniej wersji?");
-                            showDialog(0, 12, old_version_velveza[1], gettranslate_desc("btn_pobierz"), gridSetDescriptionCOM);
+                            Grid gridSetDescriptionCOM = setDescription("Na komputerze znajduje się oprogramowanie VELVEZA w wersji " + old_version_esco[0] + " Czy chcesz pobrać ustawienia produktów z poprzedniej wersji?");
+                            showDialog(0, 12, old_version_esco[1], gettranslate_desc("btn_pobierz"), gridSetDescriptionCOM);
                             Window obj = Application.Current.MainWindow;
                             LightBoxWrap.Width = obj.ActualWidth;
                             LightBoxWrap.Height = obj.ActualHeight;
@@ -531,7 +527,7 @@ namespace Program01.Produkt
 
                         if (state == true)
                         {
-                            ViewEdit(0);
+                            getSetupEditParameter(0);
                         }
                         else ViewProductFound();
 

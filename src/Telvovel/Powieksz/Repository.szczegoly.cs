@@ -1,6 +1,4 @@
 using Program01.Produkt;
-using Program01.Menu;
-using Program01.Role;
 using Program01.Plik;
 using System;
 using System.Collections.Generic;

@@ -30,21 +30,17 @@ namespace Program01.Produkt
 
         public static Model alertModel;
         ViewEdit viewEdit;
-        Program01.Plik.Repository Plik_Repository;
         GlobalElements Globalny;
         public Grid[] GridArray;
         private TimeSpan interval;
         public Int32 temp;
         Program01.Log.Model Log;
         Program01.Communication.Repository Communication_Repository;
-        DateTime dt;
         public TextBox[,] TextBoxArray;
         private BackgroundWorker bw;
         public BackgroundWorker bworker;
         public static int j;
-        public static Grid WrapGrid;
         public static Grid MyRoot;
-        public static Grid LightBoxWrap;
         public static Grid LightBoxBody;
         public int id;
         public int[] ArrayZnalezioneId;
@@ -65,7 +61,6 @@ namespace Program01.Produkt
         public double scrol;
         public int slaveID;
         public string[] ArrayParam;
-        private DateTime start;
         private TimeSpan time;
         public string NazwaTxt;
         private Byte[,] QueryParams;
@@ -80,15 +75,14 @@ namespace Program01.Produkt
         public int MsgStatic;
         public Button MsgButton;
         public static Grid SzczegolyGrid;
-        public static Grid ConfGrid;
-        public Color StatusColor;
+        public static Color StatusColor;
         public Color BackGroundPolecane;
         public Color ColorOnLine;
-        public Color ColorBorder;
-        public Color ColorTempValue;
+        public static Color ColorBorder;
+        public static Color ColorTempValue;
         public Color BorderEdit;
         public Color ColorBackground;
-        public Color ColorSignedChart;
+        public static Color ColorSignedChart;
         public Trigger TempTrigger;
         public TriggerBase TempTriggerB;
         public Program01.Szczegoly.Model Szczegoly;
@@ -116,13 +110,6 @@ namespace Program01.Produkt
         public static int typ_statusu;
         public static int Id_Report;
         public static int TypProd;
-        public static Label Label_com;
-        public static Label lbl_language;
-        public static Label lbl_email;
-        public static TextBox txtEmail;
-        public static ComboBox ListCom;
-        public static ComboBox ListLanguage;
-        public static Button btn_zmien_licencje;
         public static bool selectCom;
         public static double editGrid_height;
         public static int last_place;
@@ -130,10 +117,8 @@ namespace Program01.Produkt
         public string sleutel;
         public string mainkey;
         public string[] arr;
-        public static int option;
         private static Model model;
         public static Model[] Produkt_Array;
-        public static Program01.Wiadomosci.Repository Wiadomosci_Repository;
         public static Chart chartLiniowy;
         public static Program01.Wiadomosci.Model[] ArrayMessage;
         public static int LicznikWiadomosci;
@@ -146,7 +131,6 @@ namespace Program01.Produkt
         public static System.Windows.Style staticbtnStyle;
         public static Image background_counter_msg;
         public static string[] old_version_esco;
-        public static Label lbl_License;
         public static Button btnAnuluj_conf;
 
         public string mcomGenerator(string code)

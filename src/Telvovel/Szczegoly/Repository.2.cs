@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using Elfar.SqlServerCe;
 using System.IO;
 using System.Windows.Controls.DataVisualization.Charting;
 using System.Collections.Generic;

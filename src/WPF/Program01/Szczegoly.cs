@@ -15,11 +15,8 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Xml.Linq;
 using System.Windows.Threading;
-using Program01.Roles;
-using Program01.Logi;
 using Program01.Produkt;
 using System.Data.SqlServerCe;
-using Classes;
 namespace Program01.Szczegoly
 {
     partial class Repository : Program01.Produkt.Repository
@@ -120,9 +117,9 @@ namespace Program01.Szczegoly
             GridKolowy.Margin = new Thickness(0, 40, 0, 0);
             GridKolowy.VerticalAlignment = VerticalAlignment.Top;
             GridKolowy.HorizontalAlignment = HorizontalAlignment.Left;
-            Szczegoly.Repository.SzczegolyGrid.Children.Remove(View2);
-            Szczegoly.Repository.SzczegolyGrid.Children.Remove(TopRow);
-            Szczegoly.Repository.SzczegolyGrid.Children.Remove(Params);
+            Produkt.Repository.SzczegolyGrid.Children.Remove(View2);
+            Produkt.Repository.SzczegolyGrid.Children.Remove(TopRow);
+            Produkt.Repository.SzczegolyGrid.Children.Remove(Params);
             GridKolowy.Children.Clear();
             Params.Children.Clear();
             TopRow.Children.Clear();

@@ -20,10 +20,8 @@ namespace Program01.Szczegoly
     using System.Data.SqlServerCe;
     using iTextSharp.text.pdf;
     using iTextSharp.text;
-    using iTextSharp.text.pdf.parser;
     using System.Management;
     using System.Runtime.InteropServices.ComTypes;
-    using System.Windows.Controls.DataVisualization.Charting.Primitives;
     using Pechkin;
 
 

@@ -19,11 +19,7 @@ namespace Program01.Szczegoly
         public static Grid LightBoxBody;
         private int id; //id produktu pobierany w metodzie
         public static int LastTemp; //ostatnia temperatura produktu
-        public int Rekordy; //ilość rekordów alarmu
         public static Model produkt; //objekt globalny repository
-        public static string StaticTimeStart;
-        public static string StaticTimeMiddle;
-        public static string StaticTimeEnd;
 
         public void clearGrid()
         {

@@ -24,6 +24,7 @@ namespace Program01.Plik
         public string pathAlarm = Path.Combine(pathFromProgram01, "Alarmy.txt");
         public string pathBellafenLog = Path.Combine(pathFromBellafen, "Logi\\");
         public string[] NamesFilesArray = new string[50];
+        public int[] IdFormFile = new int[50];
         public static String pathFromexe = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
         public static string pathFromBin = Path.GetDirectoryName(pathFromexe);
         public static string pathFromProgram01 = Path.GetDirectoryName(pathFromBin);

@@ -282,7 +282,7 @@ namespace Program01.Produkt
 
             
             // btnSzczegoly
-            VELVEZA4.Produkt.View vSzczegoly = setStyle("list_btndetails");
+            ESCO4.Produkt.View vSzczegoly = setStyle("list_btndetails");
 
             model.btnSzczgoly.Name = "btn_" + model.getSlaveIdParam() + "_Szczegoly";
             model.btnSzczgoly.Height = vSzczegoly.height;
@@ -317,7 +317,7 @@ namespace Program01.Produkt
 
 
             //btnEdit
-            VELVEZA4.Produkt.View vbtnEdit = setStyle("list_btnEdit");
+            ESCO4.Produkt.View vbtnEdit = setStyle("list_btnEdit");
 
             model.btnEdycja.Style = Repository.btn_styl;
             model.btnEdycja.Name = "btn_" + model.getSlaveIdParam() + "_EditParam";

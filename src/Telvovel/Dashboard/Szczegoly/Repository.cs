@@ -17,15 +17,10 @@ using System.Windows.Controls.DataVisualization.Charting;
 using Program01.Produkt;
 
 namespace Program01.Szczegoly {
-    class Repository : Program01.Produkt.Repository {
+    partial class Repository : Program01.Produkt.Repository {
 
-        public static Grid LightBoxWrap;
-        public static Grid LightBoxBody;
 
         //Klasy
-        Program01.Baza.Repository Baza_Repository;        
-        Program01.Plik.Repository Plik_Repository;
-        public static Chart liniowy;
 
         public Grid getLightboxWrapDetails(Grid root) {
             LightBoxWrap = root; return LightBoxWrap;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Program01.Produkt;
-using Program01.Raport;
 using Program01.Szczegoly;
 
 

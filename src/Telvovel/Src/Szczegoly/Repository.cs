@@ -1,4 +1,3 @@
-using Elfar;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Program01.Plik;
@@ -17,11 +16,8 @@ using System.Windows.Media;
 
 namespace Program01.Szczegoly
 {
-    class Repository : Produkt.Repository
+    partial class Repository : Produkt.Repository
     {
-        private int id;
-        public int Rekordy = 0;
-        private Plik.Repository Plik_Repository;
         public void buildPDF(Szczegoly.Model detale)
         {
            

@@ -9,7 +9,6 @@ using System.Management;
 
 using System.IO;
 using System.Timers;
-using Ini;
 
 using System.Security.Cryptography;
 using System.Web.Script.Serialization;
@@ -19,7 +18,6 @@ using System.Web;
 using System.Windows.Threading;
 using Program01.Baza;
 using Program01.Wiadomosci;
-using Program01.Dostep;
 using System.IO.Ports;
 using Pechkin;
 using System.Drawing;

@@ -7,16 +7,12 @@ using System.Windows.Controls.DataVisualization.Charting;
 
 namespace Program01.Szczegoly
 {
-    class Repository: Program01.Produkt.Repository
+    partial class Repository: Program01.Produkt.Repository
     {
-        public static System.Windows.Controls.DataVisualization.Charting.Chart Liniowy2;
-        public static System.Windows.Controls.DataVisualization.Charting.Chart Liniowy3;
-        public static System.Windows.Controls.DataVisualization.Charting.Chart Liniowy4;
-        public static System.Windows.Controls.DataVisualization.Charting.Chart Liniowy5;
         //wykres rodzaj produktu
-        public List<Program01.Produkt.Wykres> getListSeriesFromDb(List<Program01.Produkt.Wykres> lista1, int option)
+        public List<Wykres> getListSeriesFromDb(List<Wykres> lista1, int option)
         {
-            List<Program01.Produkt.Wykres> _wykresList = new List<Program01.Produkt.Wykres>();
+            List<Wykres> _wykresList = new List<Wykres>();
             Style dataPointStyleFromDB;
 
             Style myStyle = new Style(typeof(LineSeries));
@@ -115,9 +111,9 @@ namespace Program01.Szczegoly
         }
 
         //wykres jednostka
-        public List<Program01.Produkt.Wykres> getListSeriesLiniowy_2(List<Program01.Produkt.Wykres> lista1, int option)
+        public List<Wykres> getListSeriesLiniowy_2(List<Wykres> lista1, int option)
         {
-            List<Program01.Produkt.Wykres> _wykresList = new List<Program01.Produkt.Wykres>();
+            List<Wykres> _wykresList = new List<Wykres>();
             Style dataPointStyleFromDB;
 
             Style myStyle = new Style(typeof(LineSeries));
@@ -219,9 +215,9 @@ namespace Program01.Szczegoly
 
 
         //wykres odpowiedezialnosc producenta
-        public List<Program01.Produkt.Wykres> getListSeriesLiniowy_3(List<Program01.Produkt.Wykres> lista1, int option)
+        public List<Wykres> getListSeriesLiniowy_3(List<Wykres> lista1, int option)
         {
-            List<Program01.Produkt.Wykres> _wykresList = new List<Program01.Produkt.Wykres>();
+            List<Wykres> _wykresList = new List<Wykres>();
             Style dataPointStyleFromDB;
 
             Style myStyle = new Style(typeof(LineSeries));
@@ -322,9 +318,9 @@ namespace Program01.Szczegoly
         }
 
         //wykres srednia ocena
-        public List<Program01.Produkt.Wykres> getListSeriesLiniowy_4(List<Program01.Produkt.Wykres> lista1, int option)
+        public List<Wykres> getListSeriesLiniowy_4(List<Wykres> lista1, int option)
         {
-            List<Program01.Produkt.Wykres> _wykresList = new List<Program01.Produkt.Wykres>();
+            List<Wykres> _wykresList = new List<Wykres>();
             Style dataPointStyleFromDB;
 
             Style myStyle = new Style(typeof(LineSeries));
@@ -425,9 +421,9 @@ namespace Program01.Szczegoly
         }
 
         //wykres ilosc ocen
-        public List<Program01.Produkt.Wykres> getListSeriesLiniowy_5(List<Program01.Produkt.Wykres> lista1, int option)
+        public List<Wykres> getListSeriesLiniowy_5(List<Wykres> lista1, int option)
         {
-            List<Program01.Produkt.Wykres> _wykresList = new List<Program01.Produkt.Wykres>();
+            List<Wykres> _wykresList = new List<Wykres>();
             Style dataPointStyleFromDB;
 
             Style myStyle = new Style(typeof(LineSeries));

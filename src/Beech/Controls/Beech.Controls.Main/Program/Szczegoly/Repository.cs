@@ -13,22 +13,12 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Program01.Produkt;
-using Program01.Infrastructure;
 using System.Security.Principal;
 
 namespace Program01.Szczegoly
 {
-    class Repository : Program01.Produkt.Repository
+    partial class Repository : Program01.Produkt.Repository
     {
-        public Grid Params, TopRow;
-        int id;
-        public int Rekordy;
-        public static Model produkt;
-        public static string StaticTimeStart, StaticTimeMiddle, StaticTimeEnd;
-        public Grid View2, View8, GridKolowy;
-        public static Chart liniowy, Liniowy2, Liniowy8;
-        public static Grid GridLiniowy8;
-        public static Pie PieChart;
 
         public Model detailsView8(Program01.Produkt.Model prod, Model DetailsModel, int max, int min, int LiczbaAlarmow,
             int typTemp, String status, int margin)
@@ -380,8 +370,8 @@ namespace Program01.Szczegoly
             if (abs != 0)
             {
                 details.Status1 = produkt.StatusParam;
-                details.Status1.Background = getBackgroundStatus((String)produkt.getTypStatusu());
-                details.ListStatus.Background = getBackgroundStatusElement((String)produkt.getTypStatusu());
+                details.Status1.Background = getBackgroundStatus(produkt.getTypStatusu());
+                details.ListStatus.Background = getBackgroundStatusElement(produkt.getTypStatusu());
                 //off line
                 if (produkt.isOnLine == false)
                 {

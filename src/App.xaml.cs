@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Program01
+{
+    public partial class App : Application
+    {
+    }
+}

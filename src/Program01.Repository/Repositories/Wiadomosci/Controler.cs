@@ -1,0 +1,6 @@
+namespace Program01.Wiadomosci
+{
+    class Controler
+    {
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using System.Windows.Controls.DataVisualization.Charting;
+using ESCO4.Produkt;
+
+namespace Program01.Produkt
+{
+    partial class Repository : GlobalElements
+    {
+        public static Chart wykres;
+        public static string Min_2, Min_3, Min_4, Min_5, Min_6, Min_7, Min_8;
+        public static string Max_2, Max_3, Max_4, Max_5, Max_6, Max_7, Max_8;
+        public static int BackFromDetails;
+        public static int inDetails;
+        public static int IdDetails;
+        public static int formMode;
+        public static int raprot_is_genered;
+        public class AutoClosingMessageBox
+        {
+            System.Threading.Timer _timeoutTimer;
+            string _caption;
+            const int WM_CLOSE = 0x0010;
+            [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
+            static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+            [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+            static extern IntPtr SendMessage(IntPtr hWnd, UInt32 Msg, IntPtr wParam, IntPtr lParam);
+            AutoClosingMessageBox(string text, string caption, int timeout)
+            {
+                _caption = caption;
+                _timeoutTimer = new System.Threading.Timer(OnTimerElapsed,
+                    null, timeout, System.Threading.Timeout.Infinite);
+                System.Windows.MessageBox.Show(text, caption);
+            }
+            public static void Show(string text, string caption, int timeout)
+            {
+                new AutoClosingMessageBox(text, caption, timeout);
+            }
+            void OnTimerElapsed(object state)
+            {
+                IntPtr mbWnd = FindWindow(null, _caption);
+                if (mbWnd != IntPtr.Zero)
+                    SendMessage(mbWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                _timeoutTimer.Dispose();
+            }
+        }
+        public DataTable getLogsFromDb(Szczegoly.Model details)
+        {
+            SqlCeConnection sqlCeConnection = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
+            sqlCeConnection.Open();
+
+            SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT Data, Temp, Temp_2, Temp_3, Temp_4, Alarm FROM Parametry WHERE (Data >= @TimeStart) AND (Data <= @TimeEnd) AND (IdProd = @IdProd)", sqlCeConnection);
+            sqlCeCommand.Parameters.Add("@TimeStart", SqlDbType.DateTime).Value = details.ReportStartTime;
+            sqlCeCommand.Parameters.Add("@TimeEnd", SqlDbType.DateTime).Value = details.ReportEndTime;
+            sqlCeCommand.Parameters.AddWithValue("@IdProd", details.ID);
+            SqlCeDataAdapter sqlCeDataAdapter = new SqlCeDataAdapter(sqlCeCommand);
+            DataTable dt = new DataTable("Parametry");
+            sqlCeDataAdapter.Fill(dt);
+            dt.Columns.Add("Value", typeof(System.String));
+            dt.Columns.Add("Key", typeof(int));
+
+            return dt;
+        }
+
+        public string replace_in_file(string html, string klucz, string wartosc)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void genre_pdf(string[] html, string source, string file_name)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void CreateSaveBitmap(Chart chart, string file_name)
+        {
+            throw new NotImplementedException();
+        }
+
+        public iTextSharp.text.Paragraph text_convert_DPF(string text, int align, int size)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}
