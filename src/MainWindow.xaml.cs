@@ -28,7 +28,7 @@ namespace Program01
 {
     public partial class MainWindow : Window
     {
-        private Window mainWindow = System.Windows.Application.Current.MainWindow;
+        private Window mainWindow;
         private DateTime dt = System.DateTime.Now;
         private Double wW;
         private Double wH;
@@ -155,6 +155,7 @@ namespace Program01
                 Produkt_Repository.getMsgButton(MsgButton);
                 Produkt_Repository.getlblMsgStatic(lblMessageStatic);
                 Produkt_Repository.getmyRoot(myroot);
+                mainWindow = System.Windows.Application.Current.MainWindow;
                 Produkt_Repository.getSize(mainWindow);
                 lightbox_wrap.Width = 0;
                 lightbox_wrap.Height = 0;
@@ -530,7 +531,7 @@ namespace Program01
                 string pathSetup = Plik_Repo.Spliter() + "/Config/setup.txt";
                 string setup = Plik_Repo.readFile(pathSetup);
                 string[] cSetup = Baza_Repo.parsuj(setup);
-                int setupSize = cSetup.Length + 1;
+                int setupSize = cSetup.Length;
                 String[] cSetupWrite = new String[setupSize];
                 for (int i = 0; i < cSetup.Length; i++)
                 {

@@ -17,7 +17,7 @@ namespace Program01
 
         public void change_Port(string port)
         {
-            throw new System.NotImplementedException();
+            SerialPortArray[0].PortName = port;
         }
 
         public bool existParam(int uid, int code)

@@ -563,7 +563,7 @@ namespace Program01.Produkt
 
             string[] setup = Baza_Repository.parsuj(dane_setup);
 
-            int ilosc_setup = setup.Length + 1;
+            int ilosc_setup = setup.Length;
 
             string[] setup_tablica = new string[ilosc_setup];
 
@@ -650,7 +650,7 @@ namespace Program01.Produkt
 
             string[] setup = Baza_Repository.parsuj(dane_setup);
 
-            int ilosc_setup = setup.Length + 1;
+            int ilosc_setup = setup.Length;
 
             string[] setup_tablica = new string[ilosc_setup];
 
@@ -677,7 +677,7 @@ namespace Program01.Produkt
 
             string[] setup = Baza_Repository.parsuj(dane_setup);
 
-            int ilosc_setup = setup.Length + 1;
+            int ilosc_setup = setup.Length;
 
             string[] setup_tablica = new string[ilosc_setup];
 

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
@@ -10,65 +13,146 @@ namespace Program01.Produkt
     partial class Repository : GlobalElements
     {
         public static Label lbl_network;
+        public static Dictionary<string, string> Tlumaczenia = new Dictionary<string, string>();
+        public static Dictionary<string, View> StylePrzyciskow = new Dictionary<string, View>();
 
         public void ReadXML(string path)
         {
-            throw new NotImplementedException();
+            try
+            {
+                XmlDocument dokument = new XmlDocument();
+                dokument.Load(path);
+                foreach (XmlElement item in dokument.GetElementsByTagName("item"))
+                {
+                    if (item.HasAttribute("height"))
+                    {
+                        View styl = new View();
+                        styl.height = Convert.ToDouble(item.GetAttribute("height"));
+                        styl.width = Convert.ToDouble(item.GetAttribute("width"));
+                        string[] margines = item.GetAttribute("margin").Split(',');
+                        for (int i = 0; i < 4; i++)
+                        {
+                            styl.margin[i] = Convert.ToDouble(margines[i]);
+                        }
+                        styl.padding = Convert.ToDouble(item.GetAttribute("padding"));
+                        StylePrzyciskow[item.GetAttribute("key")] = styl;
+                    }
+                    else Tlumaczenia[item.GetAttribute("key")] = item.InnerText;
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("ReadXML: " + e.Message);
+            }
         }
 
         public string gettranslate_desc(string klucz)
         {
-            throw new NotImplementedException();
+            return Tlumaczenia[klucz];
         }
 
         public View setStyle(string klucz)
         {
-            throw new NotImplementedException();
+            return StylePrzyciskow[klucz];
         }
 
         public void match_license(bool result)
         {
-            throw new NotImplementedException();
+            status_license = result;
         }
 
         public double get_editGrid_height()
         {
-            throw new NotImplementedException();
+            Window okno = Application.Current.MainWindow;
+            editGrid_height = countProdukt * 210 + 320 + 100;
+            if (editGrid_height < okno.ActualHeight) editGrid_height = okno.ActualHeight;
+            return editGrid_height;
         }
 
         public void showGridAfterKonfig()
         {
-            throw new NotImplementedException();
+            if (inDetails == 1)
+            {
+                SzczegolyGrid.Width = 1024;
+            }
+            else
+            {
+                WrapGrid.Width = 1024;
+            }
         }
 
         public void get_formMode(int mode)
         {
-            throw new NotImplementedException();
+            formMode = mode;
         }
 
         public void set_last_place(int place)
         {
-            throw new NotImplementedException();
+            last_place = place;
         }
 
         public void remove_all_files(string path)
         {
-            throw new NotImplementedException();
+            foreach (string plik in Directory.GetFiles(path))
+            {
+                File.Delete(plik);
+            }
         }
 
         public void connectToPcom(int option)
         {
-            throw new NotImplementedException();
+            try
+            {
+                switch (option)
+                {
+                    case 0:
+                        OpenPort = false;
+                        if (SerialPortArray[0].IsOpen) SerialPortArray[0].Close();
+                        break;
+                    case 1:
+                        SerialPortArray[0].Open();
+                        OpenPort = true;
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("connectToPcom: " + e.Message);
+            }
         }
 
         public string get_providersCOM()
         {
-            throw new NotImplementedException();
+            if (SerialPortArray[0].IsOpen) return SerialPortArray[0].PortName;
+            return null;
         }
 
         public void createSort()
         {
-            throw new NotImplementedException();
+            try
+            {
+                string[] NazwyPlikow = Plik_Repository.getNameFile(Plik_Repository.paths);
+                string[] Zapisane = new Baza.Repository().parsuj(Plik_Repository.readFile(Plik_Repository.pathSort));
+                List<string> Id = new List<string>();
+                List<string> Sortowanie = new List<string>();
+                foreach (string nazwa in NazwyPlikow)
+                {
+                    if (nazwa != null) Id.Add(nazwa.Remove(nazwa.IndexOf('.')));
+                }
+                foreach (string id in Zapisane)
+                {
+                    if (Id.Contains(id)) Sortowanie.Add(id);
+                }
+                foreach (string id in Id)
+                {
+                    if (!Sortowanie.Contains(id)) Sortowanie.Add(id);
+                }
+                Plik_Repository.saveSortArray(Plik_Repository.pathSort, Sortowanie.ToArray());
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("createSort: " + e.Message);
+            }
         }
 
         public Label getlbl_network(Label lab)

@@ -40,8 +40,8 @@ namespace Program01.Conf
             {
                 model.Tel = tabv[5];
                 model.EMail = tabv[6];
-                Tel = tabv[5];
-                Email = tabv[6];
+                Produkt.Repository.Tel = tabv[5];
+                Produkt.Repository.Email = tabv[6];
             }             
             catch (Exception) { }
             Log_Repository.countTimesOpten();

@@ -765,10 +765,10 @@ namespace Program01.Produkt
 
             String[] parse = this.Baza_Repo.parsuj(setup);
 
-            Tel = parse[parse.Length - 2];
-            Email = parse[parse.Length - 1];
+            Tel = parse[5];
+            Email = parse[6];
 
-            return parse[parse.Length - 1];
+            return parse[6];
 
         }
     }
