@@ -607,7 +607,7 @@ namespace Program01.Produkt
         {
             int item = ProduktEdit.getSlaveIdParam();
             model = new Model();
-             model = findById(id);
+             model = findById(item);
             bool returnValue = true;
             if (model.SlaveIdParam == 0 || id == item)
             {

@@ -316,7 +316,7 @@ namespace Program01.Produkt
                     model.btnBack.Visibility = Visibility.Hidden;
                     model.btn.Visibility = Visibility.Hidden;
                     scrollBody.ScrollToTop();
-                    option = 1;
+                    Repository.option = 1;
                     break;
 
                 case 1:
@@ -725,7 +725,7 @@ namespace Program01.Produkt
                     int i = 0;
                     foreach (string s in files)
                     {
-                        array_unsorted_Products[i] = s.Remove(s.IndexOf('.'));
+                        array_unsorted_Products[i] = System.IO.Path.GetFileNameWithoutExtension(s);
                         i++;
                     }
 

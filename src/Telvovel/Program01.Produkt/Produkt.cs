@@ -99,8 +99,8 @@ namespace Program01.Produkt
 
         public static string Min;
         public static string Max;
-        public string[] CodeArrayParam;
-        public string[] ValueArrayParam;
+        public string[] CodeArrayParam = new string[120];
+        public string[] ValueArrayParam = new string[120];
         public static bool status_license;
         public string PortName;
 
