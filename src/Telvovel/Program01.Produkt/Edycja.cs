@@ -434,7 +434,6 @@ namespace Program01.Produkt
         public ViewEdit RowOption(int rodzaj, string ptr, int uid, string param, string name, ViewEdit viewEdit, string[] szablon)
         {
             viewEdit.txt_Nastawa.Text = param;
-            viewEdit.setTxt_Nastawa(viewEdit.txt_Nastawa);
             switch (rodzaj)
             {
                 case 2:
