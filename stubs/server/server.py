@@ -4,11 +4,13 @@
 # each POST and answers as the program expects.
 #
 # What it expects: POST bodies of type application/x-www-form-urlencoded (UTF-8), to any path.
-#   alarm  (Baza.Repository.sendArrayPOST(url, alarm, null)):  fields  id, message
-#          (id = Alarm.id, message = Alarm.message)            -> answer "Ok"
-#   report (Baza.Repository.sendArrayPOST(url, null, raport)): fields  id, raport
-#          (id = Raport.id, raport = the strings of Raport.sgetArray joined by "|")
-#                                                              -> answer "OK"
+#   alarm  (Baza.Repository.sendArrayPOST(url, alarm, null)):  the body is Alarm.message as the program
+#          builds it (Produkt.Repository.sendSMS): fields name, kat, opt, phone, mcom, scmed
+#                                                              -> answer "Ok"
+#   report (Baza.Repository.sendArrayPOST(url, null, raport)): the body is Raport.sgetArray[0] as the
+#          program builds it (fields email, datestart, dateend, size, mcom, scom), then
+#          nazwa  = the file name of the PDF at Raport.sgetArray[1],
+#          raport = that PDF's bytes in base64                 -> answer "OK"
 # A form with a field named "raport" is a report; any other form is an alarm.
 # The answer is plain text (text/plain; charset=utf-8), status 200.
 #

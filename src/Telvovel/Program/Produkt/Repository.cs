@@ -44,7 +44,7 @@ namespace Program01.Produkt
                         alarm.AlarmDownActive_6 = 0;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 6   " + alarm.getCzujnik_6(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -85,7 +85,7 @@ namespace Program01.Produkt
                         alarm.AlarmUpActive_7 = 0;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 7   " + alarm.getCzujnik_7(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -122,7 +122,7 @@ namespace Program01.Produkt
                         alarm.AlarmDownActive_7 = 0;                      
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 7   " + alarm.getCzujnik_7(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -164,7 +164,7 @@ namespace Program01.Produkt
                         alarm.AlarmUpActive_8 = 0;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }            
@@ -199,7 +199,7 @@ namespace Program01.Produkt
                         alarm.AlarmDownActive_8 = 0;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }

@@ -344,7 +344,7 @@ namespace Program01.Produkt
                         alarm.AlarmUpActive_2 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 2   " + alarm.getCzujnik_2(), 2, alarm.SlaveIdParam,"");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -382,7 +382,7 @@ namespace Program01.Produkt
                         alarm.AlarmDownActive_2 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 2   " + alarm.getCzujnik_2(), 2, alarm.SlaveIdParam,"");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -425,7 +425,7 @@ namespace Program01.Produkt
                         alarm.AlarmUpActive_3 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 3   " + alarm.getCzujnik_3(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -463,7 +463,7 @@ namespace Program01.Produkt
                         alarm.AlarmDownActive_3 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 3   " + alarm.getCzujnik_3(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -505,7 +505,7 @@ namespace Program01.Produkt
                         alarm.AlarmUpActive_4 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 4   " + alarm.getCzujnik_4(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -543,7 +543,7 @@ namespace Program01.Produkt
                         alarm.AlarmDownActive_4 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 4   " + alarm.getCzujnik_4(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -585,7 +585,7 @@ namespace Program01.Produkt
                         alarm.AlarmUpActive_5 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 5   " + alarm.getCzujnik_5(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2); 
+                        changeStatusList(alarm, 1); 
                     }
                 }
             }
@@ -623,7 +623,7 @@ namespace Program01.Produkt
                         alarm.AlarmDownActive_5 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 5   " + alarm.getCzujnik_5(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);
+                        changeStatusList(alarm, 1);
                     }
                 }
             }
@@ -665,7 +665,7 @@ namespace Program01.Produkt
                         alarm.AlarmUpActive_6 = 0;
                         Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 6   " + alarm.getCzujnik_6(), 2, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
-                        changeStatusList(alarm, 2);                       
+                        changeStatusList(alarm, 1);                       
                     }
                 }
             }
