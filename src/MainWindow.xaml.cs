@@ -212,11 +212,28 @@ namespace Program01
 
                 //wiadomosci
 
+                GlobalElements.URL = Plik_Repo.readFile(Release_path + "\\Config\\server.txt").Trim();
+                try
+                {
+                    //baza danych Emko.sdf tworzona ze schematu Emko.sql, gdy jej brak
+                    if (!File.Exists(Release_path + "\\Emko.sdf"))
+                    {
+                        new System.Data.SqlServerCe.SqlCeEngine("Data Source=" + Release_path + "\\Emko.sdf").CreateDatabase();
+                        System.Data.SqlServerCe.SqlCeConnection polaczenie = new System.Data.SqlServerCe.SqlCeConnection("Data Source=" + Release_path + "\\Emko.sdf");
+                        polaczenie.Open();
+                        new System.Data.SqlServerCe.SqlCeCommand(Plik_Repo.readFile(Release_path + "\\Emko.sql"), polaczenie).ExecuteNonQuery();
+                        polaczenie.Close();
+                    }
+                }
+                catch (Exception error_db)
+                {
+                    MessageBox.Show("Emko.sdf: " + error_db.Message);
+                }
+                Produkt_Repository.get_background_counter(imgTloLicznika);
                 Wiadomosci_Repository.listMessage(800);
 
                 Szczegoly_Repository.getLightboxWrapDetails(lightbox_wrap);
                 Szczegoly_Repository.getLightboxBodyDetails(lightbox_body);
-                Produkt_Repository.get_background_counter(imgTloLicznika);
                 Produkt_Repository.getChartRepository(chart1);
 
 

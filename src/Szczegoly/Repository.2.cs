@@ -28,7 +28,7 @@ namespace Program01.Szczegoly
 
         public Repository() { }
 
-        public static Wiadomosci.Repository Wiadomosci_Repository1 = new Program01.Wiadomosci.Repository();
+        public static Wiadomosci.Repository Wiadomosci_Repository1 = Wiadomosci_Repository = new Program01.Wiadomosci.Repository();
         public static Chart wykres2 = new Chart();
         public static Chart liniowy = new Chart();
         public static Chart WykresRaportu = new Chart();

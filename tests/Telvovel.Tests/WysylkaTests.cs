@@ -31,8 +31,11 @@ namespace Telvovel.Tests
 
         public void Dispose()
         {
-            serwer.Kill();
-            serwer.WaitForExit();
+            if (!serwer.HasExited)
+            {
+                serwer.Kill();
+                serwer.WaitForExit();
+            }
             serwer.Dispose();
             File.Delete(logPath);
             File.Delete(pdfPath);
@@ -64,6 +67,20 @@ namespace Telvovel.Tests
             Assert.Contains("\"scom\": \"xyz\"", log[1]);
             Assert.Contains("\"nazwa\": \"" + Path.GetFileName(pdfPath) + "\"", log[1]);
             Assert.Contains("\"raport\": \"JVBERi0=\"", log[1]);
+        }
+
+        [Fact]
+        public void NoServerGivesAnAnswerThatLeavesTheAlarmUnsent()
+        {
+            serwer.Kill();
+            serwer.WaitForExit();
+            Alarm alarm = new Alarm();
+            alarm.message = "name=x&kat=3&opt=1&phone=1&mcom=1&scmed=1";
+
+            string odpowiedz = new Program01.Baza.Repository().sendArrayPOST(url, alarm, null);
+
+            Assert.NotNull(odpowiedz);
+            Assert.NotEqual("Ok", odpowiedz);
         }
 
         [Fact]

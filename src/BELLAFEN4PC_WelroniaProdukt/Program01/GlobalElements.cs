@@ -8,7 +8,7 @@ namespace Program01
         public static SerialPort[] SerialPortArray = new SerialPort[1];
         public static bool OpenPort;
         public static string URL;
-        public static string version;
+        public static string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
         public static List<Alarm> Kolejka_Alarmow = new List<Alarm>();
         public static List<Raport> Kolejka_Raportow = new List<Raport>();
         public static int[] IdsArray = new int[255];

@@ -45,7 +45,7 @@ namespace Program01.Produkt
         public int id;
         public int[] ArrayZnalezioneId;
         public string[] ArrayListBoxValue;
-        public Program01.Baza.Repository Baza_Repository;
+        public Program01.Baza.Repository Baza_Repository = new Program01.Baza.Repository();
         public string[] SortArray;
         public Model[] tab;
         public Model[] tabSortProd;
@@ -120,7 +120,7 @@ namespace Program01.Produkt
         private static Model model;
         public static Model[] Produkt_Array;
         public static Chart chartLiniowy;
-        public static Program01.Wiadomosci.Model[] ArrayMessage;
+        public static Program01.Wiadomosci.Model[] ArrayMessage = new Program01.Wiadomosci.Model[2];
         public static int LicznikWiadomosci;
         public static Label lblNewMsg;
         public static int inMessages;

@@ -26,15 +26,24 @@ namespace Program01.Baza
         public string sendArrayPOST(string url, Alarm alarm, Raport raport)
         {
             string dane = null;
-            if (alarm != null)
+            string odpowiedz = null;
+            try
             {
-                dane = alarm.message;
+                if (alarm != null)
+                {
+                    dane = alarm.message;
+                }
+                else
+                {
+                    dane = raport.sgetArray[0] + "&nazwa=" + Uri.EscapeDataString(Path.GetFileName(raport.sgetArray[1])) + "&raport=" + Uri.EscapeDataString(Convert.ToBase64String(File.ReadAllBytes(raport.sgetArray[1])));
+                }
+                odpowiedz = HTTP_POST(url, Encoding.UTF8.GetBytes(dane));
             }
-            else
+            catch (Exception e)
             {
-                dane = raport.sgetArray[0] + "&nazwa=" + Uri.EscapeDataString(Path.GetFileName(raport.sgetArray[1])) + "&raport=" + Uri.EscapeDataString(Convert.ToBase64String(File.ReadAllBytes(raport.sgetArray[1])));
+                odpowiedz = e.Message;
             }
-            return HTTP_POST(url, Encoding.UTF8.GetBytes(dane));
+            return odpowiedz;
         }
 
         public string HTTP_POST(string url, byte[] dane)

@@ -531,9 +531,9 @@ namespace Program01.Wiadomosci
         /// </summary>
         public void getMessageFromDb()
         {
-            SqlCeConnection conn1 = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Bellafen.sdf");
+            SqlCeConnection conn1 = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
             conn1.Open();
-            SqlCeCommand cmd1 = new SqlCeCommand("SELECT TOP 100 Data, Tresc, Ikona, IDAlarmu FROM Wiadomosci WHERE (NrUruchomienia = @NrUruchomienia)", conn1);
+            SqlCeCommand cmd1 = new SqlCeCommand("SELECT TOP 100 Data, Tresc, Ikona, IDAlarmu, IDProduktu FROM Wiadomosci WHERE (NrUruchomienia = @NrUruchomienia)", conn1);
             cmd1.Parameters.AddWithValue("@NrUruchomienia", GlobalElements.IloscUruchomien);
 
             SqlCeDataAdapter adapter1 = new SqlCeDataAdapter(cmd1);
@@ -547,13 +547,13 @@ namespace Program01.Wiadomosci
             Program01.Produkt.Repository.inDetails = 0;
             foreach (DataRow messages in dt.Rows)
             {
-                addMessage(Convert.ToDateTime(messages[0]), messages[1].ToString(), Convert.ToInt32(messages[2]), 10, "");
+                addMessage(Convert.ToDateTime(messages[0]), messages[1].ToString(), Convert.ToInt32(messages[2]), Convert.ToInt32(messages[4]), "");
             }
         }
 
         public void showMsgForDetails(int zid)
         {
-            SqlCeConnection conn1 = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Bellafen.sdf");
+            SqlCeConnection conn1 = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
             conn1.Open();
             SqlCeCommand cmd1 = new SqlCeCommand(@"SELECT TOP 100 Data, Tresc, Ikona, IDAlarmu FROM Wiadomosci WHERE (NrUruchomienia = @NrUruchomienia) AND (IdProduktu = @IdProduktu OR IdProduktu = 0) ", conn1);
             cmd1.Parameters.AddWithValue("@NrUruchomienia", GlobalElements.IloscUruchomien);
