@@ -70,7 +70,7 @@ namespace Program01.Produkt
         public static String Login;
         public static String Pass;
         public Label LabelOption;
-        public string[] file;
+        public string[] file = new string[3];
         public string[] Msg;
         public int MsgStatic;
         public Button MsgButton;

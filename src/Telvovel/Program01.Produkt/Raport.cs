@@ -5,6 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows.Controls.DataVisualization.Charting;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using System.IO;
+using Pechkin;
+using Pechkin.Synchronized;
 using ESCO4.Produkt;
 
 namespace Program01.Produkt
@@ -65,24 +70,44 @@ namespace Program01.Produkt
             return dt;
         }
 
+        //podmiana klucza $... w szablonie html na wartosc
         public string replace_in_file(string html, string klucz, string wartosc)
         {
-            throw new NotImplementedException();
+            return html.Replace(klucz, wartosc);
         }
 
+        //sklejenie czesci html raportu i zapis pdf do pliku source
         public void genre_pdf(string[] html, string source, string file_name)
         {
-            throw new NotImplementedException();
+            string dokument = string.Join("", html);
+            byte[] pdf = new SynchronizedPechkin(new GlobalConfig()).Convert(new ObjectConfig(), dokument);
+            File.WriteAllBytes(source, pdf);
         }
 
+        //zrzut wykresu do pliku bmp w folderze images
         public void CreateSaveBitmap(Chart chart, string file_name)
         {
-            throw new NotImplementedException();
+            string path = Plik_Repository.pathProdukt + "\\images\\" + file_name;
+            chart.UpdateLayout();
+            RenderTargetBitmap bitmap = new RenderTargetBitmap((int)chart.ActualWidth, (int)chart.ActualHeight, 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(chart);
+            FormatConvertedBitmap bitmap24 = new FormatConvertedBitmap(bitmap, PixelFormats.Bgr24, null, 0);
+            BmpBitmapEncoder encoder = new BmpBitmapEncoder();
+            encoder.Frames.Add(BitmapFrame.Create(bitmap24));
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (FileStream stream = new FileStream(path, FileMode.Create))
+            {
+                encoder.Save(stream);
+            }
         }
 
+        //tekst do paragrafu pdf: align 0 lewo, 1 srodek, 2 prawo
         public iTextSharp.text.Paragraph text_convert_DPF(string text, int align, int size)
         {
-            throw new NotImplementedException();
+            iTextSharp.text.Paragraph paragraph = new iTextSharp.text.Paragraph(text);
+            paragraph.Font.Size = size;
+            paragraph.Alignment = align;
+            return paragraph;
         }
     }
 }
