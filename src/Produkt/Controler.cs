@@ -211,7 +211,7 @@ namespace Program01.Produkt
             string[] tab = new string[listAll.Count + 2];
            
 
-            for (int i = 1; i < listAll.Count; i++)
+            for (int i = 0; i < listAll.Count; i++)
             {
  
             string new_row = replace_in_file(row_r, "$data", listAll[i].data.ToString());
@@ -223,7 +223,7 @@ namespace Program01.Produkt
             if (!(produkt.getTypProduktu() != 2 && produkt.getTypProduktu() != 3) || produkt.getTypProduktu() == 4)
                 new_row = replace_in_file(new_row, "$temp4", listAll[i].Temp_4.ToString());
             new_row = replace_in_file(new_row, "$alarm", PlotListAL[i].Value.ToString());
-            tab[i] = new_row;
+            tab[i + 1] = new_row;
             
             }
 

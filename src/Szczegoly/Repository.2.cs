@@ -199,7 +199,7 @@ namespace Program01.Szczegoly
 
                 string[] log_row = new string[listt.Count + 2];
 
-                for (int i = 1; i < listt.Count; i++)
+                for (int i = 0; i < listt.Count; i++)
                 {
                     string row_replace = replace_in_file(logs_row, "$data", listt[i].data.ToString());
                     row_replace = replace_in_file(row_replace, "$temp1", listt[i].Temp_1.ToString());
@@ -208,7 +208,7 @@ namespace Program01.Szczegoly
                     if (!(produkt.getTypProduktu() != 2 && produkt.getTypProduktu() != 3) || produkt.getTypProduktu() == 4) row_replace = replace_in_file(row_replace, "$temp4", listt[i].Temp_4.ToString());
                     row_replace = replace_in_file(row_replace, "$alarm", list3[i].Value.ToString());
 
-                    log_row[i] = row_replace;
+                    log_row[i + 1] = row_replace;
 
                 }
                 string path5 = "</table></body></html>";

@@ -27,8 +27,8 @@ namespace Program01.Szczegoly
             liniowy.Background = Brushes.White;
             liniowy.BorderThickness = new Thickness(0);
             wykres.DataContext = null;
-            Min = "-";
-            Max = "-";
+            Min_2 = "-";
+            Max_2 = "-";
              
             Rekordy = 0;
 
@@ -54,7 +54,7 @@ namespace Program01.Szczegoly
                 int count3= 0;
                 foreach (DataRow row in dt.Rows)
                 {
-                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = (int)row[0] });
+                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = float.Parse(row[0].ToString()) });
                     tabelka[count3] = (int)row[2];
                     count3++;
                 }
@@ -75,7 +75,7 @@ namespace Program01.Szczegoly
                     ObservableCollection<KeyValuePair<string, int>> values = new ObservableCollection<KeyValuePair<string, int>>();               
                     DateTime t1 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[0].Key);
                     DateTime t2 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[xx].Key);
-                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count-2].Key);
+                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count-1].Key);
                     values.Add(new KeyValuePair<string, int>(t1.ToString(), 0));
                     values.Add(new KeyValuePair<string, int>(t2.ToString(), 0));
                     values.Add(new KeyValuePair<string, int>(t3.ToString(), 0));
@@ -106,8 +106,8 @@ namespace Program01.Szczegoly
                         if (i == 0 || PRAW > newSerie[i].Value)
                             PRAW = (int)newSerie[i].Value;
                     }
-                    Max = LEW.ToString();
-                    Min = PRAW.ToString();
+                    Max_2 = LEW.ToString();
+                    Min_2 = PRAW.ToString();
 
                     Style marker = new Style { };
                     marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));
@@ -146,8 +146,8 @@ namespace Program01.Szczegoly
             liniowy.Background = Brushes.White;
             liniowy.BorderThickness = new Thickness(0);
             wykres.DataContext = null;
-            Min = "-";
-            Max = "-";
+            Min_3 = "-";
+            Max_3 = "-";
 
             Rekordy = 0;
             
@@ -173,7 +173,7 @@ namespace Program01.Szczegoly
                 int count3 = 0;
                 foreach (DataRow row in dt.Rows)
                 {
-                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = (int)row[0] });
+                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = float.Parse(row[0].ToString()) });
                     tabelka[count3] = (int)row[2];
                     count3++;
                 }
@@ -194,15 +194,15 @@ namespace Program01.Szczegoly
                     ObservableCollection<KeyValuePair<string, int>> values = new ObservableCollection<KeyValuePair<string, int>>();
                     DateTime t1 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[0].Key);
                     DateTime t2 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[xx].Key);
-                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count - 2].Key);
+                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count - 1].Key);
                     values.Add(new KeyValuePair<string, int>(t1.ToString(), 0));
                     values.Add(new KeyValuePair<string, int>(t2.ToString(), 0));
                     values.Add(new KeyValuePair<string, int>(t3.ToString(), 0));
                     liniowy.DataContext = values;
 
-                    StaticTimeStart = t1.ToString("yyyy-MM-dd HH: mm");
-                    StaticTimeMiddle = t2.ToString("yyyy-MM-dd HH: mm");
-                    StaticTimeEnd = t3.ToString("yyyy-MM-dd HH: mm");
+                    StaticTimeStart = t1.ToString("yyyy-MM-dd HH:mm");
+                    StaticTimeMiddle = t2.ToString("yyyy-MM-dd HH:mm");
+                    StaticTimeEnd = t3.ToString("yyyy-MM-dd HH:mm");
 
                     Style lineStyle = new Style(typeof(LineDataPoint));//tworzy model markera
                     SolidColorBrush mySolidColorBrush = new SolidColorBrush(Colors.Black);
@@ -226,8 +226,8 @@ namespace Program01.Szczegoly
                         if (i == 0 || PRAW > newSerie[i].Value)
                             PRAW = (int)newSerie[i].Value;
                     }
-                    Max = LEW.ToString();
-                    Min = PRAW.ToString();
+                    Max_3 = LEW.ToString();
+                    Min_3 = PRAW.ToString();
 
                     Style marker = new Style { };
                     marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));
@@ -262,8 +262,8 @@ namespace Program01.Szczegoly
             liniowy.Background = Brushes.White;
             liniowy.BorderThickness = new Thickness(0);
             wykres.DataContext = null;
-            Min = "-";
-            Max = "-";
+            Min_4 = "-";
+            Max_4 = "-";
 
             Rekordy = 0;
 
@@ -289,7 +289,7 @@ namespace Program01.Szczegoly
                 int count3 = 0;
                 foreach (DataRow row in dt.Rows)
                 {
-                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = (int)row[0] });
+                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = float.Parse(row[0].ToString()) });
                     tabelka[count3] = (int)row[2];
                     count3++;
                 }
@@ -310,14 +310,14 @@ namespace Program01.Szczegoly
                     ObservableCollection<KeyValuePair<string, int>> values = new ObservableCollection<KeyValuePair<string, int>>();
                     DateTime t1 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[0].Key);
                     DateTime t2 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[xx].Key);
-                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count - 2].Key);
+                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count - 1].Key);
                     values.Add(new KeyValuePair<string, int>(t1.ToString(), 0));
                     values.Add(new KeyValuePair<string, int>(t2.ToString(), 0));
                     values.Add(new KeyValuePair<string, int>(t3.ToString(), 0));
                     liniowy.DataContext = values;
-                    StaticTimeStart = t1.ToString("yyyy-MM-dd HH: mm");
-                    StaticTimeMiddle = t2.ToString("yyyy-MM-dd HH: mm");
-                    StaticTimeEnd = t3.ToString("yyyy-MM-dd HH: mm");
+                    StaticTimeStart = t1.ToString("yyyy-MM-dd HH:mm");
+                    StaticTimeMiddle = t2.ToString("yyyy-MM-dd HH:mm");
+                    StaticTimeEnd = t3.ToString("yyyy-MM-dd HH:mm");
 
                     Style lineStyle = new Style(typeof(LineDataPoint));//tworzy model markera
                     SolidColorBrush mySolidColorBrush = new SolidColorBrush(Colors.Black);
@@ -341,8 +341,8 @@ namespace Program01.Szczegoly
                         if (i == 0 || PRAW > newSerie[i].Value)
                             PRAW = (int)newSerie[i].Value;
                     }
-                    Max = LEW.ToString();
-                    Min = PRAW.ToString();
+                    Max_4 = LEW.ToString();
+                    Min_4 = PRAW.ToString();
 
                     Style marker = new Style { };
                     marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));

@@ -112,7 +112,7 @@ namespace Program01.Szczegoly
             GridKolowy.Margin = new Thickness(0, 40, 0, 0);
             GridKolowy.VerticalAlignment = VerticalAlignment.Top;
             GridKolowy.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-            SzczegolyGrid.Children.Remove(View2);
+            SzczegolyGrid.Children.Remove(View5);
             SzczegolyGrid.Children.Remove(TopRow);
             SzczegolyGrid.Children.Remove(Params);
             GridKolowy.Children.Clear();

@@ -21,7 +21,7 @@ namespace Program01.Szczegoly
         //SQL
         public List<Wykres> selectTemp_8(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
         {
-            Liniowy4.Series.Clear();
+            Liniowy8.Series.Clear();
             SqlCeConnection c = new SqlCeConnection(@"Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
             DataSet DS = new DataSet();
             DateTime Tstop = Tend;
@@ -29,8 +29,8 @@ namespace Program01.Szczegoly
             liniowy.Background = Brushes.White;
             liniowy.BorderThickness = new Thickness(0);
             wykres.DataContext = null;
-            Program01.Produkt.Repository.Min = "-";
-            Program01.Produkt.Repository.Max = "-";
+            Program01.Produkt.Repository.Min_8 = "-";
+            Program01.Produkt.Repository.Max_8 = "-";
             Rekordy = 0;
             List<Wykres> tab1 = new List<Wykres>();
             try 
@@ -57,7 +57,7 @@ namespace Program01.Szczegoly
                 int i = 0;
                 foreach (DataRow row in tab.Rows)
                 {
-                    tab1.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = (int)row[0] });
+                    tab1.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = float.Parse(row[0].ToString()) });
                     tabAlarm[i] = (int)row[2];
                     ++i;
                 }
@@ -78,7 +78,7 @@ namespace Program01.Szczegoly
                     DateTime end = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime dataStart = start.AddMinutes(tab1[0].Key);
                     DateTime dataMiddle = middle.AddMinutes(tab1[n2].Key);
-                    DateTime dataEnd = end.AddMinutes(tab1[tab1.Count - 2].Key);
+                    DateTime dataEnd = end.AddMinutes(tab1[tab1.Count - 1].Key);
 
                     n.Add(new KeyValuePair<string, int>(dataStart.ToString(), 0));
                     n.Add(new KeyValuePair<string, int>(dataMiddle.ToString(), 0));
@@ -105,10 +105,10 @@ namespace Program01.Szczegoly
                     {
                         if (tab1[i].Value > warning) warning = (int)tab1[i].Value;
 
-                        if (maxdana < tab1[i].Value) maxdana = (int)tab1[i].Value;
+                        if (i == 0 || tab1[i].Value < maxdana) maxdana = (int)tab1[i].Value;
                     }
-                    Program01.Produkt.Repository.Max = warning.ToString();
-                    Program01.Produkt.Repository.Min = maxdana.ToString();
+                    Program01.Produkt.Repository.Max_8 = warning.ToString();
+                    Program01.Produkt.Repository.Min_8 = maxdana.ToString();
                     Style valueStyle;
                     valueStyle = new Style();
                     valueStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));

@@ -17,15 +17,15 @@ namespace Program01.Szczegoly
         //temp_5
         public List<Wykres> selectTemp_5(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
         {
-            Liniowy4.Series.Clear();
+            Liniowy5.Series.Clear();
             SqlCeConnection sqlc = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + @"\Emko.sdf");
             DateTime stop = Tend; 
             DateTime start = Tstrat;
             liniowy.Background = Brushes.White;
             liniowy.BorderThickness = new Thickness(0);
             wykres.DataContext = null;
-            Min = "-";
-            Max = "-";                            
+            Min_5 = "-";
+            Max_5 = "-";                            
             Rekordy = 0;
             List<Wykres> lista = new List<Wykres>();
             try
@@ -40,7 +40,7 @@ namespace Program01.Szczegoly
                 int j = 0;
                 foreach (DataRow myDataRow in myDataTable.Rows)
                 {
-                    lista.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(myDataRow[1])), Value = (int)myDataRow[0] });
+                    lista.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(myDataRow[1])), Value = float.Parse(myDataRow[0].ToString()) });
                     czyAlarm[j] = (int)myDataRow[2];
                     j++;
                 }
@@ -59,7 +59,7 @@ namespace Program01.Szczegoly
                     ObservableCollection<KeyValuePair<String, int>> collection2 = new ObservableCollection<KeyValuePair<String, int>>();
                     DateTime start_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[0].Key);
                     DateTime mid_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[dl_0].Key);
-                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[lista.Count - 2].Key);
+                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[lista.Count - 1].Key);
                     collection2.Add(new KeyValuePair<String, int>(start_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(mid_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(end_data.ToString(), 0));
@@ -76,8 +76,8 @@ namespace Program01.Szczegoly
                         if (i == 0 || lista[i].Value < Min)
                             Min = (int)lista[i].Value;
                     }//for        
-                    Program01.Produkt.Repository.Max = Max.ToString();
-                    Program01.Produkt.Repository.Min = Min.ToString();
+                    Program01.Produkt.Repository.Max_5 = Max.ToString();
+                    Program01.Produkt.Repository.Min_5 = Min.ToString();
                     sqlc.Close();
                 }                
                 for (int i = 0; i < czyAlarm.Length; i++)
@@ -98,15 +98,15 @@ namespace Program01.Szczegoly
         //temp_6
         public List<Wykres> selectTemp_6(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
         {
-            Liniowy4.Series.Clear();
+            Liniowy6.Series.Clear();
             SqlCeConnection sqlc = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + @"\Emko.sdf");
             DateTime stop = Tend;
             DateTime start = Tstrat;
             liniowy.Background = Brushes.White;
             liniowy.BorderThickness = new Thickness(0);
             wykres.DataContext = null;
-            Min = "-";
-            Max = "-";
+            Min_6 = "-";
+            Max_6 = "-";
             Rekordy = 0;
             List<Wykres> lista = new List<Wykres>();
             try
@@ -121,7 +121,7 @@ namespace Program01.Szczegoly
                 int j = 0;
                 foreach (DataRow myDataRow in myDataTable.Rows)
                 {
-                    lista.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(myDataRow[1])), Value = (int)myDataRow[0] });
+                    lista.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(myDataRow[1])), Value = float.Parse(myDataRow[0].ToString()) });
                     czyAlarm[j] = (int)myDataRow[2];
                     j++;
                 }
@@ -140,7 +140,7 @@ namespace Program01.Szczegoly
                     ObservableCollection<KeyValuePair<String, int>> collection2 = new ObservableCollection<KeyValuePair<String, int>>();
                     DateTime start_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[0].Key);
                     DateTime mid_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[dl_0].Key);
-                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes((double)lista[lista.Count - 2].Key);
+                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes((double)lista[lista.Count - 1].Key);
                     collection2.Add(new KeyValuePair<String, int>(start_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(mid_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(end_data.ToString(), 0));
@@ -161,8 +161,8 @@ namespace Program01.Szczegoly
                             Min = (int)lista[i].Value;
                         }
                     }//for        
-                    Program01.Produkt.Repository.Max = Max.ToString();
-                    Program01.Produkt.Repository.Min = Min.ToString();
+                    Program01.Produkt.Repository.Max_6 = Max.ToString();
+                    Program01.Produkt.Repository.Min_6 = Min.ToString();
                     sqlc.Close();
                 }
                 for (int i = 0; i < czyAlarm.Length; i++)
@@ -183,15 +183,15 @@ namespace Program01.Szczegoly
         //temp_7
         public List<Wykres> selectTemp_7(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
         {
-            Liniowy4.Series.Clear();
+            Liniowy7.Series.Clear();
             SqlCeConnection sqlc = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + @"\Emko.sdf");
             DateTime stop = Tend;
             DateTime start = Tstrat;
             liniowy.Background = Brushes.White;
             liniowy.BorderThickness = new Thickness(0);
             wykres.DataContext = null;
-            Min = "-";
-            Max = "-";
+            Min_7 = "-";
+            Max_7 = "-";
             Rekordy = 0;
             List<Wykres> lista = new List<Wykres>();
             try
@@ -206,7 +206,7 @@ namespace Program01.Szczegoly
                 int j = 0;
                 foreach (DataRow myDataRow in myDataTable.Rows)
                 {
-                    lista.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(myDataRow[1])), Value = (int)myDataRow[0] });
+                    lista.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(myDataRow[1])), Value = float.Parse(myDataRow[0].ToString()) });
                     czyAlarm[j] = (int)myDataRow[2];
                     j++;
                 }
@@ -225,7 +225,7 @@ namespace Program01.Szczegoly
                     ObservableCollection<KeyValuePair<String, int>> collection2 = new ObservableCollection<KeyValuePair<String, int>>();
                     DateTime start_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[0].Key);
                     DateTime mid_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[dl_0].Key);
-                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes((double)lista[lista.Count - 2].Key);
+                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes((double)lista[lista.Count - 1].Key);
                     collection2.Add(new KeyValuePair<String, int>(start_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(mid_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(end_data.ToString(), 0));
@@ -247,8 +247,8 @@ namespace Program01.Szczegoly
                             Min = (int)lista[i].Value;
                         }
                     }//for        
-                    Program01.Produkt.Repository.Max = Max.ToString();
-                    Program01.Produkt.Repository.Min = Min.ToString();
+                    Program01.Produkt.Repository.Max_7 = Max.ToString();
+                    Program01.Produkt.Repository.Min_7 = Min.ToString();
                     sqlc.Close();
                 }
                 for (int i = 0; i < czyAlarm.Length; i++)

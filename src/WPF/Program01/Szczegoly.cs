@@ -117,7 +117,7 @@ namespace Program01.Szczegoly
             GridKolowy.Margin = new Thickness(0, 40, 0, 0);
             GridKolowy.VerticalAlignment = VerticalAlignment.Top;
             GridKolowy.HorizontalAlignment = HorizontalAlignment.Left;
-            Produkt.Repository.SzczegolyGrid.Children.Remove(View2);
+            Produkt.Repository.SzczegolyGrid.Children.Remove(View7);
             Produkt.Repository.SzczegolyGrid.Children.Remove(TopRow);
             Produkt.Repository.SzczegolyGrid.Children.Remove(Params);
             GridKolowy.Children.Clear();

@@ -154,7 +154,7 @@ namespace Program01.Szczegoly
             GridKolowy.HorizontalAlignment = HorizontalAlignment.Left;
 
 
-            Program01.Produkt.Repository.SzczegolyGrid.Children.Remove(View2);
+            Program01.Produkt.Repository.SzczegolyGrid.Children.Remove(View3);
             Program01.Produkt.Repository.SzczegolyGrid.Children.Remove(TopRow);
             Program01.Produkt.Repository.SzczegolyGrid.Children.Remove(Params);
             GridKolowy.Children.Clear();

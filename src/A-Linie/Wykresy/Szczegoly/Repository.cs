@@ -300,7 +300,7 @@ namespace Program01.Szczegoly
             for (int i = 0; i < dataer1.Count; i++) //dodanie pierwszych dwóch elementów tabeli pomocniczej val min i val max wykresu 1
             {
                 if (dataer1[i].Value > valueMax1) valueMax1 = (int)dataer1[i].Value;
-                if (valueMin1 < dataer1[i].Value) valueMin1 = (int)dataer1[i].Value;
+                if (i == 0 || dataer1[i].Value < valueMin1) valueMin1 = (int)dataer1[i].Value;
             }
             if (minmax.Count > 2)
             {
@@ -403,7 +403,7 @@ namespace Program01.Szczegoly
                 for (int i = 0; i < list.Count; i++) //dodanie pierwszych dwóch elementów tabeli pomocniczej val min i val max wykresu 1
                 {
                     if (list[i].Value > valueMax1) valueMax1 = list[i].Value;
-                    if (valueMin1 < list[i].Value) valueMin1 = list[i].Value;
+                    if (i == 0 || list[i].Value < valueMin1) valueMin1 = list[i].Value;
                 }
 
                 minmax[0].Value = valueMax1;
@@ -497,9 +497,9 @@ namespace Program01.Szczegoly
                     epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime fe = epoch.AddMinutes(dataer1[dataer1.Count - 2].Key);
 
-                    StaticTimeStart = fs.ToString("yyyy-MM-dd HH: mm");
-                    StaticTimeMiddle = fm.ToString("yyyy-MM-dd HH: mm");
-                    StaticTimeEnd = fe.ToString("yyyy-MM-dd HH: mm");
+                    StaticTimeStart = fs.ToString("yyyy-MM-dd HH:mm");
+                    StaticTimeMiddle = fm.ToString("yyyy-MM-dd HH:mm");
+                    StaticTimeEnd = fe.ToString("yyyy-MM-dd HH:mm");
 
 
                     Style dataPointStyleHidden = new Style(typeof(LineDataPoint));
@@ -520,7 +520,7 @@ namespace Program01.Szczegoly
                     for (int i = 0; i < z; i++)
                     {
                         if (dataer1[i].Value > valueMax) valueMax = (int)dataer1[i].Value;
-                        if (valueMin < dataer1[i].Value) valueMin = (int)dataer1[i].Value;
+                        if (i == 0 || dataer1[i].Value < valueMin) valueMin = (int)dataer1[i].Value;
                     }
                     Program01.Produkt.Repository.Max = valueMax.ToString();
                     Program01.Produkt.Repository.Min = valueMin.ToString();

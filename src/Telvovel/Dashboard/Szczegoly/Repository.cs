@@ -159,7 +159,6 @@ namespace Program01.Szczegoly {
             modelDetale.DataStart.HorizontalAlignment = HorizontalAlignment.Left;
             
             rootEditShow.Children.Add(modelDetale.DataStart);
-            modelDetale.GrupaOd.Content = modelDetale.DataStart;
 
             modelDetale.hoursStart.Height = 25;
             modelDetale.hoursStart.Width = 120;
@@ -281,10 +280,10 @@ namespace Program01.Szczegoly {
             fd.Filter = "Documents (.PDF)|*.PDF";
             if (fd.ShowDialog() == true) {
                 string targetPath = fd.FileName;
-            }
-            detale.source = fd.FileName;
+                detale.source = fd.FileName;
 
-            generuj(sender, e);
+                generuj(sender, e);
+            }
 
         }
 
@@ -322,7 +321,7 @@ namespace Program01.Szczegoly {
                                 mi = 59;
                         }
 
-                        detale.hoursEnd.Text = String.Format("{0,0}:{1,0}", ho, mi);
+                        detale.hoursEnd.Text = String.Format("{0:00}:{1:00}", ho, mi);
                         detale.hoursEnd.SelectionStart = 4;
                     }
                 }
@@ -387,7 +386,7 @@ namespace Program01.Szczegoly {
                                 mi = 59;
                         }
 
-                        detale.hoursStart.Text = String.Format("{0,0}:{1,0}", ho, mi);
+                        detale.hoursStart.Text = String.Format("{0:00}:{1:00}", ho, mi);
                         detale.hoursStart.SelectionStart = 4;
                     }
                 }
@@ -597,7 +596,7 @@ namespace Program01.Szczegoly {
                                     Console.WriteLine("raport - pobrano z bazy "+detale.source);
                                     Program01.Produkt.Repository.Wiadomosci_Repository.getFileName(detale.source);
                                     string[] name = Baza_Repository.parsujPath(detale.source);
-                                    Program01.Produkt.Repository.Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("wygenerowano_raport") + " " + name[name.Length -1], 0, detale.ID, detale.RaportName);
+                                    Program01.Produkt.Repository.Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("wygenerowano_raport") + " " + name[name.Length -1], 0, detale.ID, detale.source);
                                     Program01.Produkt.Repository.LicznikWiadomosci++;
                                 }
                             }

@@ -66,7 +66,7 @@ namespace Program01.Szczegoly
             int temp4;
             if (!prod.isOnLine)
             {
-                prod.setTempValue_1(0);
+                prod.setTempValue_4(0);
                 temp4 = 0;
                 DetailsModel.PieChart.Value = 0;
                 DetailsModel.ChartSing.Value = 0;
@@ -113,7 +113,7 @@ namespace Program01.Szczegoly
             GridKolowy.Margin = new Thickness(0, 40, 0, 0);
             GridKolowy.VerticalAlignment = VerticalAlignment.Top;
             GridKolowy.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-            SzczegolyGrid.Children.Remove(View2);
+            SzczegolyGrid.Children.Remove(View4);
             SzczegolyGrid.Children.Remove(TopRow);
             SzczegolyGrid.Children.Remove(Params);
             GridKolowy.Children.Clear();

@@ -114,7 +114,7 @@ namespace Program01.Szczegoly
             GridKolowy.VerticalAlignment = VerticalAlignment.Top;
             GridKolowy.HorizontalAlignment = HorizontalAlignment.Left; 
 
-            SzczegolyGrid.Children.Remove(View2);
+            SzczegolyGrid.Children.Remove(View6);
             SzczegolyGrid.Children.Remove(TopRow);
             SzczegolyGrid.Children.Remove(Params);
 

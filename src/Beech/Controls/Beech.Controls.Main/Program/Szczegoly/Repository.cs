@@ -123,7 +123,7 @@ namespace Program01.Szczegoly
             GridKolowy.Margin = new Thickness(0, 40, 0, 0);
             GridKolowy.VerticalAlignment = VerticalAlignment.Top;
             GridKolowy.HorizontalAlignment = HorizontalAlignment.Left;
-            Program01.Produkt.Repository.SzczegolyGrid.Children.Remove(View2);
+            Program01.Produkt.Repository.SzczegolyGrid.Children.Remove(View8);
             Program01.Produkt.Repository.SzczegolyGrid.Children.Remove(TopRow);
             Program01.Produkt.Repository.SzczegolyGrid.Children.Remove(Params);
             GridKolowy.Children.Clear();
