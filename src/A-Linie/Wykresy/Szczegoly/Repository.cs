@@ -271,6 +271,25 @@ namespace Program01.Szczegoly
                 dataer5 = selectTemp_5("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
             }
 
+            if (produkt.Widok == 6)
+            {
+                dataer2 = selectTemp_2("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime); //2 wykres pobieranie
+                dataer3 = selectTemp_3("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+                dataer4 = selectTemp_4("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+                dataer5 = selectTemp_5("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+                dataer6 = selectTemp_6("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+            }
+
+            if (produkt.Widok == 7)
+            {
+                dataer2 = selectTemp_2("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime); //2 wykres pobieranie
+                dataer3 = selectTemp_3("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+                dataer4 = selectTemp_4("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+                dataer5 = selectTemp_5("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+                dataer6 = selectTemp_6("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+                dataer7 = selectTemp_7("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime);
+            }
+
             if (produkt.Widok == 8)
             {
                 dataer2 = selectTemp_2("Parametry", "Temp, Data", id.ToString(), StartTime, EndTime); //2 wykres pobieranie
