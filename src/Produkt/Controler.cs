@@ -234,6 +234,7 @@ namespace Program01.Produkt
             tab[tab.Length - 1] = down;
 
             genre_pdf(tab, plik, filename);
+            send_Autoreport(plik, PostMsg, Dataend);
 
 
         }
