@@ -1,4 +1,4 @@
-CREATE TABLE Parametry (IdProd int, Data datetime, Temp float, Temp_2 int, Temp_3 int, Temp_4 int, Temp_5 int, Temp_6 int, Temp_7 int, Temp_8 int, Alarm int);
+CREATE TABLE Parametry (IdProd int, Data datetime, Temp float, Temp_2 float, Temp_3 float, Temp_4 float, Temp_5 float, Temp_6 float, Temp_7 float, Temp_8 float, Alarm int);
 CREATE TABLE Wiadomosci (IDAlarmu INTEGER PRIMARY KEY AUTOINCREMENT, IDProduktu int, Data datetime, Tresc nvarchar(500), Ikona int, NrUruchomienia int, Filepdf nvarchar(500));
 CREATE TABLE szablon_produktu (nazwa nvarchar(100), typ int, widok int);
 CREATE TABLE Polecane (idPolecanych INTEGER PRIMARY KEY AUTOINCREMENT, Nazwa nvarchar(100), Opis ntext, Cena money, Wersja int, Link nvarchar(500));

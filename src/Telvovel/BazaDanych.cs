@@ -110,11 +110,11 @@ namespace Program01.Produkt
                 sqlString = "INSERT INTO Parametry (Temp, Temp_2, Temp_3, Temp_4, Temp_5, Temp_6, Temp_7, Temp_8, Data, IdProd, Alarm) VALUES (@Temp, @Temp_2, @Temp_3, @Temp_4, @Temp_5, @Temp_6, @Temp_7, @Temp_8, @Data, @IdProd, @Alarm)";
                 SqlCeCommand command = new SqlCeCommand(sqlString, connection);
                 command.Parameters.Add("@Temp", SqlDbType.Float).Value = WartoscTemp;
-                int[] WartosciTemp = { 0, 0, produkt.getTempValue_2(), produkt.getTempValue_3(), produkt.getTempValue_4(), produkt.getTempValue_5(), produkt.getTempValue_6(), produkt.getTempValue_7(), produkt.getTempValue_8() };
+                float[] WartosciTemp = { 0, 0, produkt.getTempValue_2(), produkt.getTempValue_3(), produkt.getTempValue_4(), produkt.getTempValue_5(), produkt.getTempValue_6(), produkt.getTempValue_7(), produkt.getTempValue_8() };
                 for (int n = 2; n <= 8; n++)
                 {
                     if (produkt.getSepEnabParam() == 1) WartosciTemp[n] = WartosciTemp[n] / 10;
-                    command.Parameters.Add("@Temp_" + n, SqlDbType.Int).Value = n <= produkt.Widok ? (object)WartosciTemp[n] : DBNull.Value;
+                    command.Parameters.Add("@Temp_" + n, SqlDbType.Float).Value = n <= produkt.Widok ? (object)WartosciTemp[n] : DBNull.Value;
                 }
                 command.Parameters.Add("@Data", SqlDbType.DateTime, 20).Value = DateTime.Now;
                 command.Parameters.Add("@IdProd", SqlDbType.Int).Value = produkt.getSlaveIdParam();
