@@ -25,6 +25,7 @@ namespace Program01.Communication
             try
             {
                 sport.Open();
+                GlobalElements.OpenPort = true;
                 dtn = dt.ToShortTimeString();
                 opis = "Połaczono z Portem: " + model.Port + "-" + model.Baudrate + "-" + model.Parity + "-" + model.Databits + "-" + model.Stopbits;                
 

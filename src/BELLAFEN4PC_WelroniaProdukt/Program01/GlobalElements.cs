@@ -20,14 +20,22 @@ namespace Program01
             throw new System.NotImplementedException();
         }
 
+        public static bool[,] KodyProduktow = new bool[255, 120];
+
         public bool existParam(int uid, int code)
         {
-            throw new System.NotImplementedException();
+            return KodyProduktow[uid, code];
         }
 
         public int select_rejestr(int uid, int code)
         {
-            throw new System.NotImplementedException();
+            // kody 1-19: rejestry 0x00-0x12, kody 84-90: nastawy czujnikow 2-8 zaraz za nimi
+            if (code >= 1 && code <= 19) return code - 1;
+            if (code >= 84 && code <= 90) return code - 65;
+            // kody 20-24: rejestry wejsciowe 0-4, kody 25-26 i 100-106: temperatury czujnikow 2-8 zaraz za nimi
+            if (code >= 20 && code <= 26) return code - 20;
+            if (code >= 100 && code <= 106) return code - 95;
+            return -1;
         }
     }
 }

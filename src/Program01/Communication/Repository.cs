@@ -642,10 +642,10 @@ namespace Program01.Communication
             float Senoffsetparam = tab[select_rejestr(uid, 7)];
             if (tab[2] == 1)
             {
-                TempSetVal = tab[0] / 10;
-                MinTempSet = tab[select_rejestr(uid, 5)] / 10;
-                MaxTempSet = tab[select_rejestr(uid, 6)] / 10;
-                Senoffsetparam = tab[select_rejestr(uid, 7)] / 10;
+                TempSetVal = tab[0] / 10f;
+                MinTempSet = tab[select_rejestr(uid, 5)] / 10f;
+                MaxTempSet = tab[select_rejestr(uid, 6)] / 10f;
+                Senoffsetparam = tab[select_rejestr(uid, 7)] / 10f;
                 tab[select_rejestr(uid, 4)] = tab[select_rejestr(uid, 4)] / 10;
             }
             

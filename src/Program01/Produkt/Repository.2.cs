@@ -80,13 +80,13 @@ namespace Program01.Produkt
                     if (produkt.Widok == 2)
                     {
                         int addit = select_rejestr(produkt.getSlaveIdParam(), 20);
-                        byte[] data21_1 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_1 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit, true);
                         int[] p21_1 = new int[(data21_1.Length / 2)];
                         p21_1[0] = Communication_Repository.HexToBit(data21_1, 3, 4);
                         tabVal[4] = p21_1[0].ToString();
 
                         int addit_1 = select_rejestr(produkt.getSlaveIdParam(), 25);
-                        byte[] data21_2 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_2 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_1, true);
                         int[] p21_2 = new int[(data21_2.Length / 2)];
                         p21_2[0] = Communication_Repository.HexToBit(data21_2, 3, 4);
                         p21_2[0] = p21_2[0] + 5;
@@ -95,20 +95,20 @@ namespace Program01.Produkt
                     if (produkt.Widok == 3)
                     {
                         int addit = select_rejestr(produkt.getSlaveIdParam(), 20);
-                        byte[] data21_1 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_1 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit, true);
                         int[] p21_1 = new int[(data21_1.Length / 2)];
                         p21_1[0] = Communication_Repository.HexToBit(data21_1, 3, 4);
                         tabVal[4] = p21_1[0].ToString();
 
                         int addit_1 = select_rejestr(produkt.getSlaveIdParam(), 25);
-                        byte[] data21_2 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_2 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_1, true);
                         int[] p21_2 = new int[(data21_2.Length / 2)];
                         p21_2[0] = Communication_Repository.HexToBit(data21_2, 3, 4);
                         p21_2[0] = p21_2[0] + 5;
                         tabVal[10] = p21_2[0].ToString(); //temp target value
 
                         int addit_2 = select_rejestr(produkt.getSlaveIdParam(), 26);
-                        byte[] data21_3 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_3 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_2, true);
                         int[] p21_3 = new int[(data21_3.Length / 2)];
                         p21_3[0] = Communication_Repository.HexToBit(data21_3, 3, 4);
                         p21_3[0] = p21_3[0] + 15;
@@ -118,29 +118,29 @@ namespace Program01.Produkt
                     if (produkt.Widok == 4)
                     {
                         int addit = select_rejestr(produkt.getSlaveIdParam(), 20);
-                        byte[] data21_1 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_1 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit, true);
                         int[] p21_1 = new int[(data21_1.Length / 2)];
                         p21_1[0] = Communication_Repository.HexToBit(data21_1, 3, 4);
                         tabVal[4] = p21_1[0].ToString();
 
                         int addit_1 = select_rejestr(produkt.getSlaveIdParam(), 100);
-                        byte[] data21_2 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_2 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_1, true);
                         int[] p21_2 = new int[(data21_2.Length / 2)];
                         p21_2[0] = Communication_Repository.HexToBit(data21_2, 3, 4);
                         p21_2[0] = p21_2[0] + 5;
                         tabVal[10] = p21_2[0].ToString();
 
                         int addit_2 = select_rejestr(produkt.getSlaveIdParam(), 101);
-                        byte[] data21_3 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_3 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_2, true);
                         int[] p21_3 = new int[(data21_3.Length / 2)];
                         p21_3[0] = Communication_Repository.HexToBit(data21_3, 3, 4);
                         p21_3[0] = p21_3[0] + 15;
                         tabVal[11] = p21_3[0].ToString(); /*alarm*/
 
                         int addit_3 = select_rejestr(produkt.getSlaveIdParam(), 102);
-                        byte[] data21_4 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_4 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_3, true);
                         int[] p21_4 = new int[(data21_4.Length / 2)];
-                        p21_4[0] = Communication_Repository.HexToBit(data21,3,4);
+                        p21_4[0] = Communication_Repository.HexToBit(data21_4,3,4);
                         p21_4[0] = p21_4[0] + 25;
                         tabVal[12] = p21_4[0].ToString();
 
@@ -149,55 +149,55 @@ namespace Program01.Produkt
                     if (produkt.Widok == 8)
                     {
                         int addit = select_rejestr(produkt.getSlaveIdParam(), 20);
-                        byte[] data21_1 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_1 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit, true);
                         int[] p21_1 = new int[(data21_1.Length / 2)];
                         p21_1[0] = Communication_Repository.HexToBit(data21_1, 3, 4);
                         tabVal[4] = p21_1[0].ToString();
 
                         int addit_1 = select_rejestr(produkt.getSlaveIdParam(), 100);
-                        byte[] data21_2 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_2 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_1, true);
                         int[] p21_2 = new int[(data21_2.Length / 2)];
                         p21_2[0] = Communication_Repository.HexToBit(data21_2, 3, 4);
                         p21_2[0] = p21_2[0] + 5;
                         tabVal[10] = p21_2[0].ToString();
 
                         int addit_2 = select_rejestr(produkt.getSlaveIdParam(), 101);
-                        byte[] data21_3 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_3 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_2, true);
                         int[] p21_3 = new int[(data21_3.Length / 2)];
                         p21_3[0] = Communication_Repository.HexToBit(data21_3, 3, 4);
                         p21_3[0] = p21_3[0] + 0;
                         tabVal[11] = p21_3[0].ToString();
 
                         int addit_3 = select_rejestr(produkt.getSlaveIdParam(), 102);
-                        byte[] data21_4 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_4 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_3, true);
                         int[] p21_4 = new int[(data21_4.Length / 2)];
                         p21_4[0] = Communication_Repository.HexToBit(data21_4, 3, 4);
                         p21_4[0] = p21_4[0] + 0;
                         tabVal[12] = p21_4[0].ToString();
 
                         int addit_4 = select_rejestr(produkt.getSlaveIdParam(), 103);
-                        byte[] data21_5 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_5 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_4, true);
                         int[] p21_5 = new int[(data21_5.Length / 2)];
                         p21_5[0] = Communication_Repository.HexToBit(data21_5, 3, 4);
                         p21_5[0] = p21_5[0] + 0;
                         tabVal[13] = p21_5[0].ToString();
 
                         int addit_5 = select_rejestr(produkt.getSlaveIdParam(), 104);
-                        byte[] data21_6 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_6 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_5, true);
                         int[] p21_6 = new int[(data21_6.Length / 2)];
                         p21_6[0] = Communication_Repository.HexToBit(data21_6, 3, 4);
                         p21_6[0] = p21_6[0] + 0;
                         tabVal[14] =p21_6[0].ToString();
 
                         int addit_6 = select_rejestr(produkt.getSlaveIdParam(), 105);
-                        byte[] data21_7 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_7 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_6, true);
                         int[] p21_7 = new int[(data21_7.Length / 2)];
                         p21_7[0] = Communication_Repository.HexToBit(data21_7, 3, 4);
                         p21_7[0] = p21_7[0] + 0;
                         tabVal[15] =p21_7[0].ToString();
 
                         int addit_7 = select_rejestr(produkt.getSlaveIdParam(), 106);
-                        byte[] data21_8 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)additional, true);
+                        byte[] data21_8 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)addit_7, true);
                         int[] p21_8 = new int[(data21_8.Length / 2)];
                         p21_8[0] = Communication_Repository.HexToBit(data21_8, 3, 4);
                         p21_8[0] = p21_8[0] + 0;
@@ -206,8 +206,8 @@ namespace Program01.Produkt
 
                     int registerLed = select_rejestr(produkt.getSlaveIdParam(), 21);
                     byte[] data22 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)registerLed, true);
-                    temp_control_bit[0] = data22[5];
-                    temp_control_bit[1] = data22[6];
+                    temp_control_bit[0] = data22[3];
+                    temp_control_bit[1] = data22[4];
                     string[] ledSt = new string[4];
                     ledSt = readLedStatus(temp_control_bit);
 

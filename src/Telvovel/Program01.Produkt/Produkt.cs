@@ -35,7 +35,7 @@ namespace Program01.Produkt
         private TimeSpan interval;
         public Int32 temp;
         Program01.Log.Model Log;
-        Program01.Communication.Repository Communication_Repository;
+        Program01.Communication.Repository Communication_Repository = new Program01.Communication.Repository();
         public TextBox[,] TextBoxArray;
         private BackgroundWorker bw;
         public BackgroundWorker bworker;
@@ -45,7 +45,7 @@ namespace Program01.Produkt
         public int id;
         public int[] ArrayZnalezioneId;
         public string[] ArrayListBoxValue;
-        public Program01.Baza.Repository Baza_Repository;
+        public Program01.Baza.Repository Baza_Repository = new Program01.Baza.Repository();
         public string[] SortArray;
         public Model[] tab;
         public Model[] tabSortProd;
@@ -60,10 +60,10 @@ namespace Program01.Produkt
         public double height;
         public double scrol;
         public int slaveID;
-        public string[] ArrayParam;
+        public string[] ArrayParam { get { return Program01.Communication.Repository.ArrayParam; } set { Program01.Communication.Repository.ArrayParam = value; } }
         private TimeSpan time;
         public string NazwaTxt;
-        private Byte[,] QueryParams;
+        private Byte[,] QueryParams = new Byte[255, 8];
         public int CountOnLine;
         public static String Tel;
         public static String Email;
@@ -94,13 +94,13 @@ namespace Program01.Produkt
         public Program01.Szczegoly.Model Szczegoly7;
         public Program01.Szczegoly.Model Szczegoly8;
         private Program01.Szczegoly.Model SzczegolyModel;
-        public Program01.Communication.ModBus Modbus;
+        public Program01.Communication.ModBus Modbus = new Program01.Communication.ModBus();
         public Grid WiadomosciGridDetail;
 
         public static string Min;
         public static string Max;
-        public string[] CodeArrayParam;
-        public string[] ValueArrayParam;
+        public string[] CodeArrayParam = new string[120];
+        public string[] ValueArrayParam = new string[120];
         public static bool status_license;
         public string PortName;
 
@@ -118,7 +118,7 @@ namespace Program01.Produkt
         public string mainkey;
         public string[] arr;
         private static Model model;
-        public static Model[] Produkt_Array;
+        public static Model[] Produkt_Array = new Model[255];
         public static Chart chartLiniowy;
         public static Program01.Wiadomosci.Model[] ArrayMessage;
         public static int LicznikWiadomosci;

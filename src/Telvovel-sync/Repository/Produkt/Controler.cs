@@ -337,6 +337,7 @@ namespace Program01.Produkt
                             option = 1;
                         break;
                     case 7:
+                        get_registers(get_uidProdukt(TypProd), editprod);
                         int val3 = 0;
                         byte[] tablica = Communication_Repository.tabTempSetVal;
                         byte[] tablica1 = Communication_Repository.setSlaveId(tablica, editprod);
