@@ -43,7 +43,7 @@ namespace Program01.Produkt
         public static Grid MyRoot;
         public static Grid LightBoxBody;
         public int id;
-        public int[] ArrayZnalezioneId;
+        public int[] ArrayZnalezioneId = GlobalElements.IdsArray;
         public string[] ArrayListBoxValue;
         public Program01.Baza.Repository Baza_Repository = new Program01.Baza.Repository();
         public string[] SortArray;
