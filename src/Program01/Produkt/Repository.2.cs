@@ -491,7 +491,7 @@ namespace Program01.Produkt
                     byte[] data = this.Communication_Repository.setSlaveId(temp3, prod.SlaveIdParam);
                     byte[] querLoad = this.Communication_Repository.setSignedParam(data, msb_tempsetval, lsb_tempsetval);
                     int id = QueryParamsCount(querLoad);
-                    prod.setTempSetVal(value);
+                    prod.setTempSetVal(float.Parse(tempSetVal));
                 }
                 catch (Exception ex)
                 {
