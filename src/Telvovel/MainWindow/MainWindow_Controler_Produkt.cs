@@ -693,7 +693,7 @@ namespace Program01.Produkt
         //uruchomienie dispatchera sterującego odpytywanie COM
         public void startPCOM()
         {
-
+            option = 1;
             dispatcherTimer.Tick += new EventHandler(pcom);
             dispatcherTimer.IsEnabled = true;
 
