@@ -35,7 +35,7 @@ namespace Program01.Produkt
         private TimeSpan interval;
         public Int32 temp;
         Program01.Log.Model Log;
-        Program01.Communication.Repository Communication_Repository;
+        Program01.Communication.Repository Communication_Repository = new Program01.Communication.Repository();
         public TextBox[,] TextBoxArray;
         private BackgroundWorker bw;
         public BackgroundWorker bworker;
@@ -43,7 +43,7 @@ namespace Program01.Produkt
         public static Grid MyRoot;
         public static Grid LightBoxBody;
         public int id;
-        public int[] ArrayZnalezioneId;
+        public int[] ArrayZnalezioneId = GlobalElements.IdsArray;
         public string[] ArrayListBoxValue;
         public Program01.Baza.Repository Baza_Repository = new Program01.Baza.Repository();
         public string[] SortArray;
@@ -60,10 +60,10 @@ namespace Program01.Produkt
         public double height;
         public double scrol;
         public int slaveID;
-        public string[] ArrayParam;
+        public string[] ArrayParam { get { return Program01.Communication.Repository.ArrayParam; } set { Program01.Communication.Repository.ArrayParam = value; } }
         private TimeSpan time;
         public string NazwaTxt;
-        private Byte[,] QueryParams;
+        private Byte[,] QueryParams = new Byte[255, 8];
         public int CountOnLine;
         public static String Tel;
         public static String Email;
@@ -94,7 +94,7 @@ namespace Program01.Produkt
         public Program01.Szczegoly.Model Szczegoly7;
         public Program01.Szczegoly.Model Szczegoly8;
         private Program01.Szczegoly.Model SzczegolyModel;
-        public Program01.Communication.ModBus Modbus;
+        public Program01.Communication.ModBus Modbus = new Program01.Communication.ModBus();
         public Grid WiadomosciGridDetail;
 
         public static string Min;
@@ -118,7 +118,7 @@ namespace Program01.Produkt
         public string mainkey;
         public string[] arr;
         private static Model model;
-        public static Model[] Produkt_Array;
+        public static Model[] Produkt_Array = new Model[255];
         public static Chart chartLiniowy;
         public static Program01.Wiadomosci.Model[] ArrayMessage = new Program01.Wiadomosci.Model[2];
         public static int LicznikWiadomosci;
