@@ -437,10 +437,8 @@ namespace Program01.Produkt
             switch (rodzaj)
             {
                 case 2:
-                    foreach (string wybor in ptr.Split(';'))
-                    {
-                        viewEdit.SelectParam.Items.Add(wybor);
-                    }
+                    viewEdit.SelectParam.Items.Add("0");
+                    viewEdit.SelectParam.Items.Add("1");
                     viewEdit.SelectParam.SelectedItem = param;
                     viewEdit.SelectParam.Height = 30;
                     viewEdit.SelectParam.Width = 90;
@@ -458,13 +456,6 @@ namespace Program01.Produkt
                     viewEdit.txt_Nastawa.VerticalContentAlignment = VerticalAlignment.Center;
                     viewEdit.Contener.Children.Add(viewEdit.txt_Nastawa);
                     ValidationTimeFormat(viewEdit);
-
-                    viewEdit.LabelTyp.Content = ptr;
-                    viewEdit.LabelTyp.FontSize = 14;
-                    viewEdit.LabelTyp.Margin = new Thickness(880, 0, 0, 0);
-                    viewEdit.LabelTyp.VerticalAlignment = VerticalAlignment.Center;
-                    viewEdit.LabelTyp.HorizontalAlignment = HorizontalAlignment.Left;
-                    viewEdit.Contener.Children.Add(viewEdit.LabelTyp);
                     break;
             }
             return viewEdit;
