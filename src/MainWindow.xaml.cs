@@ -172,6 +172,23 @@ namespace Program01
                 Produkt_Repository.get_label_language(lblLanguages);
                 Produkt_Repository.get_txtemail(txtEmail);
                 Produkt_Repository.get_list_language(ListLanguage);
+                GlobalElements.URL = Plik_Repo.readFile(Release_path + "\\Config\\server.txt").Trim();
+                try
+                {
+                    //baza danych Emko.sdf tworzona ze schematu Emko.sql, gdy jej brak
+                    if (!File.Exists(Release_path + "\\Emko.sdf"))
+                    {
+                        new System.Data.SqlServerCe.SqlCeEngine("Data Source=" + Release_path + "\\Emko.sdf").CreateDatabase();
+                        System.Data.SqlServerCe.SqlCeConnection polaczenie = new System.Data.SqlServerCe.SqlCeConnection("Data Source=" + Release_path + "\\Emko.sdf");
+                        polaczenie.Open();
+                        new System.Data.SqlServerCe.SqlCeCommand(Plik_Repo.readFile(Release_path + "\\Emko.sql"), polaczenie).ExecuteNonQuery();
+                        polaczenie.Close();
+                    }
+                }
+                catch (Exception error_db)
+                {
+                    MessageBox.Show("Emko.sdf: " + error_db.Message);
+                }
                 Conf_Controler.start();
                 try
                 {
@@ -213,23 +230,6 @@ namespace Program01
 
                 //wiadomosci
 
-                GlobalElements.URL = Plik_Repo.readFile(Release_path + "\\Config\\server.txt").Trim();
-                try
-                {
-                    //baza danych Emko.sdf tworzona ze schematu Emko.sql, gdy jej brak
-                    if (!File.Exists(Release_path + "\\Emko.sdf"))
-                    {
-                        new System.Data.SqlServerCe.SqlCeEngine("Data Source=" + Release_path + "\\Emko.sdf").CreateDatabase();
-                        System.Data.SqlServerCe.SqlCeConnection polaczenie = new System.Data.SqlServerCe.SqlCeConnection("Data Source=" + Release_path + "\\Emko.sdf");
-                        polaczenie.Open();
-                        new System.Data.SqlServerCe.SqlCeCommand(Plik_Repo.readFile(Release_path + "\\Emko.sql"), polaczenie).ExecuteNonQuery();
-                        polaczenie.Close();
-                    }
-                }
-                catch (Exception error_db)
-                {
-                    MessageBox.Show("Emko.sdf: " + error_db.Message);
-                }
                 Produkt_Repository.get_background_counter(imgTloLicznika);
                 Wiadomosci_Repository.listMessage(800);
 
