@@ -6,7 +6,4 @@ INSERT INTO szablon_produktu (nazwa, typ, widok) VALUES ('Termostat 1 czujnik', 
 INSERT INTO szablon_produktu (nazwa, typ, widok) VALUES ('Termostat 2 czujniki', 2, 2);
 INSERT INTO szablon_produktu (nazwa, typ, widok) VALUES ('Termostat 3 czujniki', 3, 3);
 INSERT INTO szablon_produktu (nazwa, typ, widok) VALUES ('Termostat 4 czujniki', 4, 4);
-INSERT INTO szablon_produktu (nazwa, typ, widok) VALUES ('Termostat 5 czujników', 5, 5);
-INSERT INTO szablon_produktu (nazwa, typ, widok) VALUES ('Termostat 6 czujników', 6, 6);
-INSERT INTO szablon_produktu (nazwa, typ, widok) VALUES ('Termostat 7 czujników', 7, 7);
 INSERT INTO szablon_produktu (nazwa, typ, widok) VALUES ('Termostat 8 czujników', 8, 8);

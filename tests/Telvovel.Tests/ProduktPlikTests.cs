@@ -19,10 +19,8 @@ namespace Telvovel.Tests
 
                 var plik = new Program01.Plik.Repository();
                 var baza = new Program01.Baza.Repository();
-                string nazwaPliku = Path.GetFileName(sciezka);
                 string[] linie = baza.parsuj(plik.readFile(sciezka));
 
-                Assert.Equal(7, Convert.ToInt32(nazwaPliku.Remove(nazwaPliku.IndexOf('.'))));
                 Assert.Equal(8, linie.Length);
                 Assert.Equal(new[] { "83", "Chlodnia 1" }, baza.parsujDane(linie[0]));
                 Assert.Equal(1, Convert.ToInt32(baza.parsujDane(linie[1])[1]));

@@ -574,6 +574,7 @@ namespace Program01.Produkt
             setup_tablica[0] = ListCominAlert.SelectedItem.ToString();
 
             SerialPortArray[0].PortName = ListCominAlert.SelectedItem.ToString();
+            connectToPcom(1);
 
             Plik_Repository.saveConfArray(path_setup, setup_tablica);
 
@@ -772,7 +773,7 @@ namespace Program01.Produkt
             bool _result = checkArray(ArrayZnalezioneId);
             if (_result)
             {
-                getSetupEditParameter(0);
+                ViewProductFound();
             }
             else
                 ViewProductFound();

@@ -527,7 +527,7 @@ namespace Program01.Produkt
 
                         if (state == true)
                         {
-                            getSetupEditParameter(0);
+                            ViewProductFound();
                         }
                         else ViewProductFound();
 

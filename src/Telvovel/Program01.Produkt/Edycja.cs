@@ -91,6 +91,16 @@ namespace Program01.Produkt
                     znaleziony.LabelId.VerticalAlignment = VerticalAlignment.Center;
                     znaleziony.Contener.Children.Add(znaleziony.LabelId);
 
+                    znaleziony.comboTyp.ItemsSource = get_names_Produkt();
+                    znaleziony.comboTyp.DisplayMemberPath = "Nazwa";
+                    znaleziony.comboTyp.SelectedValuePath = "Value";
+                    znaleziony.comboTyp.SelectedIndex = 0;
+                    znaleziony.comboTyp.Height = 30;
+                    znaleziony.comboTyp.Width = 250;
+                    znaleziony.comboTyp.Margin = new Thickness(0, 0, 170, 0);
+                    znaleziony.comboTyp.HorizontalAlignment = HorizontalAlignment.Right;
+                    znaleziony.Contener.Children.Add(znaleziony.comboTyp);
+
                     znaleziony.btndodaj.Height = 30;
                     znaleziony.btndodaj.Width = 150;
                     znaleziony.btndodaj.Content = gettranslate_desc("dodaj_produkt");
@@ -113,6 +123,8 @@ namespace Program01.Produkt
         public void dodajZnalezionyProdukt(object sender, RoutedEventArgs e)
         {
             Model[] Tag = (Model[])((Button)sender).Tag;
+            if ((int)Tag[0].comboTyp.SelectedValue == 0) return;
+            TypProd = (int)Tag[0].comboTyp.SelectedValue;
             editprod = Tag[0].getSlaveIdParam();
 
             scrollBody.ScrollToTop();

@@ -130,7 +130,7 @@ namespace Program01.Produkt
         public static System.Windows.Style btn_styl_no_img;
         public static System.Windows.Style staticbtnStyle;
         public static Image background_counter_msg;
-        public static string[] old_version_esco;
+        public static string[] old_version_esco = { "brak" };
         public static Button btnAnuluj_conf;
 
         public string mcomGenerator(string code)

@@ -91,6 +91,7 @@ namespace Program01.Produkt
             parametry[0] = "83|Produkt_" + editprod;
             parametry[1] = "25|" + TypProd;
             parametry[2] = "26|" + get_codeView(TypProd);
+            if (TypProd == 1 || TypProd == 2) parametry = Array.FindAll(parametry, val => val != "27|Czujnik_1");
             Plik_Repository.saveFileArray(Plik_Repository.paths, parametry, editprod);
 
             String sort = Plik_Repository.readFile(Plik_Repository.pathSort);
