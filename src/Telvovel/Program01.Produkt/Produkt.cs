@@ -85,17 +85,17 @@ namespace Program01.Produkt
         public static Color ColorSignedChart;
         public Trigger TempTrigger;
         public TriggerBase TempTriggerB;
-        public Program01.Szczegoly.Model Szczegoly;
-        public Program01.Szczegoly.Model Szczegoly2;
-        public Program01.Szczegoly.Model Szczegoly3;
-        public Program01.Szczegoly.Model Szczegoly4;
-        public Program01.Szczegoly.Model Szczegoly5;
-        public Program01.Szczegoly.Model Szczegoly6;
-        public Program01.Szczegoly.Model Szczegoly7;
-        public Program01.Szczegoly.Model Szczegoly8;
+        public Program01.Szczegoly.Model Szczegoly = new Program01.Szczegoly.Model();
+        public Program01.Szczegoly.Model Szczegoly2 = new Program01.Szczegoly.Model();
+        public Program01.Szczegoly.Model Szczegoly3 = new Program01.Szczegoly.Model();
+        public Program01.Szczegoly.Model Szczegoly4 = new Program01.Szczegoly.Model();
+        public Program01.Szczegoly.Model Szczegoly5 = new Program01.Szczegoly.Model();
+        public Program01.Szczegoly.Model Szczegoly6 = new Program01.Szczegoly.Model();
+        public Program01.Szczegoly.Model Szczegoly7 = new Program01.Szczegoly.Model();
+        public Program01.Szczegoly.Model Szczegoly8 = new Program01.Szczegoly.Model();
         private Program01.Szczegoly.Model SzczegolyModel;
         public Program01.Communication.ModBus Modbus = new Program01.Communication.ModBus();
-        public Grid WiadomosciGridDetail;
+        public Grid WiadomosciGridDetail = new Grid();
 
         public static string Min;
         public static string Max;

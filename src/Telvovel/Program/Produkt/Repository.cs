@@ -17,6 +17,10 @@ namespace Program01.Produkt
         {
             int v = alarm.AlarmDown_6 + alarm.AlarmDownH_6;
             int ccvalue = alarm.getTempValue_6();
+            if (alarm.getSepEnabParam() == 1)
+            {
+                ccvalue = ccvalue / 10;
+            }
 
             if (alarm.AlarmDownOn_6 == 1)
             {
@@ -96,6 +100,10 @@ namespace Program01.Produkt
             int v = alarm.AlarmDown_7 + alarm.AlarmDownH_7;
             int ccvalue = alarm.getTempValue_7();
 
+            if(alarm.getSepEnabParam()==1){
+               ccvalue = ccvalue / 10;
+            }
+
             if (alarm.AlarmDownOn_7 == 1)
             {
                 if (alarm.AlarmDownActive_7 == 0)
@@ -174,6 +182,11 @@ namespace Program01.Produkt
         {
             int v = alarm.AlarmDown_8 + alarm.AlarmDownH_8;
             int ccvalue = alarm.getTempValue_8();
+
+            if (alarm.getSepEnabParam() == 1)
+            {
+                ccvalue = ccvalue / 10;
+            }
 
             if (alarm.AlarmDownOn_8 == 1)
             {

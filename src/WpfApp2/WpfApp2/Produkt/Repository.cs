@@ -273,6 +273,10 @@ namespace Program01.Produkt
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown + alarm.AlarmDownH;
             float wartoscTemp = alarm.getTempValue_1();
+            if (alarm.getSepEnabParam() == 1)
+            {
+                wartoscTemp = wartoscTemp/10;
+            }
             /* 2 */
             if (alarm.AlarmDownOn == 1)
             {
@@ -356,6 +360,10 @@ namespace Program01.Produkt
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown_2 + alarm.AlarmDownH_2;
             int wartoscTemp = alarm.getTempValue_2();
+            if (alarm.getSepEnabParam() == 1)
+            {
+                wartoscTemp = wartoscTemp / 10;
+            }
 
             if (alarm.AlarmDownOn_2 == 1)
             {
@@ -437,6 +445,10 @@ namespace Program01.Produkt
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown_3 + alarm.AlarmDownH_3;
             int wartoscTemp = alarm.getTempValue_3();
+            if (alarm.getSepEnabParam() == 1)
+            {
+                wartoscTemp = wartoscTemp / 10;
+            }
 
             if (alarm.AlarmDownOn_3 == 1)
             {
@@ -517,6 +529,10 @@ namespace Program01.Produkt
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown_4 + alarm.AlarmDownH_4;
             int wartoscTemp = alarm.getTempValue_4();
+            if (alarm.getSepEnabParam() == 1)
+            {
+                wartoscTemp = wartoscTemp / 10;
+            }
 
             if (alarm.AlarmDownOn_4 == 1)
             {
@@ -597,6 +613,10 @@ namespace Program01.Produkt
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown_5 + alarm.AlarmDownH_5;
             int wartoscTemp = alarm.getTempValue_5();
+            if (alarm.getSepEnabParam() == 1)
+            {
+                wartoscTemp = wartoscTemp / 10;
+            }
 
             if (alarm.AlarmDownOn_5 == 1)
             {
