@@ -770,13 +770,7 @@ namespace Program01.Produkt
             showListProd();
 
             SzczegolyGrid.Height = 0;
-            bool _result = checkArray(ArrayZnalezioneId);
-            if (_result)
-            {
-                ViewProductFound();
-            }
-            else
-                ViewProductFound();
+            ViewProductFound();
         }
 
         public void zakonczProgressBarScannCOM(object sender, RoutedEventArgs e)

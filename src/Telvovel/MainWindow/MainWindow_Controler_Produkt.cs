@@ -522,14 +522,7 @@ namespace Program01.Produkt
                         LightBoxWrap.Height = 0;
                         LightBoxWrap.Width = 0;
                         showListProd();
-
-                        bool state = checkArray(ArrayZnalezioneId);
-
-                        if (state == true)
-                        {
-                            ViewProductFound();
-                        }
-                        else ViewProductFound();
+                        ViewProductFound();
 
                         option = 0;
                     }
