@@ -636,6 +636,7 @@ namespace Program01.Communication
         }
         public void getparams(int[] tab, int uid, int option)
         {
+            Array.Clear(tabb, 0, tabb.Length);
             float MinTempSet = tab[select_rejestr(uid, 5)];
             float MaxTempSet = tab[select_rejestr(uid, 6)];
             float TempSetVal = tab[select_rejestr(uid, 1)];

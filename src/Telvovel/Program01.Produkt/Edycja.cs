@@ -558,6 +558,13 @@ namespace Program01.Produkt
                 Plik_Repository.usunPlik(Plik_Repository.paths + editprod + ".csv");
 
                 string[] sortowanie = Baza_Repository.parsuj(Plik_Repository.readFile(Plik_Repository.pathSort));
+                if (sortowanie.All(pozycja => pozycja == editprod.ToString()))
+                {
+                    Plik_Repository.saveSortArray(Plik_Repository.pathSort, new string[0]);
+                    System.Diagnostics.Process.Start(Application.ResourceAssembly.Location);
+                    Application.Current.Shutdown();
+                    return;
+                }
                 SortArray = sortowanie.Where(pozycja => pozycja != editprod.ToString()).ToArray();
                 Plik_Repository.saveSortArray(Plik_Repository.pathSort, SortArray);
 
