@@ -121,6 +121,7 @@ namespace Program01.Produkt
 
             string result = null;
             details.ReportStartTime = details.ReportStartTime.AddDays(-1);
+            Szczegoly_Repository.getList(UnixSystemTime(details.ReportStartTime), UnixSystemTime(details.ReportEndTime), details.ID, produkt, details.ReportStartTime, details.ReportEndTime);
             DataTable allRap = getLogsFromDb(details);
 
             List<ReportValue> list = new List<ReportValue>();
