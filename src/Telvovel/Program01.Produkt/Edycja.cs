@@ -558,15 +558,15 @@ namespace Program01.Produkt
                 Plik_Repository.usunPlik(Plik_Repository.paths + editprod + ".csv");
 
                 string[] sortowanie = Baza_Repository.parsuj(Plik_Repository.readFile(Plik_Repository.pathSort));
-                if (sortowanie.All(pozycja => pozycja == editprod.ToString()))
+                string[] pozostale = sortowanie.Where(pozycja => pozycja != editprod.ToString()).ToArray();
+                Plik_Repository.saveSortArray(Plik_Repository.pathSort, pozostale);
+                if (pozostale.Length == 0)
                 {
-                    Plik_Repository.saveSortArray(Plik_Repository.pathSort, new string[0]);
                     System.Diagnostics.Process.Start(Application.ResourceAssembly.Location);
                     Application.Current.Shutdown();
                     return;
                 }
-                SortArray = sortowanie.Where(pozycja => pozycja != editprod.ToString()).ToArray();
-                Plik_Repository.saveSortArray(Plik_Repository.pathSort, SortArray);
+                SortArray = pozostale;
 
                 Model[] produkty = findAll();
                 clearArray();
