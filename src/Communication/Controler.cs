@@ -26,13 +26,14 @@ namespace Program01.Communication
             {
                 sport.Open();
                 GlobalElements.OpenPort = true;
-                dtn = dt.ToShortTimeString();
+                dtn = DateTime.Now.ToShortTimeString();
                 opis = "Połaczono z Portem: " + model.Port + "-" + model.Baudrate + "-" + model.Parity + "-" + model.Databits + "-" + model.Stopbits;                
 
                 Produkt_Model.setTimeOut(false); ;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                if (!model.Port.Equals("null")) MessageBox.Show("connect: " + e.Message);
             }
         }
         public void prod_connect(Produkt.Model Produkt)
@@ -40,7 +41,7 @@ namespace Program01.Communication
             Comm_Repo.CommandToProduct(GlobalElements.SerialPortArray[0], Comm_Repo.tabDevTypVers);
             Comm_Repo.connectSport(GlobalElements.SerialPortArray[0], Comm_Repo.tabSepEnabParam);
             Comm_Repo.setSeperator();
-            dtn = dt.ToShortTimeString();
+            dtn = DateTime.Now.ToShortTimeString();
             opis = "Połaczono z produktem";
             Log_Repository.connectComLogToFile(dtn, opis);
         }

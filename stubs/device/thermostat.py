@@ -2,7 +2,8 @@
 # Stand-in for the refrigeration thermostats Telvovel talks to on its COM port: a Modbus RTU slave
 # on a pseudo-terminal, holding the registers of each slave id given on the command line.
 #
-# Start: python3 thermostat.py ID [ID ...]      e.g. python3 thermostat.py 1 5
+# Start: python3 thermostat.py [--baud N] ID [ID ...]      e.g. python3 thermostat.py 1 5
+# With --baud N it answers at the pace of an N baud line (10 bits a byte); without, at once.
 # Its first stdout line is the path of the terminal to open (e.g. /dev/pts/3); it then serves until
 # killed. (Mono's SerialPort.Open on a pseudo-terminal needs ptyline.c preloaded, see there.)
 #
@@ -22,6 +23,7 @@ import os
 import pty
 import select
 import sys
+import time
 import tty
 
 HOLDING_DEFAULTS = [
@@ -116,10 +118,15 @@ class Devices:
 
 
 def main():
-    if len(sys.argv) < 2:
-        sys.stderr.write("usage: thermostat.py ID [ID ...]\n")
+    args = sys.argv[1:]
+    baud = 0
+    if args[:1] == ["--baud"]:
+        baud = int(args[1])
+        args = args[2:]
+    if not args:
+        sys.stderr.write("usage: thermostat.py [--baud N] ID [ID ...]\n")
         sys.exit(2)
-    devices = Devices([int(a) for a in sys.argv[1:]])
+    devices = Devices([int(a) for a in args])
 
     master, slave = pty.openpty()
     tty.setraw(slave)
@@ -145,7 +152,11 @@ def main():
                 continue
             buf = buf[8:]
             reply = devices.answer(frame)
-            if reply is not None:
+            if reply is not None and baud:
+                for b in reply:
+                    os.write(master, bytes([b]))
+                    time.sleep(10.0 / baud)
+            elif reply is not None:
                 os.write(master, reply)
 
 

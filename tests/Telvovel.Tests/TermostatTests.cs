@@ -16,28 +16,39 @@ namespace Telvovel.Tests
 
         public TermostatFixture()
         {
+            Port = Otworz("1 5", 9600, out Termostat);
+            GlobalElements.SerialPortArray[0] = Port;
+            GlobalElements.OpenPort = true;
+        }
+
+        public static SerialPort Otworz(string argumenty, int baud, out Process termostat)
+        {
             string skrypt = Path.Combine(Path.GetDirectoryName(typeof(TermostatFixture).Assembly.Location), "thermostat.py");
-            Termostat = Process.Start(new ProcessStartInfo("python3", "\"" + skrypt + "\" 1 5")
+            termostat = Process.Start(new ProcessStartInfo("python3", "\"" + skrypt + "\" " + argumenty)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             });
-            string pty = Termostat.StandardOutput.ReadLine();
-            Port = new SerialPort(pty, 9600, Parity.None, 8, StopBits.One);
-            Port.ReadTimeout = 100;
-            Port.Open();
-            GlobalElements.SerialPortArray[0] = Port;
-            GlobalElements.OpenPort = true;
+            string pty = termostat.StandardOutput.ReadLine();
+            SerialPort port = new SerialPort(pty, baud, Parity.None, 8, StopBits.One);
+            port.ReadTimeout = 100;
+            port.Open();
+            return port;
+        }
+
+        public static void Zamknij(SerialPort port, Process termostat)
+        {
+            port.Close();
+            termostat.Kill();
+            termostat.WaitForExit();
+            termostat.Dispose();
         }
 
         public void Dispose()
         {
             GlobalElements.OpenPort = false;
             GlobalElements.SerialPortArray[0] = null;
-            Port.Close();
-            Termostat.Kill();
-            Termostat.WaitForExit();
-            Termostat.Dispose();
+            Zamknij(Port, Termostat);
         }
     }
 
@@ -88,6 +99,57 @@ namespace Telvovel.Tests
 
             Assert.Equal(0, nastawa[0]);
             Assert.Equal(0, temperatura[0]);
+
+            // no answer leaves no earlier reply and no zeros as values
+            Assert.Equal(1, repo.CommandToProduct(GlobalElements.SerialPortArray[0], repo.setSlaveId(repo.tabTempSetVal, 1)));
+            Assert.Equal(0, repo.CommandToProduct(GlobalElements.SerialPortArray[0], repo.setSlaveId(repo.tabTempSetVal, 7)));
+            short[] wartosci = { 52, 1, 0, 1, 1, 0, 0, 0 };
+            byte[] fn4 = new Program01.Communication.ModBus().WyslijFn4all(7, 0, 5, ref wartosci);
+            Assert.Equal(0, fn4[0]);
+            Assert.Equal(new short[] { 52, 1, 0, 1, 1, 0, 0, 0 }, wartosci);
+        }
+
+        [Fact]
+        public void ReadAndSetDataTakeParametersFromTheReply()
+        {
+            repo.SendToProdukt(GlobalElements.SerialPortArray[0], repo.setSignedParam(repo.setSlaveId(repo.tabSetSenOffsetParam, 5), 0, 3));
+            var odczyt = new Program01.Communication.Repository();
+            foreach (int opcja in new[] { 4, 7, 13, 18 })
+            {
+                repo.ReadDataFromProduct(opcja, 5);
+                odczyt.setDataToProduct(opcja, 5);
+            }
+
+            foreach (var r in new[] { repo, odczyt })
+            {
+                Assert.Equal(20, r.Hysteresis);
+                Assert.Equal(3, r.SenOffsetParam);
+                Assert.Equal(10, r.CompresIsActive);
+                Assert.Equal(5, r.SlaveIdParam);
+            }
+        }
+
+        [Fact]
+        public void ModBusFunction4WaitsForTheRestOfASlowReply()
+        {
+            // the same thermostat on a 600 baud line: after the first wait most of the reply is still coming
+            Process wolny;
+            SerialPort port = TermostatFixture.Otworz("--baud 600 1", 600, out wolny);
+            SerialPort szybki = GlobalElements.SerialPortArray[0];
+            GlobalElements.SerialPortArray[0] = port;
+            try
+            {
+                short[] wartosci = new short[8];
+                byte[] odpowiedz = new Program01.Communication.ModBus().WyslijFn4all(1, 0, 5, ref wartosci);
+
+                Assert.Equal(new short[] { 52, 1, 0, 1, 1, 0, 0, 0 }, wartosci);
+                Assert.Equal(1, odpowiedz[0]);
+            }
+            finally
+            {
+                GlobalElements.SerialPortArray[0] = szybki;
+                TermostatFixture.Zamknij(port, wolny);
+            }
         }
 
         [Fact]

@@ -28,15 +28,19 @@ namespace Program01.Communication
                 {
                     GlobalElements.SerialPortArray[0].Write(ramka, 0, ramka.Length);
                     Thread.Sleep(100);
-                    GlobalElements.SerialPortArray[0].Read(odpowiedz, 0, odpowiedz.Length);
+                    int odczytane = 0;
+                    while (odczytane < odpowiedz.Length)
+                        odczytane += GlobalElements.SerialPortArray[0].Read(odpowiedz, odczytane, odpowiedz.Length - odczytane);
+                    for (int i = 0; i < ilosc; i++)
+                    {
+                        wartosci[i] = (short)Communication_Repository.HexToBit(odpowiedz, 3 + 2 * i, 4 + 2 * i);
+                    }
                 }
             }
             catch (TimeoutException)
             {
-            }
-            for (int i = 0; i < ilosc; i++)
-            {
-                wartosci[i] = (short)Communication_Repository.HexToBit(odpowiedz, 3 + 2 * i, 4 + 2 * i);
+                // brak (pelnej) odpowiedzi: zadnych wartosci, odpowiedz jak od urzadzenia offline
+                Array.Clear(odpowiedz, 0, odpowiedz.Length);
             }
             return odpowiedz;
         }

@@ -179,6 +179,7 @@ namespace Program01.Communication
             }
             catch (TimeoutException)
             {
+                Array.Clear(readingbytet, 0, readingbytet.Length);
             }
             return readingbytet[0];
         }
@@ -240,7 +241,9 @@ namespace Program01.Communication
                             sport.Write(tab, 0, tab.Length);
                             Thread.Sleep(100);
                             Thread.Sleep(interval);
-                            sport.Read(odpowiedz, 0, odpowiedz.Length);
+                            int odczytane = 0;
+                            while (odczytane < odpowiedz.Length)
+                                odczytane += sport.Read(odpowiedz, odczytane, odpowiedz.Length - odczytane);
                         }
                         catch (System.Runtime.InteropServices.COMException e)
                         {
@@ -298,7 +301,7 @@ namespace Program01.Communication
                 case 4:
                     d = setSlaveId(tabHysteresis, id);
                     result = SendToProdukt(GlobalElements.SerialPortArray[0], d);
-                    Hysteresis =readParam5(d);
+                    Hysteresis =readParameter(result);
                     parametry[4] = Hysteresis.ToString(); 
                     break;
                 case 5:
@@ -316,8 +319,8 @@ namespace Program01.Communication
                 case 7:
                     d = setSlaveId(tabSenOffsetParam, id); 
                      result = SendToProdukt(GlobalElements.SerialPortArray[0], d);
-                     SensDefectParam = readParameter(d);
-                     parametry[7]= SensDefectParam.ToString(); 
+                     SenOffsetParam = readParameter(result);
+                     parametry[7]= SenOffsetParam.ToString(); 
                     break;
                 case 8:
                     d = setSlaveId(tabOperatingType, id);
@@ -347,38 +350,38 @@ namespace Program01.Communication
                 case 12:
                     d = setSlaveId(tabSensDefectParam, id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     SensDefectParam = readParameter(d); 
+                     SensDefectParam = readParameter(readingbytet); 
                  parametry[12] = SensDefectParam.ToString(); 
                     break;
                 case 13:
                      d = setSlaveId(tabCompresIsActiv, id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     CompresIsActive =readParameter(d); 
+                     CompresIsActive =readParameter(readingbytet); 
                     parametry[13] = CompresIsActive.ToString(); 
                     break;
 
                 case 14:
                     d = setSlaveId(tabCompresIsInActiv, id); 
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     CompresIsInActiv = readParameter(d); 
+                     CompresIsInActiv = readParameter(readingbytet); 
                 parametry[14] = CompresIsInActiv.ToString(); 
                     break;
                 case 15:
                     d = setSlaveId(tabBuzzerFun, id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d); 
-                     BuzzerFun =readParameter(d);
+                     BuzzerFun =readParameter(readingbytet);
                    parametry[15] = BuzzerFun.ToString(); 
                     break;
                 case 16:
                     d = setSlaveId(tabBuzzerIsActiv, id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     BuzzerIsActive = readParameter(d);
+                     BuzzerIsActive = readParameter(readingbytet);
                     parametry[16] = BuzzerIsActive.ToString(); 
                     break;
                 case 17:
                     d = setSlaveId(tabCommModSel, id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     CommModSel = readParameter(d);
+                     CommModSel = readParameter(readingbytet);
                     parametry[17] = CommModSel.ToString(); 
                     break;
                 case 18:
@@ -390,13 +393,13 @@ namespace Program01.Communication
                 case 19:
                     d = setSlaveId(tabProgSecAccPass, id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     ProgSecAccPass =readParameter(d);
+                     ProgSecAccPass =readParameter(readingbytet);
                    parametry[19] = ProgSecAccPass.ToString(); 
                     break;
                 case 20:
                     d = setSlaveId(tabOutputStatus, id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     OutputStatus = readParameter(d);
+                     OutputStatus = readParameter(readingbytet);
                     parametry[20] = OutputStatus.ToString(); 
                     break;
 
@@ -437,7 +440,7 @@ namespace Program01.Communication
                 case 4:
                     d = setSlaveId(tabHysteresis,id);
                     result = SendToProdukt(GlobalElements.SerialPortArray[0], d);
-                    Hysteresis = readParam5(d);
+                    Hysteresis = readParameter(result);
                     
                     parametry[4] = Hysteresis.ToString(); 
                     break;
@@ -456,8 +459,8 @@ namespace Program01.Communication
                 case 7:
                     d = setSlaveId(tabSenOffsetParam,id);
                      result = SendToProdukt(GlobalElements.SerialPortArray[0], d);
-                     SensDefectParam =readParameter(d);
-                     parametry[7] = SensDefectParam.ToString(); 
+                     SenOffsetParam =readParameter(result);
+                     parametry[7] = SenOffsetParam.ToString(); 
                     break;
                 case 8:
                     d = setSlaveId(tabOperatingType,id);
@@ -488,38 +491,38 @@ namespace Program01.Communication
                 case 12:
                     d = setSlaveId(tabSensDefectParam,id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                    SensDefectParam = readParameter(d);
+                    SensDefectParam = readParameter(readingbytet);
                   parametry[12] = SensDefectParam.ToString();
                     break;
                 case 13:
                     d = setSlaveId(tabCompresIsActiv,id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     CompresIsActive =readParameter(d);
+                     CompresIsActive =readParameter(readingbytet);
                     parametry[13] = CompresIsActive.ToString();  
                     break;
 
                 case 14:
                     d = setSlaveId(tabCompresIsInActiv,id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     CompresIsInActiv =readParameter(d); 
+                     CompresIsInActiv =readParameter(readingbytet); 
                     parametry[14] = CompresIsInActiv.ToString();   
                     break;
                 case 15:
                     d = setSlaveId(tabBuzzerFun,id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     BuzzerFun = readParameter(d); 
+                     BuzzerFun = readParameter(readingbytet); 
                     parametry[15] = BuzzerFun.ToString(); 
                     break;
                 case 16:
                     d = setSlaveId(tabBuzzerIsActiv,id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     BuzzerIsActive=readParameter(d); 
+                     BuzzerIsActive=readParameter(readingbytet); 
                     parametry[16] = BuzzerIsActive.ToString();    
                     break;
                 case 17:
                     d = setSlaveId(tabCommModSel,id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     CommModSel = readParameter(d); 
+                     CommModSel = readParameter(readingbytet); 
                     parametry[17] = CommModSel.ToString();    
                     break;
                 case 18:
@@ -531,13 +534,13 @@ namespace Program01.Communication
                 case 19:
                     d = setSlaveId(tabProgSecAccPass,id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     ProgSecAccPass =readParameter(d); 
+                     ProgSecAccPass =readParameter(readingbytet); 
                     parametry[19] = ProgSecAccPass.ToString();   
                     break;
                 case 20:
                     d = setSlaveId(tabOutputStatus,id);
                      CommandToProduct(GlobalElements.SerialPortArray[0], d);
-                     OutputStatus = readParameter(d);
+                     OutputStatus = readParameter(readingbytet);
                     parametry[20] = OutputStatus.ToString();    
                     break;
                
