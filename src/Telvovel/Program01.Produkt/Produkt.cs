@@ -591,6 +591,7 @@ namespace Program01.Produkt
             SqlCeDataAdapter sd2 = new SqlCeDataAdapter(sc2);
             DataTable dt2 = new DataTable("szablon_produktu");
             sd2.Fill(dt2);
+            conn1.Close();
 
             // łączymy dziwnym sposobem i robimy listę
             dt2.Columns.Add("Value", typeof(string));
@@ -667,6 +668,7 @@ namespace Program01.Produkt
             SqlCeDataAdapter sd2 = new SqlCeDataAdapter(sc2);
             DataTable dt2 = new DataTable("szablon_produktu");
             sd2.Fill(dt2);
+            conn1.Close();
 
             // łączymy dziwnym sposobem i robimy listę
             dt2.Columns.Add("Value", typeof(string));

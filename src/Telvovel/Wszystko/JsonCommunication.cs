@@ -40,6 +40,10 @@ namespace Program01
             catch (Exception)
             {
             }
+            finally
+            {
+                con.Close();
+            }
             return WersjaL;
         }
         public JsonCommunication selectAdFromDbWhere(JsonCommunication json, int wersja)
@@ -51,6 +55,7 @@ namespace Program01
             SqlCeDataAdapter adapterProducenci = new SqlCeDataAdapter(cmdProducenci);
             DataTable tableProducenci = new DataTable("Polecane");
             adapterProducenci.Fill(tableProducenci);
+            con.Close();
             tableProducenci.Columns.Add("Value", typeof(String));
             tableProducenci.Columns.Add("Key", typeof(Int32));
             DataRow now = tableProducenci.Rows[tableProducenci.Rows.Count - 1];
@@ -106,6 +111,10 @@ namespace Program01
             {
 
             }
+            finally
+            {
+                con.Close();
+            }
             return tableProducenci;
         }
         public JsonCommunication getAdDb(JsonCommunication json)
@@ -117,6 +126,7 @@ namespace Program01
             SqlCeDataAdapter adapterProducenci = new SqlCeDataAdapter(cmdProducenci);
                 DataTable tableProducenci = new DataTable("Polecane");
             adapterProducenci.Fill(tableProducenci);
+            con.Close();
             tableProducenci.Columns.Add("Value", typeof(String));
             tableProducenci.Columns.Add("Key", typeof(Int32));
             

@@ -539,6 +539,7 @@ namespace Program01.Wiadomosci
             SqlCeDataAdapter adapter1 = new SqlCeDataAdapter(cmd1);
             DataTable dt = new DataTable("Wiadomosci");
             adapter1.Fill(dt);
+            conn1.Close();
             dt.Columns.Add("Value", typeof(String));
             dt.Columns.Add("Key", typeof(int));
 
@@ -562,6 +563,7 @@ namespace Program01.Wiadomosci
             SqlCeDataAdapter adapter1 = new SqlCeDataAdapter(cmd1);
             DataTable dt = new DataTable("Wiadomosci");
             adapter1.Fill(dt);
+            conn1.Close();
             dt.Columns.Add("Value", typeof(String));
             dt.Columns.Add("Key", typeof(int));
 
