@@ -423,6 +423,7 @@ namespace Program01.Wiadomosci
                     i = i + 1;
                 }
             }
+            ArrayMessage = NewArrayMessage;
         }
 
         public Model[] findAll()
