@@ -534,7 +534,7 @@ namespace Program01.Wiadomosci
         {
             SqlCeConnection conn1 = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
             conn1.Open();
-            SqlCeCommand cmd1 = new SqlCeCommand("SELECT TOP 100 Data, Tresc, Ikona, IDAlarmu, IDProduktu FROM Wiadomosci WHERE (NrUruchomienia = @NrUruchomienia)", conn1);
+            SqlCeCommand cmd1 = new SqlCeCommand("SELECT TOP 100 Data, Tresc, Ikona, IDAlarmu, IDProduktu, Filepdf FROM Wiadomosci WHERE (NrUruchomienia = @NrUruchomienia)", conn1);
             cmd1.Parameters.AddWithValue("@NrUruchomienia", GlobalElements.IloscUruchomien);
 
             SqlCeDataAdapter adapter1 = new SqlCeDataAdapter(cmd1);
@@ -549,6 +549,7 @@ namespace Program01.Wiadomosci
             Program01.Produkt.Repository.inDetails = 0;
             foreach (DataRow messages in dt.Rows)
             {
+                getFileName(messages[5].ToString());
                 addMessage(Convert.ToDateTime(messages[0]), messages[1].ToString(), Convert.ToInt32(messages[2]), Convert.ToInt32(messages[4]), "");
             }
         }
@@ -557,7 +558,7 @@ namespace Program01.Wiadomosci
         {
             SqlCeConnection conn1 = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
             conn1.Open();
-            SqlCeCommand cmd1 = new SqlCeCommand(@"SELECT TOP 100 Data, Tresc, Ikona, IDAlarmu FROM Wiadomosci WHERE (NrUruchomienia = @NrUruchomienia) AND (IdProduktu = @IdProduktu OR IdProduktu = 0) ", conn1);
+            SqlCeCommand cmd1 = new SqlCeCommand(@"SELECT TOP 100 Data, Tresc, Ikona, IDAlarmu, Filepdf FROM Wiadomosci WHERE (NrUruchomienia = @NrUruchomienia) AND (IdProduktu = @IdProduktu OR IdProduktu = 0) ", conn1);
             cmd1.Parameters.AddWithValue("@NrUruchomienia", GlobalElements.IloscUruchomien);
             cmd1.Parameters.AddWithValue("@IdProduktu", zid);
 
@@ -574,6 +575,7 @@ namespace Program01.Wiadomosci
             BackFromDetails = 1;
             foreach (DataRow messages in dt.Rows)
             {
+                getFileName(messages[4].ToString());
                 addMessage(Convert.ToDateTime(messages[0]), messages[1].ToString(), Convert.ToInt32(messages[2]), zid, "");
             }
             BackFromDetails = 0;

@@ -743,7 +743,7 @@ namespace Program01.Produkt
 
                 cn.Close();
                 Wiadomosci_Repository.getFileName(detale.RaportName);
-                Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("wygenerowano_raport"), 0, detale.ID, gettranslate_desc("raport_z_dnia") + DateTime.Now.ToShortDateString());
+                Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("wygenerowano_raport"), 0, detale.ID, detale.RaportName);
 
                 Model produkt = findById(editprod);
             }

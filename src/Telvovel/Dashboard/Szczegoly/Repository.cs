@@ -596,7 +596,7 @@ namespace Program01.Szczegoly {
                                     Console.WriteLine("raport - pobrano z bazy "+detale.source);
                                     Program01.Produkt.Repository.Wiadomosci_Repository.getFileName(detale.source);
                                     string[] name = Baza_Repository.parsujPath(detale.source);
-                                    Program01.Produkt.Repository.Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("wygenerowano_raport") + " " + name[name.Length -1], 0, detale.ID, detale.RaportName);
+                                    Program01.Produkt.Repository.Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("wygenerowano_raport") + " " + name[name.Length -1], 0, detale.ID, detale.source);
                                     Program01.Produkt.Repository.LicznikWiadomosci++;
                                 }
                             }
