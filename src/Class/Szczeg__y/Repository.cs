@@ -83,7 +83,7 @@ namespace Program01.Szczegoly
             int tempMax = Math.Abs(prod.getMaxTemp());
             int tempMin = Math.Abs(prod.getMintemp());
             int tempBarMax = tempMin + tempMax;
-            double tempKolowa = temp * 100 / tempBarMax;
+            double tempKolowa = tempBarMax != 0 ? temp * 100.0 / tempBarMax : 0;
 
             if(prod.getSepEnabParam()==1)
                tempKolowa /= 10;

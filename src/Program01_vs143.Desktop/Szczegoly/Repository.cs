@@ -89,10 +89,10 @@ namespace Program01.Szczegoly
             double percentage;
             if (prod.getSepEnabParam() == 1)
             {
-                percentage = val * 10 / range;
+                percentage = range != 0 ? val * 10 / range : 0;
             }
             else
-                percentage = val * 100 / range;
+                percentage = range != 0 ? val * 100 / range : 0;
 
     
             produkt = new Model();

@@ -89,7 +89,7 @@ namespace Program01.Szczegoly
             int maxtemp = Math.Abs(prod.getMaxTemp());
             int mintemp = Math.Abs(prod.getMintemp());
             int RangeDegree = mintemp + maxtemp;
-            double valueToPie = tempValue_2 * 100 / RangeDegree;
+            double valueToPie = RangeDegree != 0 ? tempValue_2 * 100.0 / RangeDegree : 0;
             if (prod.getSepEnabParam() == 1)
                 valueToPie = valueToPie / 10;
 

@@ -89,7 +89,7 @@ namespace Program01.Szczegoly
             int maxTemp = Math.Abs(prod.getMaxTemp());
             int minTemp = Math.Abs(prod.getMintemp());
             int wartoscModulu = minTemp + maxTemp;
-            double value = (temp7 * 100) / wartoscModulu;
+            double value = wartoscModulu != 0 ? (temp7 * 100.0) / wartoscModulu : 0;
             if (prod.getSepEnabParam() == 1)
             {
                 value = value / 10;

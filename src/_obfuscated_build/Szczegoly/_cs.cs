@@ -115,7 +115,7 @@ namespace Program01.Szczegoly
             int Max = Math.Abs(prod.getMaxTemp());
             int Min = Math.Abs(prod.getMintemp());
             int Range = Min + Max;
-            double Properitem = Temp * 100 / Range;
+            double Properitem = Range != 0 ? Temp * 100.0 / Range : 0;
 
             if(prod.getSepEnabParam()==1)
             {

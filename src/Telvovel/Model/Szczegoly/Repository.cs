@@ -81,7 +81,7 @@ namespace Program01.Szczegoly
             int TempAbsMax = Math.Abs(prod.getMaxTemp());
             int TempAbsMin = Math.Abs(prod.getMintemp());
             int maxTemp = TempAbsMin + TempAbsMax;
-            double in1 = (temp4 * 100) / maxTemp;
+            double in1 = maxTemp != 0 ? (temp4 * 100.0) / maxTemp : 0;
             if (prod.getSepEnabParam() == 1)
             {
                 in1 = in1 / 10;

@@ -90,7 +90,7 @@ namespace Program01.Szczegoly
             int LimitPark = LimitPlus + LimitMinus;
             double units;
 
-            units = Temperatura * 100 / LimitPark;                 
+            units = LimitPark != 0 ? Temperatura * 100.0 / LimitPark : 0;                 
                             
             if (prod.getSepEnabParam() == 1) units = units/10.00;
 

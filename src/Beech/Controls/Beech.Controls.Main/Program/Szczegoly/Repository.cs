@@ -95,7 +95,7 @@ namespace Program01.Szczegoly
             int max2 = Math.Abs(prod.getMaxTemp());
             int min2 = Math.Abs(prod.getMintemp());
             int abs = min2 + max2;
-            double val = tempLabel * 100 / abs;
+            double val = abs != 0 ? tempLabel * 100.0 / abs : 0;
             if (prod.getSepEnabParam() == 1) { val /= 10; }
             produkt = new Model();
             produkt.Name = DetailsModel.Name;
