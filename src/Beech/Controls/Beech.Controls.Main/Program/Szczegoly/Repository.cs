@@ -475,7 +475,7 @@ namespace Program01.Szczegoly
                 Background = backgroundColor,
             };
             wykres.Series.Add(lineSeries);
-            Liniowy2.Series.Add(lineSeries);
+            Liniowy2.Series.Add(new LineSeries { DependentValuePath = "Value", IndependentValuePath = "Key", ItemsSource = list1, DataPointStyle = LineDataPointStyle, Background = backgroundColor });
         }
 
 
@@ -534,7 +534,7 @@ namespace Program01.Szczegoly
 
             };
             wykres.Series.Add(lineSeries);
-            Liniowy2.Series.Add(lineSeries);
+            Liniowy2.Series.Add(new LineSeries { DependentValuePath = "Value", IndependentValuePath = "Key", ItemsSource = lista1, Title = "emptyVal", DataPointStyle = LineDataPointStyle, Background = backgroundColor });
 
         }
 
