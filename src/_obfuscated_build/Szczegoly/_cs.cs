@@ -304,12 +304,12 @@ namespace Program01.Szczegoly
             DetailsModel.PieChart.RenderTransform = transformGroup;
 
 
-            if (prod.getTempValue_1() <= 0)
+            if (prod.getTempValue_3() <= 0)
             {
                 DetailsModel.ChartSing.Visibility = Visibility.Hidden;
                 DetailsModel.PieChart.Visibility = Visibility.Visible;
             }
-            else if (prod.getTempValue_1() > 0)
+            else if (prod.getTempValue_3() > 0)
             {
                 DetailsModel.PieChart.Visibility = Visibility.Hidden;
                 DetailsModel.ChartSing.Visibility = Visibility.Visible;

@@ -361,7 +361,8 @@ namespace Program01.Szczegoly
 
         public void setPieChartListDetail(Program01.Produkt.Model produkt, Model details)
         {
-            float value = Math.Abs(produkt.getTempValue_1());
+            float[] temperatury = { produkt.getTempValue_1(), produkt.getTempValue_1(), produkt.getTempValue_2(), produkt.getTempValue_3(), produkt.getTempValue_4(), produkt.getTempValue_5(), produkt.getTempValue_6(), produkt.getTempValue_7(), produkt.getTempValue_8() };
+            float value = Math.Abs(temperatury[details.NrCzujnika]);
             int max2 = Math.Abs(produkt.getMaxTemp());
             int min2 = Math.Abs(produkt.getMintemp());
             int abs = min2 + max2;
@@ -391,13 +392,13 @@ namespace Program01.Szczegoly
                     else details.Temp.Content = produkt.getTempValue_1() + " °C";
                     double val = value * 100 / abs;
 
-                    if (produkt.getTempValue_1() < 0)
+                    if (temperatury[details.NrCzujnika] < 0)
                     {
                         details.ChartSing.Visibility = Visibility.Hidden;
                         details.PieChart.Visibility = Visibility.Visible;
 
                     }
-                    else if (produkt.getTempValue_1() > 0)
+                    else if (temperatury[details.NrCzujnika] > 0)
                     {
                         details.PieChart.Visibility = Visibility.Hidden;
                         details.ChartSing.Visibility = Visibility.Visible;
