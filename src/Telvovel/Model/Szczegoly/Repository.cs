@@ -308,7 +308,7 @@ namespace Program01.Szczegoly
                 DetailsModel.Temp.Content = "   -    ";
             }
 
-            if (prod.getSepEnabParam() == 1)
+            else if (prod.getSepEnabParam() == 1)
             {
                 in1 = in1 / 10;
                 DetailsModel.Temp.Content = (prod.getTempValue_4() / 10) + " °C";

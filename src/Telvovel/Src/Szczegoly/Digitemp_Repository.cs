@@ -318,7 +318,7 @@ namespace Program01.Szczegoly
             if (!prod.isOnLine) { DetailsModel.Temp.Content = "   -    "; }
          
 
-            if (prod.getSepEnabParam() == 1)
+            else if (prod.getSepEnabParam() == 1)
             {
                 units = units / 10.00;
                 

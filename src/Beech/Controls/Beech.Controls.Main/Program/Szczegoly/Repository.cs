@@ -329,7 +329,7 @@ namespace Program01.Szczegoly
                 DetailsModel.Temp.Content = "   -    ";
             }
 
-            if (prod.getSepEnabParam() == 1)
+            else if (prod.getSepEnabParam() == 1)
             {
                 val /= 10;
                 DetailsModel.Temp.Content = (prod.getTempValue_8() / 10) + " °C";
