@@ -329,9 +329,9 @@ namespace Program01.Szczegoly
             else if (prod.getSepEnabParam() == 1)
             {
                 tempKolowa /= 10;
-                DetailsModel.Temp.Content = (prod.getTempValue_5()/10)+" °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_5()/10f).ToString("#0.0")+temperatura;
             }
-            else DetailsModel.Temp.Content = prod.getTempValue_5() + " °C";
+            else DetailsModel.Temp.Content = prod.getTempValue_5() + temperatura;
             View5.Children.Add(DetailsModel.Status1);
             View5.Children.Add(DetailsModel.Temp);
             View5.Children.Add(Params);

@@ -354,9 +354,9 @@ namespace Program01.Szczegoly
             else if (prod.getSepEnabParam() == 1)
             {
                 
-                DetailsModel.Temp.Content = prod.getTempValue_1()/10 +" °C";
+                DetailsModel.Temp.Content = prod.getTempValue_1()/10 + typ;
             }else
-            DetailsModel.Temp.Content = prod.getTempValue_1()+ " °C";
+            DetailsModel.Temp.Content = prod.getTempValue_1()+ typ;
       
             View1.Children.Add(DetailsModel.Status1);
             View1.Children.Add(DetailsModel.Temp);

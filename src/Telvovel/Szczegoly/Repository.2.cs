@@ -332,10 +332,10 @@ namespace Program01.Szczegoly
             }
             else if (prod.getSepEnabParam() == 1)
             {
-                DetailsModel.Temp.Content = (prod.getTempValue_2() / 10) + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_2() / 10f).ToString("#0.0") + typ;
             }
             else
-                DetailsModel.Temp.Content = (prod.getTempValue_2()) + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_2()) + typ;
 
 
             View2.Children.Add(DetailsModel.Status1);

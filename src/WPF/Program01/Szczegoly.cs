@@ -300,9 +300,9 @@ namespace Program01.Szczegoly
             else if (prod.getSepEnabParam() == 1)
             {
                 value = value / 10;
-                DetailsModel.Temp.Content = (prod.getTempValue_7() / 10) + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_7() / 10f).ToString("#0.0") + temp1;
             }
-            else DetailsModel.Temp.Content = (prod.getTempValue_7() + " °C");
+            else DetailsModel.Temp.Content = (prod.getTempValue_7() + temp1);
             View7.Children.Add(DetailsModel.Status1);
             View7.Children.Add(DetailsModel.Temp);
             View7.Children.Add(Params);

@@ -366,9 +366,9 @@ namespace Program01.Szczegoly
             else if(prod.getSepEnabParam()==1)
             {
                 Properitem = Properitem/10;
-                DetailsModel.Temp.Content = prod.getTempValue_3() / 10 + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_3() / 10f).ToString("#0.0") + Suffix;
             }
-            else DetailsModel.Temp.Content = prod.getTempValue_3() + " °C";
+            else DetailsModel.Temp.Content = prod.getTempValue_3() + Suffix;
 
 
 

@@ -311,9 +311,9 @@ namespace Program01.Szczegoly
             else if (prod.getSepEnabParam() == 1)
             {
                 in1 = in1 / 10;
-                DetailsModel.Temp.Content = (prod.getTempValue_4() / 10) + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_4() / 10f).ToString("#0.0") + symb_temp;
             }
-            else DetailsModel.Temp.Content = prod.getTempValue_4() + " °C";
+            else DetailsModel.Temp.Content = prod.getTempValue_4() + symb_temp;
 
             View4.Children.Add(DetailsModel.Status1);
             View4.Children.Add(DetailsModel.Temp);

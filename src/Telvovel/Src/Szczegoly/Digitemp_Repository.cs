@@ -322,12 +322,12 @@ namespace Program01.Szczegoly
             {
                 units = units / 10.00;
                 
-                    DetailsModel.Temp.Content = (prod.getTempValue_6()/10) + " °C";
+                    DetailsModel.Temp.Content = (prod.getTempValue_6()/10f).ToString("#0.0") + type;
                 
                         
             }
             else
-                DetailsModel.Temp.Content = prod.getTempValue_6() + " °C";
+                DetailsModel.Temp.Content = prod.getTempValue_6() + type;
 
             View6.Children.Add(DetailsModel.Status1);
             View6.Children.Add(DetailsModel.Temp);

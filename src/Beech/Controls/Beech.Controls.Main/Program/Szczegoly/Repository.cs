@@ -332,11 +332,11 @@ namespace Program01.Szczegoly
             else if (prod.getSepEnabParam() == 1)
             {
                 val /= 10;
-                DetailsModel.Temp.Content = (prod.getTempValue_8() / 10) + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_8() / 10f).ToString("#0.0") + jednostka;
             }
 
 
-            else DetailsModel.Temp.Content = prod.getTempValue_8() + " °C";
+            else DetailsModel.Temp.Content = prod.getTempValue_8() + jednostka;
             View8.Children.Add(DetailsModel.Status1);
             View8.Children.Add(DetailsModel.Temp);
             View8.Children.Add(Params);
