@@ -409,31 +409,31 @@ namespace Program01.Szczegoly
 
                     if (details.NrCzujnika == 2)
                     {
-                        details.Temp.Content = produkt.getTempValue_2() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_2() / 10f).ToString("#0.0") : produkt.getTempValue_2().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 3)
                     {
-                        details.Temp.Content = produkt.getTempValue_3() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_3() / 10f).ToString("#0.0") : produkt.getTempValue_3().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 4)
                     {
-                        details.Temp.Content = produkt.getTempValue_4() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_4() / 10f).ToString("#0.0") : produkt.getTempValue_4().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 5)
                     {
-                        details.Temp.Content = produkt.getTempValue_5() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_5() / 10f).ToString("#0.0") : produkt.getTempValue_5().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 6)
                     {
-                        details.Temp.Content = produkt.getTempValue_6() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_6() / 10f).ToString("#0.0") : produkt.getTempValue_6().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 7)
                     {
-                        details.Temp.Content = produkt.getTempValue_7() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_7() / 10f).ToString("#0.0") : produkt.getTempValue_7().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 8)
                     {
-                        details.Temp.Content = produkt.getTempValue_8() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_8() / 10f).ToString("#0.0") : produkt.getTempValue_8().ToString()) + " °C";
                     }
                 }
                 //brak odczytu
