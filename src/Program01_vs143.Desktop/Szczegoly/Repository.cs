@@ -89,10 +89,10 @@ namespace Program01.Szczegoly
             double percentage;
             if (prod.getSepEnabParam() == 1)
             {
-                percentage = val * 10 / range;
+                percentage = range != 0 ? val * 10 / range : 0;
             }
             else
-                percentage = val * 100 / range;
+                percentage = range != 0 ? val * 100 / range : 0;
 
     
             produkt = new Model();
@@ -354,9 +354,9 @@ namespace Program01.Szczegoly
             else if (prod.getSepEnabParam() == 1)
             {
                 
-                DetailsModel.Temp.Content = prod.getTempValue_1()/10 +" °C";
+                DetailsModel.Temp.Content = prod.getTempValue_1()/10 + typ;
             }else
-            DetailsModel.Temp.Content = prod.getTempValue_1()+ " °C";
+            DetailsModel.Temp.Content = prod.getTempValue_1()+ typ;
       
             View1.Children.Add(DetailsModel.Status1);
             View1.Children.Add(DetailsModel.Temp);

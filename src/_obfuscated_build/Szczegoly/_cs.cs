@@ -115,7 +115,7 @@ namespace Program01.Szczegoly
             int Max = Math.Abs(prod.getMaxTemp());
             int Min = Math.Abs(prod.getMintemp());
             int Range = Min + Max;
-            double Properitem = Temp * 100 / Range;
+            double Properitem = Range != 0 ? Temp * 100.0 / Range : 0;
 
             if(prod.getSepEnabParam()==1)
             {
@@ -304,12 +304,12 @@ namespace Program01.Szczegoly
             DetailsModel.PieChart.RenderTransform = transformGroup;
 
 
-            if (prod.getTempValue_1() <= 0)
+            if (prod.getTempValue_3() <= 0)
             {
                 DetailsModel.ChartSing.Visibility = Visibility.Hidden;
                 DetailsModel.PieChart.Visibility = Visibility.Visible;
             }
-            else if (prod.getTempValue_1() > 0)
+            else if (prod.getTempValue_3() > 0)
             {
                 DetailsModel.PieChart.Visibility = Visibility.Hidden;
                 DetailsModel.ChartSing.Visibility = Visibility.Visible;
@@ -366,9 +366,9 @@ namespace Program01.Szczegoly
             else if(prod.getSepEnabParam()==1)
             {
                 Properitem = Properitem/10;
-                DetailsModel.Temp.Content = prod.getTempValue_3() / 10 + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_3() / 10f).ToString("#0.0") + Suffix;
             }
-            else DetailsModel.Temp.Content = prod.getTempValue_3() + " °C";
+            else DetailsModel.Temp.Content = prod.getTempValue_3() + Suffix;
 
 
 

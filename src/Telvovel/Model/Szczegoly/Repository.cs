@@ -81,7 +81,7 @@ namespace Program01.Szczegoly
             int TempAbsMax = Math.Abs(prod.getMaxTemp());
             int TempAbsMin = Math.Abs(prod.getMintemp());
             int maxTemp = TempAbsMin + TempAbsMax;
-            double in1 = (temp4 * 100) / maxTemp;
+            double in1 = maxTemp != 0 ? (temp4 * 100.0) / maxTemp : 0;
             if (prod.getSepEnabParam() == 1)
             {
                 in1 = in1 / 10;
@@ -308,12 +308,12 @@ namespace Program01.Szczegoly
                 DetailsModel.Temp.Content = "   -    ";
             }
 
-            if (prod.getSepEnabParam() == 1)
+            else if (prod.getSepEnabParam() == 1)
             {
                 in1 = in1 / 10;
-                DetailsModel.Temp.Content = (prod.getTempValue_4() / 10) + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_4() / 10f).ToString("#0.0") + symb_temp;
             }
-            else DetailsModel.Temp.Content = prod.getTempValue_4() + " °C";
+            else DetailsModel.Temp.Content = prod.getTempValue_4() + symb_temp;
 
             View4.Children.Add(DetailsModel.Status1);
             View4.Children.Add(DetailsModel.Temp);

@@ -90,7 +90,7 @@ namespace Program01.Szczegoly
             int LimitPark = LimitPlus + LimitMinus;
             double units;
 
-            units = Temperatura * 100 / LimitPark;                 
+            units = LimitPark != 0 ? Temperatura * 100.0 / LimitPark : 0;                 
                             
             if (prod.getSepEnabParam() == 1) units = units/10.00;
 
@@ -318,16 +318,16 @@ namespace Program01.Szczegoly
             if (!prod.isOnLine) { DetailsModel.Temp.Content = "   -    "; }
          
 
-            if (prod.getSepEnabParam() == 1)
+            else if (prod.getSepEnabParam() == 1)
             {
                 units = units / 10.00;
                 
-                    DetailsModel.Temp.Content = (prod.getTempValue_6()/10) + " °C";
+                    DetailsModel.Temp.Content = (prod.getTempValue_6()/10f).ToString("#0.0") + type;
                 
                         
             }
             else
-                DetailsModel.Temp.Content = prod.getTempValue_6() + " °C";
+                DetailsModel.Temp.Content = prod.getTempValue_6() + type;
 
             View6.Children.Add(DetailsModel.Status1);
             View6.Children.Add(DetailsModel.Temp);

@@ -95,7 +95,7 @@ namespace Program01.Szczegoly
             int max2 = Math.Abs(prod.getMaxTemp());
             int min2 = Math.Abs(prod.getMintemp());
             int abs = min2 + max2;
-            double val = tempLabel * 100 / abs;
+            double val = abs != 0 ? tempLabel * 100.0 / abs : 0;
             if (prod.getSepEnabParam() == 1) { val /= 10; }
             produkt = new Model();
             produkt.Name = DetailsModel.Name;
@@ -329,14 +329,14 @@ namespace Program01.Szczegoly
                 DetailsModel.Temp.Content = "   -    ";
             }
 
-            if (prod.getSepEnabParam() == 1)
+            else if (prod.getSepEnabParam() == 1)
             {
                 val /= 10;
-                DetailsModel.Temp.Content = (prod.getTempValue_8() / 10) + " °C";
+                DetailsModel.Temp.Content = (prod.getTempValue_8() / 10f).ToString("#0.0") + jednostka;
             }
 
 
-            else DetailsModel.Temp.Content = prod.getTempValue_8() + " °C";
+            else DetailsModel.Temp.Content = prod.getTempValue_8() + jednostka;
             View8.Children.Add(DetailsModel.Status1);
             View8.Children.Add(DetailsModel.Temp);
             View8.Children.Add(Params);
@@ -361,7 +361,8 @@ namespace Program01.Szczegoly
 
         public void setPieChartListDetail(Program01.Produkt.Model produkt, Model details)
         {
-            float value = Math.Abs(produkt.getTempValue_1());
+            float[] temperatury = { produkt.getTempValue_1(), produkt.getTempValue_1(), produkt.getTempValue_2(), produkt.getTempValue_3(), produkt.getTempValue_4(), produkt.getTempValue_5(), produkt.getTempValue_6(), produkt.getTempValue_7(), produkt.getTempValue_8() };
+            float value = Math.Abs(temperatury[details.NrCzujnika]);
             int max2 = Math.Abs(produkt.getMaxTemp());
             int min2 = Math.Abs(produkt.getMintemp());
             int abs = min2 + max2;
@@ -391,13 +392,13 @@ namespace Program01.Szczegoly
                     else details.Temp.Content = produkt.getTempValue_1() + " °C";
                     double val = value * 100 / abs;
 
-                    if (produkt.getTempValue_1() < 0)
+                    if (temperatury[details.NrCzujnika] < 0)
                     {
                         details.ChartSing.Visibility = Visibility.Hidden;
                         details.PieChart.Visibility = Visibility.Visible;
 
                     }
-                    else if (produkt.getTempValue_1() > 0)
+                    else if (temperatury[details.NrCzujnika] > 0)
                     {
                         details.PieChart.Visibility = Visibility.Hidden;
                         details.ChartSing.Visibility = Visibility.Visible;
@@ -408,31 +409,31 @@ namespace Program01.Szczegoly
 
                     if (details.NrCzujnika == 2)
                     {
-                        details.Temp.Content = produkt.getTempValue_2() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_2() / 10f).ToString("#0.0") : produkt.getTempValue_2().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 3)
                     {
-                        details.Temp.Content = produkt.getTempValue_3() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_3() / 10f).ToString("#0.0") : produkt.getTempValue_3().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 4)
                     {
-                        details.Temp.Content = produkt.getTempValue_4() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_4() / 10f).ToString("#0.0") : produkt.getTempValue_4().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 5)
                     {
-                        details.Temp.Content = produkt.getTempValue_5() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_5() / 10f).ToString("#0.0") : produkt.getTempValue_5().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 6)
                     {
-                        details.Temp.Content = produkt.getTempValue_6() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_6() / 10f).ToString("#0.0") : produkt.getTempValue_6().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 7)
                     {
-                        details.Temp.Content = produkt.getTempValue_7() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_7() / 10f).ToString("#0.0") : produkt.getTempValue_7().ToString()) + " °C";
                     }
                     if (details.NrCzujnika == 8)
                     {
-                        details.Temp.Content = produkt.getTempValue_8() + " °C";
+                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_8() / 10f).ToString("#0.0") : produkt.getTempValue_8().ToString()) + " °C";
                     }
                 }
                 //brak odczytu
@@ -475,7 +476,7 @@ namespace Program01.Szczegoly
                 Background = backgroundColor,
             };
             wykres.Series.Add(lineSeries);
-            Liniowy2.Series.Add(lineSeries);
+            Liniowy2.Series.Add(new LineSeries { DependentValuePath = "Value", IndependentValuePath = "Key", ItemsSource = list1, DataPointStyle = LineDataPointStyle, Background = backgroundColor });
         }
 
 
@@ -534,7 +535,7 @@ namespace Program01.Szczegoly
 
             };
             wykres.Series.Add(lineSeries);
-            Liniowy2.Series.Add(lineSeries);
+            Liniowy2.Series.Add(new LineSeries { DependentValuePath = "Value", IndependentValuePath = "Key", ItemsSource = lista1, Title = "emptyVal", DataPointStyle = LineDataPointStyle, Background = backgroundColor });
 
         }
 
