@@ -8,11 +8,11 @@ namespace Program01.Log
 {
  class Repository :GlobalElements
  {
-     public string pathLogsCOM = "D:\\Projekty\\Telvovel\\Projekt\\BELLAFEN4PC\\Logi\\ConnectCom\\";
+     public string pathLogsCOM = Plik.Repository.pathFromexe + "\\Logi\\ConnectCom\\";
 
-     public string pathLogsProd = "D:\\Projekty\\Telvovel\\Projekt\\BELLAFEN4PC\\Logi\\ConnectProdukt\\";
+     public string pathLogsProd = Plik.Repository.pathFromexe + "\\Logi\\ConnectProdukt\\";
 
-     public string pathCOM = "D:/Projekty/Telvovel/Projekt/BELLAFEN4PC/Logi/Log.txt";
+     public string pathCOM = Plik.Repository.pathFromexe + "\\Logi\\Log.txt";
      private Model Log = new Model();
      private Plik.Repository Plik_Repository = new Plik.Repository();
      private Baza.Repository Baza_Repository = new Baza.Repository();
@@ -54,13 +54,13 @@ namespace Program01.Log
          switch (option)
          {
              case 1:
-                 MessageBox.Show("Połaczenie z COM nie powiodło się", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                 MessageBox.Show("Połaczono z COM", "Info", MessageBoxButton.OK, MessageBoxImage.Information);
                  break;
              case 2:
-                 MessageBox.Show("Połaczenie z Produktem nie powiodło się", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                 MessageBox.Show("Połaczono z produktem", "Info", MessageBoxButton.OK, MessageBoxImage.Information);
                  break;
              case 3:
-                 MessageBox.Show("Pobieranie konfiguracji produktu nie powiodło się", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                 MessageBox.Show("Pobrano konfigurację produktu", "Info", MessageBoxButton.OK, MessageBoxImage.Information);
                      break;
          }
      }

@@ -31,7 +31,7 @@ namespace Program01.Plik
         public static string pathFromProgram1 = Path.GetDirectoryName(pathFromProgram01);
         public static string pathFromBellafen = pathFromexe;
 
-        public static string pathsetup = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
+        public static string pathsetup = System.Reflection.Assembly.GetExecutingAssembly().Location;
         public static string pathToexe = System.IO.Path.GetDirectoryName(pathsetup);
         public static string pathToBin = Path.GetDirectoryName(pathToexe);
         public static string pathToProgram01 = Path.GetDirectoryName(pathToBin);
@@ -247,6 +247,7 @@ namespace Program01.Plik
         {
             int ID = 0;
             string[] NamesFilesArray = getNameFile(paths);
+            IdFormFile = new int[NamesFilesArray.Length];
             
             for (int k = 0; k <= NamesFilesArray.Length; k++)
             {
