@@ -34,7 +34,7 @@ namespace Program01.Produkt
                         saveToDbEmko(alarm, 2);
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 2);
-                        Alarm ArrayUid = sendSMS(alarm, "1", 1);
+                        Alarm ArrayUid = sendSMS(alarm, "0", 1);
                         Baza_Repository.sendArrayPOST(URL , ArrayUid, null);
 
                     }
@@ -46,7 +46,7 @@ namespace Program01.Produkt
                     {
 
                         alarm.AlarmDownActive_6 = 0;
-                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 6   " + alarm.getCzujnik_6(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_off_sensor_nr") + " 6   " + alarm.getCzujnik_6(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -87,7 +87,7 @@ namespace Program01.Produkt
                     {
 
                         alarm.AlarmUpActive_7 = 0;
-                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 7   " + alarm.getCzujnik_7(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_off_sensor_nr") + " 7   " + alarm.getCzujnik_7(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -116,7 +116,7 @@ namespace Program01.Produkt
                         saveToDbEmko(alarm, 2);
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 2);
-                        Alarm ArrayUid = sendSMS(alarm, "1", 1);
+                        Alarm ArrayUid = sendSMS(alarm, "0", 1);
                         Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
 
                     }
@@ -128,7 +128,7 @@ namespace Program01.Produkt
                     {
 
                         alarm.AlarmDownActive_7 = 0;                      
-                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 7   " + alarm.getCzujnik_7(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_off_sensor_nr") + " 7   " + alarm.getCzujnik_7(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -170,7 +170,7 @@ namespace Program01.Produkt
                     {
 
                         alarm.AlarmUpActive_8 = 0;
-                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_off_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -200,7 +200,7 @@ namespace Program01.Produkt
                         saveToDbEmko(alarm, 2);
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 2);
-                        Alarm ArrayUid = sendSMS(alarm, "1", 1);
+                        Alarm ArrayUid = sendSMS(alarm, "0", 1);
                         Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
                     }
                 }
@@ -210,7 +210,7 @@ namespace Program01.Produkt
                     if (ccvalue > v)
                     {
                         alarm.AlarmDownActive_8 = 0;
-                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_off_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }

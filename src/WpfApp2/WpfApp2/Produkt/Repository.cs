@@ -346,7 +346,7 @@ namespace Program01.Produkt
                     if (wartoscTemp < AlarmUp_temp)
                     {
                         alarm.AlarmUpActive_2 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 2   " + alarm.getCzujnik_2(), 2, alarm.SlaveIdParam,"");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_off_sensor_nr") + " 2   " + alarm.getCzujnik_2(), 1, alarm.SlaveIdParam,"");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -378,7 +378,7 @@ namespace Program01.Produkt
                         changeStatusList(alarm, 2);
 
                         Alarm alarmSMS;
-                        alarmSMS = sendSMS(alarm, "1", 1);
+                        alarmSMS = sendSMS(alarm, "0", 1);
                         Baza_Repository.sendArrayPOST(GlobalElements.URL, alarmSMS, null);
                     }
                 }
@@ -388,7 +388,7 @@ namespace Program01.Produkt
                     if (wartoscTemp > AlarmDown_temp)
                     {
                         alarm.AlarmDownActive_2 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 2   " + alarm.getCzujnik_2(), 2, alarm.SlaveIdParam,"");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_off_sensor_nr") + " 2   " + alarm.getCzujnik_2(), 1, alarm.SlaveIdParam,"");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -431,7 +431,7 @@ namespace Program01.Produkt
                     if (wartoscTemp < AlarmUp_temp)
                     {
                         alarm.AlarmUpActive_3 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 3   " + alarm.getCzujnik_3(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_off_sensor_nr") + " 3   " + alarm.getCzujnik_3(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -463,7 +463,7 @@ namespace Program01.Produkt
                         changeStatusList(alarm, 2);
 
                         Alarm alarmSMS;
-                        alarmSMS = sendSMS(alarm, "1", 1);
+                        alarmSMS = sendSMS(alarm, "0", 1);
                         Baza_Repository.sendArrayPOST(GlobalElements.URL, alarmSMS, null);
                     }
                 }
@@ -473,7 +473,7 @@ namespace Program01.Produkt
                     if (wartoscTemp > AlarmDown_temp)
                     {
                         alarm.AlarmDownActive_3 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 3   " + alarm.getCzujnik_3(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_off_sensor_nr") + " 3   " + alarm.getCzujnik_3(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -515,7 +515,7 @@ namespace Program01.Produkt
                     if (wartoscTemp < AlarmUp_temp)
                     {
                         alarm.AlarmUpActive_4 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 4   " + alarm.getCzujnik_4(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_off_sensor_nr") + " 4   " + alarm.getCzujnik_4(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -547,7 +547,7 @@ namespace Program01.Produkt
                         changeStatusList(alarm, 2);
 
                         Alarm alarmSMS;
-                        alarmSMS = sendSMS(alarm, "1", 1);
+                        alarmSMS = sendSMS(alarm, "0", 1);
                         Baza_Repository.sendArrayPOST(GlobalElements.URL, alarmSMS, null);
                     }
                 }
@@ -557,7 +557,7 @@ namespace Program01.Produkt
                     if (wartoscTemp > AlarmDown_temp)
                     {
                         alarm.AlarmDownActive_4 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 4   " + alarm.getCzujnik_4(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_off_sensor_nr") + " 4   " + alarm.getCzujnik_4(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -599,7 +599,7 @@ namespace Program01.Produkt
                     if (wartoscTemp < AlarmUp_temp)
                     {
                         alarm.AlarmUpActive_5 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 5   " + alarm.getCzujnik_5(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_off_sensor_nr") + " 5   " + alarm.getCzujnik_5(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1); 
                     }
@@ -631,7 +631,7 @@ namespace Program01.Produkt
                         changeStatusList(alarm, 2);
 
                         Alarm alarmSMS;
-                        alarmSMS = sendSMS(alarm, "1", 1);
+                        alarmSMS = sendSMS(alarm, "0", 1);
                         Baza_Repository.sendArrayPOST(GlobalElements.URL, alarmSMS, null);
                     }
                 }
@@ -641,7 +641,7 @@ namespace Program01.Produkt
                     if (wartoscTemp > AlarmDown_temp)
                     {
                         alarm.AlarmDownActive_5 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 5   " + alarm.getCzujnik_5(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_off_sensor_nr") + " 5   " + alarm.getCzujnik_5(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);
                     }
@@ -683,7 +683,7 @@ namespace Program01.Produkt
                     if (wartoscTemp < AlarmUp_temp)
                     {
                         alarm.AlarmUpActive_6 = 0;
-                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 6   " + alarm.getCzujnik_6(), 2, alarm.SlaveIdParam, "");
+                        Wiadomosci_Repository.addMessage(DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_off_sensor_nr") + " 6   " + alarm.getCzujnik_6(), 1, alarm.SlaveIdParam, "");
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 1);                       
                     }
