@@ -540,6 +540,12 @@ namespace Program01
         {
             try
             {
+                if (ListCOM.SelectedItem == null)
+                {
+                    labCOM.Background = new SolidColorBrush(Colors.Red);
+                    ListCOM.BorderBrush = new SolidColorBrush(Colors.Red);
+                    return;
+                }
                 Produkt.Model[] products = Produkt_Repository.findAll();
                 KonfigGrid.Height = 0;
                 Panel.SetZIndex(KonfigGrid, 1);
