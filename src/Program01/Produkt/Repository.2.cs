@@ -213,8 +213,8 @@ namespace Program01.Produkt
 
                     int registerStatus = select_rejestr(produkt.getSlaveIdParam(), 22);
                     byte[] data23 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)registerStatus, true);
-                    temp_status[0] = data23[4];
-                    temp_status[1] = data23[5];
+                    temp_status[0] = data23[3];
+                    temp_status[1] = data23[4];
 
                     string[] devSt = new string[2];
                     devSt = readDeviceStatus(temp_status);
@@ -306,7 +306,7 @@ namespace Program01.Produkt
             float tmin = prod.getMintemp();
             float tmax = prod.getMaxTemp();
 
-            if (prod.txt_Nastawa.Text != "")
+            if (prod.txt_Nastawa.Text != "" & float.TryParse(prod.txt_Nastawa.Text, out float liczba1))
             {
                 float liczba = float.Parse(prod.txt_Nastawa.Text);
                 if (liczba > tmin)
@@ -462,6 +462,7 @@ namespace Program01.Produkt
                     prod.txt_Nastawa.Background = new SolidColorBrush(Colors.LightSeaGreen);
                     prod.txt_Nastawa.BorderBrush = new SolidColorBrush(Colors.Red);
                     prod.txt_Nastawa.ToolTip = gettranslate_desc("input_calkowite");
+                    return;
                 }
                 prod.txt_Nastawa.Background = new SolidColorBrush(Colors.LightSeaGreen);
                 value = Convert.ToInt32(float.Parse(tempSetVal));

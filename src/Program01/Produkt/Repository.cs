@@ -25,6 +25,7 @@ namespace Program01.Produkt
                             MessageBox.Show(gettranslate_desc("brak_nazwy_produktu") + ArrayEditProdukt[0].Nazwa.Content.ToString());
                             ArrayEditProdukt[0].txt_Nastawa.Background = Brushes.Red;
                             scrollBody.ScrollToVerticalOffset(ArrayEditProdukt[0].Contener.Margin.Top);
+                            parameterValue = false;
                         }
                         ProduktEdit.Name = value;
                         produkt.Name = value;

@@ -160,8 +160,8 @@ namespace Program01.Produkt
 
         private void bw_ProgressBarChanged(object sender, ProgressChangedEventArgs e)
         {
-            model.progressBar.Value = e.ProgressPercentage;
-            model.Postep.Content = gettranslate_desc("postep") + " : " + e.ProgressPercentage +"%";
+            alertModel.progressBar.Value = e.ProgressPercentage;
+            alertModel.Postep.Content = gettranslate_desc("postep") + " : " + e.ProgressPercentage +"%";
         }
         public Grid createProgressBar(int value)
         {

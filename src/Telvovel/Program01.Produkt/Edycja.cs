@@ -441,7 +441,7 @@ namespace Program01.Produkt
 
         /**
          * Pole wartosci wiersza edycji wg rodzaju z szablonu Produkty/Typ/<typ>.csv:
-         * 2 - lista wyboru, ptr = wartosci rozdzielone ';'; pozostale - pole tekstowe, ptr = jednostka obok pola
+         * 2 - lista wyboru 0/1; pozostale - pole tekstowe; ptr to kod parametru (4. pole szablonu), nie lista wartosci
          */
         public ViewEdit RowOption(int rodzaj, string ptr, int uid, string param, string name, ViewEdit viewEdit, string[] szablon)
         {

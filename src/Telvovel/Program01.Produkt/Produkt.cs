@@ -716,16 +716,19 @@ namespace Program01.Produkt
 
             Int32 tabL = tab.Length;
             Model[] tabSortProd = new Model[tabL];
+            Int32[] miejsca = new Int32[tabL];
             Int32 indexof;
             for (int i = 0; i < tab.Length; i++)
             {
                 indexof = Array.IndexOf(SortArray, tab[i].SlaveIdParam.ToString());
                 if (indexof == -1)
                 {
-                    tabSortProd[tabL - 1] = tab[i];
+                    indexof = SortArray.Length + i;
                 }
-                else tabSortProd[indexof] = tab[i];
+                tabSortProd[i] = tab[i];
+                miejsca[i] = indexof;
             }
+            Array.Sort(miejsca, tabSortProd);
             return tabSortProd;
         }
 
@@ -739,7 +742,7 @@ namespace Program01.Produkt
             Int32 indexof;
             for (int i = 0; i < tab.Length; i++)
             {
-                indexof = Array.IndexOf(SortArray, tab[i].SlaveIdParam.ToString());
+                indexof = Array.IndexOf(tabSortProd, tab[i]);
                 if (indexof == -1)
                 {
                     tabProd[tabL-1] = tab[i];

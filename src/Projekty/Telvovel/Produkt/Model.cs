@@ -619,7 +619,7 @@ namespace Program01.Produkt
             dispatcherTimer.Start();
 
             OnOff = onoff;
-            dispatcherTimer.IsEnabled = false;
+            dispatcherTimer.IsEnabled = onoff;
         }
 
         private void dispatcherTimer_Tick(object sender, EventArgs e)
