@@ -178,12 +178,13 @@ namespace Program01.Produkt {
 
                 foreach (DataRow dr in dt2.Rows)
                 {
-                    Report_Temperatura.Add(new KeyValuePair<string, string>(DateTime.Parse(dr[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dr[1].ToString()));
+                    if (dr[5].ToString() != "0")
+                        Report_Temperatura.Add(new KeyValuePair<string, string>(DateTime.Parse(dr[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dr[5].ToString()));
                     Report_Wszystko.Add(new KeyValuePair<string, string>(DateTime.Parse(dr[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dr[2].ToString()));
                 }
                 Report_Probki = listParamsReport(detale.ReportStartTime, detale.ReportEndTime, Report_Temperatura, 2);
 
-                long samplehours = UnixTimeNowHours(detale.ReportStartTime.AddDays(-1), detale.ReportEndTime);
+                long samplehours = UnixTimeNowHours(detale.ReportStartTime, detale.ReportEndTime);
 
                 iTextSharp.text.pdf.PdfPTable dataTable1 = new iTextSharp.text.pdf.PdfPTable(3);
 
@@ -191,14 +192,14 @@ namespace Program01.Produkt {
                 dataTable1.DefaultCell.Phrase = new iTextSharp.text.Phrase() { Font = temp_1 };
 
                 dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("lbl_nazwa_produktu") + ": " + detale.Name.ToString(), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase((gettranslate_desc("start_logowania") + ": " + detale.ReportStartTime.AddDays(-1).ToShortDateString()), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_alarmow") + ": " + Rekordy, temp_1));
+                dataTable1.AddCell(new iTextSharp.text.Phrase((gettranslate_desc("start_logowania") + ": " + detale.ReportStartTime.ToShortDateString()), temp_1));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_alarmow") + ": " + Report_Temperatura.Count, temp_1));
                 dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_probek") + ": " + Report_Probki.Count, temp_1));
                 dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("stop_logowania") + ": " + detale.ReportEndTime.ToShortDateString(), temp_1));
                 dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("okres_probkowania") + ": " + samplehours + " H", temp_1));
                 dataTable1.SpacingBefore = 30f;
                 dataTable1.SpacingAfter = 40f;
-                Szczegoly_Repository.getList(UnixSystemTime(DateTime.Now.AddDays(-1)), UnixSystemTime(DateTime.Now), DataModel.SlaveIdParam, DataModel, DateTime.Now.AddDays(-1), DateTime.Now);
+                Szczegoly_Repository.getList(UnixSystemTime(detale.ReportStartTime), UnixSystemTime(detale.ReportEndTime), DataModel.SlaveIdParam, DataModel, detale.ReportStartTime, detale.ReportEndTime);
                 AutoClosingMessageBox.Show(".", "Caption", 400);
 
                 #endregion generalprameter

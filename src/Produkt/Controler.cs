@@ -141,7 +141,8 @@ namespace Program01.Produkt
                         Temp_4 = item[4].ToString(),
                         Alarm = item[5].ToString()
                     });
-                    PlotAlarm.Add(new KeyValuePair<string, string>(System.DateTime.Parse(item[0].ToString()).ToString("yyyy-MM-dd HH:mm"), item[5].ToString()));
+                    if (item[5].ToString() != "0")
+                        PlotAlarm.Add(new KeyValuePair<string, string>(System.DateTime.Parse(item[0].ToString()).ToString("yyyy-MM-dd HH:mm"), item[5].ToString()));
                 }
                 listAll = listParams(details.ReportStartTime, details.ReportEndTime, list);
                 foreach (DataRow row in allRap.Rows)
@@ -149,7 +150,6 @@ namespace Program01.Produkt
 
                     if (row[5].ToString() != "0")
                         PlotListAL.Add(new KeyValuePair<string, string>(System.DateTime.Parse(row[0].ToString()).ToString("yyyy-MM-dd HH:mm"), row[5].ToString()));
-                    PlotAlarm.Add(new KeyValuePair<string, string>(System.DateTime.Parse(row[0].ToString()).ToString("yyyy-MM-dd HH:mm"), row[2].ToString()));
                 }
                 PlotListAL = listParamsReport(details.ReportStartTime, details.ReportEndTime, PlotListAL, 2);
             

@@ -139,7 +139,8 @@ namespace Program01.Szczegoly
                     foreach (DataRow dataRow in logsFromDb.Rows)
                     {
 
-                        listS.Add(new KeyValuePair<string, string>(DateTime.Parse(dataRow[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dataRow[1].ToString()));
+                        if (dataRow[5].ToString() != "0")
+                            listS.Add(new KeyValuePair<string, string>(DateTime.Parse(dataRow[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dataRow[5].ToString()));
                         listAlarm.Add(new KeyValuePair<string, string>(DateTime.Parse(dataRow[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dataRow[2].ToString()));
                     }
                     List<KeyValuePair<string, string>> listParam_2 = listParamsReport(Start, End, listS, 2);
@@ -153,7 +154,7 @@ namespace Program01.Szczegoly
                     };
                     pdfPTable2.AddCell(new Phrase(gettranslate_desc("lbl_nazwa_produktu") + ": " + model2.Name.ToString(), font));
                     pdfPTable2.AddCell(new Phrase(gettranslate_desc("start_logowania") + ": " + Start.ToShortDateString(), font));
-                    pdfPTable2.AddCell(new Phrase(gettranslate_desc("liczba_alarmow") + ": " + Rekordy.ToString(), font));
+                    pdfPTable2.AddCell(new Phrase(gettranslate_desc("liczba_alarmow") + ": " + listS.Count.ToString(), font));
                     pdfPTable2.AddCell(new Phrase(gettranslate_desc("liczba_probek") + ": " + listParam_2.Count(), font));
                     pdfPTable2.AddCell(new Phrase(gettranslate_desc("stop_logowania") + ": " + End.ToShortDateString(), font));
                     pdfPTable2.AddCell(new Phrase(gettranslate_desc("okres_probkowania") + ": " + unixTimeNowHours + " H", font));
@@ -498,7 +499,7 @@ namespace Program01.Szczegoly
 
                 }
             }
-            catch (iTextSharp.text.DocumentException ex)
+            catch (Exception ex)
             {
                 MessageBox.Show(gettranslate_desc("blad_raportu") + ": " + ex.Message, gettranslate_desc("blad"));
             }
@@ -517,16 +518,11 @@ namespace Program01.Szczegoly
             string dataReport = id + "_" + start + "_" + end;
 
             int count = 0;
-            string dataReport_2 = id + "_" + start + "_" + end + ".pdf";
-            while(count < fileNames.Length)
+            string dataReport_2 = id + "_" + start + "_" + end;
+            while(Array.IndexOf(fileNames, dataReport + ".pdf") != -1)
             {
-
-                if (fileNames[count] == dataReport)
-                    dataReport = count + "_" + dataReport_2;
-                else
-                    break;
-                      
                 count++;
+                dataReport = count + "_" + dataReport_2;
             }
             return dataReport;
         }
