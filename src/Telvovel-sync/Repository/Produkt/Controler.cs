@@ -723,7 +723,7 @@ namespace Program01.Produkt
                 }
                 int size = items.Count / 2;
 
-                chartLiniowy.DataContext = items;
+                chartLiniowy.DataContext = new List<KeyValuePair<string, int>>(items);
 
                 items.Sort(Compare1);
 
