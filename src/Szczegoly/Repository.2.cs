@@ -225,7 +225,8 @@ namespace Program01.Szczegoly
             }
             catch (System.Exception )
             {
-                 }
+                throw;
+            }
         }
 
     }
