@@ -54,20 +54,22 @@ namespace Program01.Produkt
         }
         public DataTable getLogsFromDb(Szczegoly.Model details)
         {
-            SqlCeConnection sqlCeConnection = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
-            sqlCeConnection.Open();
+            using (SqlCeConnection sqlCeConnection = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf"))
+            {
+                sqlCeConnection.Open();
 
-            SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT Data, Temp, Temp_2, Temp_3, Temp_4, Alarm FROM Parametry WHERE (Data >= @TimeStart) AND (Data <= @TimeEnd) AND (IdProd = @IdProd)", sqlCeConnection);
-            sqlCeCommand.Parameters.Add("@TimeStart", SqlDbType.DateTime).Value = details.ReportStartTime;
-            sqlCeCommand.Parameters.Add("@TimeEnd", SqlDbType.DateTime).Value = details.ReportEndTime;
-            sqlCeCommand.Parameters.AddWithValue("@IdProd", details.ID);
-            SqlCeDataAdapter sqlCeDataAdapter = new SqlCeDataAdapter(sqlCeCommand);
-            DataTable dt = new DataTable("Parametry");
-            sqlCeDataAdapter.Fill(dt);
-            dt.Columns.Add("Value", typeof(System.String));
-            dt.Columns.Add("Key", typeof(int));
+                SqlCeCommand sqlCeCommand = new SqlCeCommand("SELECT Data, Temp, Temp_2, Temp_3, Temp_4, Alarm FROM Parametry WHERE (Data >= @TimeStart) AND (Data <= @TimeEnd) AND (IdProd = @IdProd)", sqlCeConnection);
+                sqlCeCommand.Parameters.Add("@TimeStart", SqlDbType.DateTime).Value = details.ReportStartTime;
+                sqlCeCommand.Parameters.Add("@TimeEnd", SqlDbType.DateTime).Value = details.ReportEndTime;
+                sqlCeCommand.Parameters.AddWithValue("@IdProd", details.ID);
+                SqlCeDataAdapter sqlCeDataAdapter = new SqlCeDataAdapter(sqlCeCommand);
+                DataTable dt = new DataTable("Parametry");
+                sqlCeDataAdapter.Fill(dt);
+                dt.Columns.Add("Value", typeof(System.String));
+                dt.Columns.Add("Key", typeof(int));
 
-            return dt;
+                return dt;
+            }
         }
 
         //podmiana klucza $... w szablonie html na wartosc
