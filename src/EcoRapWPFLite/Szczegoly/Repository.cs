@@ -471,7 +471,7 @@ namespace Program01.Szczegoly
         public long getInterwalTime(DateTime timeStart, DateTime timeEnd)
         {
             long time = 0;
-            time = (long)((timeStart - timeEnd).TotalMinutes);
+            time = (long)((timeEnd - timeStart).TotalMinutes);
             return time;
         }
 
