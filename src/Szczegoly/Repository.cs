@@ -38,8 +38,8 @@ namespace Program01.Szczegoly
             {
                 conn.Open();
                 SqlCeCommand cmd1 = new SqlCeCommand("SELECT Temp_2, Data, Alarm FROM Parametry WHERE (Data > @dataStart) AND (Data <= @dataEnd) AND (IdProd = @idProd)", conn);
-                cmd1.Parameters.AddWithValue("@dataStart", dateStrat.ToString());
-                cmd1.Parameters.AddWithValue("@dataEnd", dateEnd.ToString());
+                cmd1.Parameters.Add("@dataStart", SqlDbType.DateTime).Value = dateStrat;
+                cmd1.Parameters.Add("@dataEnd", SqlDbType.DateTime).Value = dateEnd;
                 cmd1.Parameters.AddWithValue("@idProd", (object)param2 ?? DBNull.Value);
                 SqlCeDataAdapter da1 = new SqlCeDataAdapter(cmd1);
 
@@ -101,7 +101,7 @@ namespace Program01.Szczegoly
 
                     for (int i = 0; i < newSerie.Count; i++)
                     {
-                        if (newSerie[i].Value > LEW)
+                        if (i == 0 || newSerie[i].Value > LEW)
                             LEW = (int)newSerie[i].Value;
                         if (i == 0 || PRAW > newSerie[i].Value)
                             PRAW = (int)newSerie[i].Value;
@@ -128,6 +128,10 @@ namespace Program01.Szczegoly
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                conn.Close();
             }
 
             return newSerie;
@@ -157,8 +161,8 @@ namespace Program01.Szczegoly
             {
                 conn.Open();
                 SqlCeCommand cmd1 = new SqlCeCommand("SELECT Temp_3, Data, Alarm FROM Parametry WHERE (Data > @dataStart) AND (Data <= @dataEnd) AND (IdProd = @idProd)", conn);
-                cmd1.Parameters.AddWithValue("@dataStart", dateStrat.ToString());
-                cmd1.Parameters.AddWithValue("@dataEnd", dateEnd.ToString());
+                cmd1.Parameters.Add("@dataStart", SqlDbType.DateTime).Value = dateStrat;
+                cmd1.Parameters.Add("@dataEnd", SqlDbType.DateTime).Value = dateEnd;
                 cmd1.Parameters.AddWithValue("@idProd", (object)param2 ?? DBNull.Value);
                 SqlCeDataAdapter da1 = new SqlCeDataAdapter(cmd1);
 
@@ -221,7 +225,7 @@ namespace Program01.Szczegoly
 
                     for (int i = 0; i < newSerie.Count; i++)
                     {
-                        if (newSerie[i].Value > LEW)
+                        if (i == 0 || newSerie[i].Value > LEW)
                             LEW = (int)newSerie[i].Value;
                         if (i == 0 || PRAW > newSerie[i].Value)
                             PRAW = (int)newSerie[i].Value;
@@ -249,6 +253,10 @@ namespace Program01.Szczegoly
             {
                 MessageBox.Show(ex.Message);
             }
+            finally
+            {
+                conn.Close();
+            }
             return newSerie;
         }
         public List<Wykres> selectTemp_4(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
@@ -273,8 +281,8 @@ namespace Program01.Szczegoly
             {
                 conn.Open();
                 SqlCeCommand cmd1 = new SqlCeCommand("SELECT Temp_4, Data, Alarm FROM Parametry WHERE (Data > @dataStart) AND (Data <= @dataEnd) AND (IdProd = @idProd)", conn);
-                cmd1.Parameters.AddWithValue("@dataStart", dateStrat.ToString());
-                cmd1.Parameters.AddWithValue("@dataEnd", dateEnd.ToString());
+                cmd1.Parameters.Add("@dataStart", SqlDbType.DateTime).Value = dateStrat;
+                cmd1.Parameters.Add("@dataEnd", SqlDbType.DateTime).Value = dateEnd;
                 cmd1.Parameters.AddWithValue("@idProd", (object)param2 ?? DBNull.Value);
                 SqlCeDataAdapter da1 = new SqlCeDataAdapter(cmd1);
 
@@ -336,7 +344,7 @@ namespace Program01.Szczegoly
 
                     for (int i = 0; i < newSerie.Count; i++)
                     {
-                        if (newSerie[i].Value > LEW)
+                        if (i == 0 || newSerie[i].Value > LEW)
                             LEW = (int)newSerie[i].Value;
                         if (i == 0 || PRAW > newSerie[i].Value)
                             PRAW = (int)newSerie[i].Value;
@@ -363,6 +371,10 @@ namespace Program01.Szczegoly
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                conn.Close();
             }
             return newSerie;
 

@@ -41,8 +41,8 @@ namespace Program01.Szczegoly
                     " WHERE (Data > @start)" +
                     " AND (Data <= @stop)" +
                     " AND (IdProd = @idProd)", c);
-                polecenieTemp_8.Parameters.AddWithValue("@start", Tstart.ToString());
-                polecenieTemp_8.Parameters.AddWithValue("@stop", Tstop.ToString());
+                polecenieTemp_8.Parameters.Add("@start", SqlDbType.DateTime).Value = Tstart;
+                polecenieTemp_8.Parameters.Add("@stop", SqlDbType.DateTime).Value = Tstop;
                 polecenieTemp_8.Parameters.AddWithValue("@idProd", param2);
 
                 var adapter = new SqlCeDataAdapter(polecenieTemp_8);
@@ -103,7 +103,7 @@ namespace Program01.Szczegoly
                                 // Zakres wykresu
                     for (i = 0; i < tab1.Count; ++i)
                     {
-                        if (tab1[i].Value > warning) warning = (int)tab1[i].Value;
+                        if (i == 0 || tab1[i].Value > warning) warning = (int)tab1[i].Value;
 
                         if (i == 0 || tab1[i].Value < maxdana) maxdana = (int)tab1[i].Value;
                     }
@@ -126,6 +126,10 @@ namespace Program01.Szczegoly
             catch(Exception error)
             {
                 MessageBox.Show(error.Message);
+            }
+            finally
+            {
+                c.Close();
             }
 
             return tab1;

@@ -31,7 +31,9 @@ namespace Program01.Szczegoly
             try
             {
                 sqlc.Open();
-                SqlCeCommand sqlCmd = new SqlCeCommand("SELECT Temp_5, Data, Alarm FROM Parametry WHERE (Data > '" + start.ToString() + "') AND (Data <= '" + stop.ToString() + "') AND (IdProd = @IdProd)", sqlc);
+                SqlCeCommand sqlCmd = new SqlCeCommand("SELECT Temp_5, Data, Alarm FROM Parametry WHERE (Data > @start) AND (Data <= @stop) AND (IdProd = @IdProd)", sqlc);
+                sqlCmd.Parameters.Add("@start", SqlDbType.DateTime).Value = start;
+                sqlCmd.Parameters.Add("@stop", SqlDbType.DateTime).Value = stop;
                 sqlCmd.Parameters.AddWithValue("@IdProd", param2);
                 SqlCeDataAdapter da = new SqlCeDataAdapter(sqlCmd);
                 DataTable myDataTable = new DataTable(tabela);                
@@ -71,7 +73,7 @@ namespace Program01.Szczegoly
                     int Min = 0;
                     for (int i = 0; i < lista.Count; i++)
                     {
-                        if (lista[i].Value > Max)
+                        if (i == 0 || lista[i].Value > Max)
                             Max = (int)lista[i].Value;
                         if (i == 0 || lista[i].Value < Min)
                             Min = (int)lista[i].Value;
@@ -92,6 +94,10 @@ namespace Program01.Szczegoly
             {
                 MessageBox.Show(e.Message);
             }//catch
+            finally
+            {
+                sqlc.Close();
+            }
             return lista;
         }
 
@@ -112,7 +118,9 @@ namespace Program01.Szczegoly
             try
             {
                 sqlc.Open();
-                SqlCeCommand sqlCmd = new SqlCeCommand("SELECT Temp_6, Data, Alarm FROM Parametry WHERE (Data > '" + start.ToString() + "') AND (Data <= '" + stop.ToString() + "') AND (IdProd = @IdProd)", sqlc);
+                SqlCeCommand sqlCmd = new SqlCeCommand("SELECT Temp_6, Data, Alarm FROM Parametry WHERE (Data > @start) AND (Data <= @stop) AND (IdProd = @IdProd)", sqlc);
+                sqlCmd.Parameters.Add("@start", SqlDbType.DateTime).Value = start;
+                sqlCmd.Parameters.Add("@stop", SqlDbType.DateTime).Value = stop;
                 sqlCmd.Parameters.AddWithValue("@IdProd", param2);
                 SqlCeDataAdapter da = new SqlCeDataAdapter(sqlCmd);
                 DataTable myDataTable = new DataTable(tabela);
@@ -152,7 +160,7 @@ namespace Program01.Szczegoly
                     int Min = 0;
                     for (int i = 0; i < lista.Count; i++)
                     {
-                        if (lista[i].Value > Max)
+                        if (i == 0 || lista[i].Value > Max)
                         {
                             Max = (int)lista[i].Value;
                         }
@@ -177,6 +185,10 @@ namespace Program01.Szczegoly
             {
                 MessageBox.Show(e.Message);
             }
+            finally
+            {
+                sqlc.Close();
+            }
             return lista;
         }
 
@@ -197,7 +209,9 @@ namespace Program01.Szczegoly
             try
             {
                 sqlc.Open();
-                SqlCeCommand sqlCmd = new SqlCeCommand("SELECT Temp_7, Data, Alarm FROM Parametry WHERE (Data > '" + start.ToString() + "') AND (Data <= '" + stop.ToString() + "') AND (IdProd = @IdProd)", sqlc);
+                SqlCeCommand sqlCmd = new SqlCeCommand("SELECT Temp_7, Data, Alarm FROM Parametry WHERE (Data > @start) AND (Data <= @stop) AND (IdProd = @IdProd)", sqlc);
+                sqlCmd.Parameters.Add("@start", SqlDbType.DateTime).Value = start;
+                sqlCmd.Parameters.Add("@stop", SqlDbType.DateTime).Value = stop;
                 sqlCmd.Parameters.AddWithValue("@IdProd", param2);
                 SqlCeDataAdapter da = new SqlCeDataAdapter(sqlCmd);
                 DataTable myDataTable = new DataTable(tabela);
@@ -238,7 +252,7 @@ namespace Program01.Szczegoly
                     int Min = 0;
                     for (int i = 0; i < lista.Count; i++)
                     {
-                        if (lista[i].Value > Max)
+                        if (i == 0 || lista[i].Value > Max)
                         {
                             Max = (int)lista[i].Value;
                         }
@@ -262,6 +276,10 @@ namespace Program01.Szczegoly
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+            }
+            finally
+            {
+                sqlc.Close();
             }
             return lista;
         }

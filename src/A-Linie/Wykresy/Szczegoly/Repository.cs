@@ -318,7 +318,7 @@ namespace Program01.Szczegoly
 
             for (int i = 0; i < dataer1.Count; i++) //dodanie pierwszych dwóch elementów tabeli pomocniczej val min i val max wykresu 1
             {
-                if (dataer1[i].Value > valueMax1) valueMax1 = (int)dataer1[i].Value;
+                if (i == 0 || dataer1[i].Value > valueMax1) valueMax1 = (int)dataer1[i].Value;
                 if (i == 0 || dataer1[i].Value < valueMin1) valueMin1 = (int)dataer1[i].Value;
             }
             if (minmax.Count > 2)
@@ -421,7 +421,7 @@ namespace Program01.Szczegoly
 
                 for (int i = 0; i < list.Count; i++) //dodanie pierwszych dwóch elementów tabeli pomocniczej val min i val max wykresu 1
                 {
-                    if (list[i].Value > valueMax1) valueMax1 = list[i].Value;
+                    if (i == 0 || list[i].Value > valueMax1) valueMax1 = list[i].Value;
                     if (i == 0 || list[i].Value < valueMin1) valueMin1 = list[i].Value;
                 }
 
@@ -514,7 +514,7 @@ namespace Program01.Szczegoly
                     epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime fm = epoch.AddMinutes(dataer1[k].Key);
                     epoch = new DateTime(1970, 1, 1, 0, 0, 0);
-                    DateTime fe = epoch.AddMinutes(dataer1[dataer1.Count - 2].Key);
+                    DateTime fe = epoch.AddMinutes(dataer1[dataer1.Count - 1].Key);
 
                     StaticTimeStart = fs.ToString("yyyy-MM-dd HH:mm");
                     StaticTimeMiddle = fm.ToString("yyyy-MM-dd HH:mm");
@@ -538,7 +538,7 @@ namespace Program01.Szczegoly
                     Style estetyka;
                     for (int i = 0; i < z; i++)
                     {
-                        if (dataer1[i].Value > valueMax) valueMax = (int)dataer1[i].Value;
+                        if (i == 0 || dataer1[i].Value > valueMax) valueMax = (int)dataer1[i].Value;
                         if (i == 0 || dataer1[i].Value < valueMin) valueMin = (int)dataer1[i].Value;
                     }
                     Program01.Produkt.Repository.Max = valueMax.ToString();
@@ -559,6 +559,10 @@ namespace Program01.Szczegoly
             catch (Exception ex)
             {
                 MessageBox.Show("wyjatek select z bazy: " + ex.Message);
+            }
+            finally
+            {
+                conn.Close();
             }
             #endregion
             return dataer1; //wynik metody to lista wartosci temrpertur[_]

@@ -571,7 +571,7 @@ namespace Program01.Szczegoly {
                                     ObservableCollection<KeyValuePair<string, int>> chartValues1 = new ObservableCollection<KeyValuePair<string, int>>();
                                     DateTime firstDate = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(temperatura[0].Key);
                                     DateTime centerDate = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(temperatura[center].Key);
-                                    DateTime lastDate = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(temperatura[temperatura.Count - 2].Key);
+                                    DateTime lastDate = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(temperatura[temperatura.Count - 1].Key);
                                     chartValues1.Add(new KeyValuePair<string, int>(firstDate.ToString(), 0));
                                     chartValues1.Add(new KeyValuePair<string, int>(centerDate.ToString(), 0));
                                     chartValues1.Add(new KeyValuePair<string, int>(lastDate.ToString(), 0));
@@ -615,6 +615,10 @@ namespace Program01.Szczegoly {
                             Panel.SetZIndex(detale.Alert, 999);
 
                             LightBoxBody.Children.Add(detale.Alert);
+                        }
+                        finally
+                        {
+                            connectionDevice.Close();
                         }
                     }
 
