@@ -109,7 +109,7 @@ namespace Program01.Szczegoly
             {
                 SqlCeConnection conn = new SqlCeConnection("Data Source=|DataDirectory|\\Emko.sdf");
                 conn.Open();
-                var cmdString = "SELECT count(Alarm) FROM Parametry WHERE (Data > @DataStart) AND (Data <= @DataEnd) AND IdProd = @IdProd AND Alarm = 1";
+                var cmdString = "SELECT count(Alarm) FROM Parametry WHERE (Data > @DataStart) AND (Data <= @DataEnd) AND IdProd = @IdProd AND Alarm = 2";
                 SqlCeCommand cmd = new SqlCeCommand(cmdString, conn);
                 cmd.Parameters.Add("@DataStart", SqlDbType.DateTime, 8).Value = start;
                 cmd.Parameters.Add("@DataEnd", SqlDbType.DateTime, 8).Value = end;
