@@ -156,7 +156,7 @@ namespace Program01.Produkt {
                 List<ReportValue> Wartosci = new List<ReportValue>();
                 List<ReportValue> sample = new List<ReportValue>();
 
-                List<KeyValuePair<string, string>> Report_Alarmy = new List<KeyValuePair<string, string>>();
+                List<KeyValuePair<string, string>> Report_Temperatura = new List<KeyValuePair<string, string>>();
                 List<KeyValuePair<string, string>> Report_Wszystko = new List<KeyValuePair<string, string>>();
                 List<KeyValuePair<string, string>> Report_Probki = new List<KeyValuePair<string, string>>();
                 foreach (DataRow dr in dt2.Rows)
@@ -179,10 +179,10 @@ namespace Program01.Produkt {
                 foreach (DataRow dr in dt2.Rows)
                 {
                     if (dr[5].ToString() != "0")
-                        Report_Alarmy.Add(new KeyValuePair<string, string>(DateTime.Parse(dr[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dr[5].ToString()));
+                        Report_Temperatura.Add(new KeyValuePair<string, string>(DateTime.Parse(dr[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dr[5].ToString()));
                     Report_Wszystko.Add(new KeyValuePair<string, string>(DateTime.Parse(dr[0].ToString()).ToString("yyyy-MM-dd HH:mm"), dr[2].ToString()));
                 }
-                Report_Probki = listParamsReport(detale.ReportStartTime, detale.ReportEndTime, Report_Alarmy, 2);
+                Report_Probki = listParamsReport(detale.ReportStartTime, detale.ReportEndTime, Report_Temperatura, 2);
 
                 long samplehours = UnixTimeNowHours(detale.ReportStartTime, detale.ReportEndTime);
 
@@ -193,7 +193,7 @@ namespace Program01.Produkt {
 
                 dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("lbl_nazwa_produktu") + ": " + detale.Name.ToString(), temp_1));
                 dataTable1.AddCell(new iTextSharp.text.Phrase((gettranslate_desc("start_logowania") + ": " + detale.ReportStartTime.ToShortDateString()), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_alarmow") + ": " + Report_Alarmy.Count, temp_1));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_alarmow") + ": " + Report_Temperatura.Count, temp_1));
                 dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_probek") + ": " + Report_Probki.Count, temp_1));
                 dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("stop_logowania") + ": " + detale.ReportEndTime.ToShortDateString(), temp_1));
                 dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("okres_probkowania") + ": " + samplehours + " H", temp_1));

@@ -306,7 +306,7 @@ namespace Program01.Produkt
             float tmin = prod.getMintemp();
             float tmax = prod.getMaxTemp();
 
-            if (prod.txt_Nastawa.Text != "" & float.TryParse(prod.txt_Nastawa.Text, out float liczba1))
+            if (prod.txt_Nastawa.Text != "" && float.TryParse(prod.txt_Nastawa.Text, out float liczba1))
             {
                 float liczba = float.Parse(prod.txt_Nastawa.Text);
                 if (liczba > tmin)

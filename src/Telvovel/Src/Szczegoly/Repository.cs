@@ -519,10 +519,15 @@ namespace Program01.Szczegoly
 
             int count = 0;
             string dataReport_2 = id + "_" + start + "_" + end;
-            while(Array.IndexOf(fileNames, dataReport + ".pdf") != -1)
+            while(count < fileNames.Length)
             {
+
+                if (Array.IndexOf(fileNames, dataReport + ".pdf") != -1)
+                    dataReport = count + "_" + dataReport_2;
+                else
+                    break;
+                      
                 count++;
-                dataReport = count + "_" + dataReport_2;
             }
             return dataReport;
         }
