@@ -152,12 +152,13 @@ def main():
                 continue
             buf = buf[8:]
             reply = devices.answer(frame)
-            if reply is not None and baud:
-                for b in reply:
-                    os.write(master, bytes([b]))
-                    time.sleep(10.0 / baud)
-            elif reply is not None:
-                os.write(master, reply)
+            if reply is not None:
+                if baud:
+                    for b in reply:
+                        os.write(master, bytes([b]))
+                        time.sleep(10.0 / baud)
+                else:
+                    os.write(master, reply)
 
 
 if __name__ == "__main__":
