@@ -305,14 +305,14 @@ namespace Program01.Szczegoly
             DetailsModel.EllipseImg.Width = 155;
             DetailsModel.EllipseImg.HorizontalAlignment = HorizontalAlignment.Left;
             DetailsModel.EllipseImg.VerticalAlignment = VerticalAlignment.Top;
-            SolidColorBrush blackBrush = new SolidColorBrush();
-            blackBrush.Color = Colors.White;
+            SolidColorBrush whiteBrush = new SolidColorBrush();
+            whiteBrush.Color = Colors.White;
             SolidColorBrush blackBrush2 = new SolidColorBrush();
             blackBrush2.Color = Colors.Black;
 
             DetailsModel.EllipseImg.StrokeThickness = 0;
             DetailsModel.EllipseImg.Stroke = blackBrush2;
-            DetailsModel.EllipseImg.Fill = blackBrush;
+            DetailsModel.EllipseImg.Fill = whiteBrush;
             DetailsModel.EllipseImg.Margin = new Thickness(71d, 108d, 0d, 0d);
 
             View2.Children.Add(GridKolowy);

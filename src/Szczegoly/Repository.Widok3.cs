@@ -115,11 +115,11 @@ namespace Program01.Szczegoly
             int Max = Math.Abs(prod.getMaxTemp());
             int Min = Math.Abs(prod.getMintemp());
             int Range = Min + Max;
-            double Properitem = Range != 0 ? Temp * 100.0 / Range : 0;
+            double valueToPie = Range != 0 ? Temp * 100.0 / Range : 0;
 
             if(prod.getSepEnabParam()==1)
             {
-                Properitem= Properitem / 10;
+                valueToPie= valueToPie / 10;
             }
 
             produkt = new Model();
@@ -283,7 +283,7 @@ namespace Program01.Szczegoly
 
             GridKolowy.Children.Remove(DetailsModel.ChartSing);
             GridKolowy.Children.Remove(DetailsModel.PieChart);
-            DetailsModel.PieChart.Value = Properitem / 100;
+            DetailsModel.PieChart.Value = valueToPie / 100;
             DetailsModel.PieChart.Height = 168;
             DetailsModel.PieChart.Width = 188;
 
@@ -314,7 +314,7 @@ namespace Program01.Szczegoly
                 DetailsModel.PieChart.Visibility = Visibility.Hidden;
                 DetailsModel.ChartSing.Visibility = Visibility.Visible;
             }
-            DetailsModel.ChartSing.Value = Properitem / 100; //ustawianie temperatury
+            DetailsModel.ChartSing.Value = valueToPie / 100; //ustawianie temperatury
             DetailsModel.ChartSing.Height = 168;
             DetailsModel.ChartSing.Width = 188;
             DetailsModel.ChartSing.BorderThickness = new Thickness(0);
@@ -365,7 +365,7 @@ namespace Program01.Szczegoly
             }
             else if(prod.getSepEnabParam()==1)
             {
-                Properitem = Properitem/10;
+                valueToPie = valueToPie/10;
                 DetailsModel.Temp.Content = (prod.getTempValue_3() / 10f).ToString("#0.0") + Suffix;
             }
             else DetailsModel.Temp.Content = prod.getTempValue_3() + Suffix;

@@ -80,11 +80,11 @@ namespace Program01.Szczegoly
 
             int TempAbsMax = Math.Abs(prod.getMaxTemp());
             int TempAbsMin = Math.Abs(prod.getMintemp());
-            int maxTemp = TempAbsMin + TempAbsMax;
-            double in1 = maxTemp != 0 ? (temp4 * 100.0) / maxTemp : 0;
+            int range = TempAbsMin + TempAbsMax;
+            double valueToPie = range != 0 ? (temp4 * 100.0) / range : 0;
             if (prod.getSepEnabParam() == 1)
             {
-                in1 = in1 / 10;
+                valueToPie = valueToPie / 10;
             }
 
             produkt = new Model();
@@ -233,7 +233,7 @@ namespace Program01.Szczegoly
             GridKolowy.Children.Remove(DetailsModel.ChartSing);
             GridKolowy.Children.Remove(DetailsModel.PieChart);
 
-            DetailsModel.PieChart.Value = in1 / 100;
+            DetailsModel.PieChart.Value = valueToPie / 100;
             DetailsModel.PieChart.Height = 168;
             DetailsModel.PieChart.Width = 188;
             DetailsModel.PieChart.BorderThickness = new Thickness(0);
@@ -263,7 +263,7 @@ namespace Program01.Szczegoly
                 DetailsModel.ChartSing.Visibility = System.Windows.Visibility.Visible;
             }
 
-            DetailsModel.ChartSing.Value = in1 / 100;
+            DetailsModel.ChartSing.Value = valueToPie / 100;
             DetailsModel.ChartSing.Height = 168;
             DetailsModel.ChartSing.Width = 188;
             DetailsModel.ChartSing.BorderThickness = new Thickness(0);
@@ -310,7 +310,7 @@ namespace Program01.Szczegoly
 
             else if (prod.getSepEnabParam() == 1)
             {
-                in1 = in1 / 10;
+                valueToPie = valueToPie / 10;
                 DetailsModel.Temp.Content = (prod.getTempValue_4() / 10f).ToString("#0.0") + symb_temp;
             }
             else DetailsModel.Temp.Content = prod.getTempValue_4() + symb_temp;

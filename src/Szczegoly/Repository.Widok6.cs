@@ -85,12 +85,12 @@ namespace Program01.Szczegoly
             }
             else Temperatura = Math.Abs(prod.getTempValue_6());
 
-            int LimitMinus = Math.Abs(prod.getMaxTemp());
-            int LimitPlus = Math.Abs(prod.getMintemp());
-            int LimitPark = LimitPlus + LimitMinus;
+            int LimitMax = Math.Abs(prod.getMaxTemp());
+            int LimitMin = Math.Abs(prod.getMintemp());
+            int LimitRange = LimitMin + LimitMax;
             double units;
 
-            units = LimitPark != 0 ? Temperatura * 100.0 / LimitPark : 0;                 
+            units = LimitRange != 0 ? Temperatura * 100.0 / LimitRange : 0;                 
                             
             if (prod.getSepEnabParam() == 1) units = units/10.00;
 

@@ -98,14 +98,14 @@ namespace Program01.Szczegoly
             produkt.Name = DetailsModel.Name;
             id = DetailsModel.ID;
             produkt.ID = DetailsModel.ID;
-            string temp1 = " °C";
+            string typ = " °C";
             if (typTemp == 0)
             {
-                temp1 = " °C";
+                typ = " °C";
             }
             else if (typTemp == 1)
             {
-                temp1 = " °F";
+                typ = " °F";
             }
             GridKolowy = new Grid();
             TopRow = new Grid();
@@ -171,7 +171,7 @@ namespace Program01.Szczegoly
             View7.Children.Add(TopRow);
             DetailsModel.Max.Height = 30;
             DetailsModel.Max.Width = 100;
-            DetailsModel.Max.Content = "Max: " + Max_7 + temp1;
+            DetailsModel.Max.Content = "Max: " + Max_7 + typ;
             DetailsModel.Max.FontSize = 14;
             DetailsModel.Max.Margin = new Thickness(20, 20, 0, 0);
             DetailsModel.setMax(DetailsModel.Max);
@@ -180,7 +180,7 @@ namespace Program01.Szczegoly
             produkt.Max = DetailsModel.Max;
             DetailsModel.Min.Height = 30;
             DetailsModel.Min.Width = 100;
-            DetailsModel.Min.Content = "Min: " + Min_7 + temp1;
+            DetailsModel.Min.Content = "Min: " + Min_7 + typ;
             DetailsModel.Min.FontSize = 14;
             DetailsModel.Min.Margin = new Thickness(20, 50, 0, 0);
             DetailsModel.setMin(DetailsModel.Min);
@@ -300,9 +300,9 @@ namespace Program01.Szczegoly
             else if (prod.getSepEnabParam() == 1)
             {
                 value = value / 10;
-                DetailsModel.Temp.Content = (prod.getTempValue_7() / 10f).ToString("#0.0") + temp1;
+                DetailsModel.Temp.Content = (prod.getTempValue_7() / 10f).ToString("#0.0") + typ;
             }
-            else DetailsModel.Temp.Content = (prod.getTempValue_7() + temp1);
+            else DetailsModel.Temp.Content = (prod.getTempValue_7() + typ);
             View7.Children.Add(DetailsModel.Status1);
             View7.Children.Add(DetailsModel.Temp);
             View7.Children.Add(Params);

@@ -77,11 +77,11 @@ namespace Program01.Szczegoly
             View8.HorizontalAlignment = HorizontalAlignment.Left;
             View8.VerticalAlignment = VerticalAlignment.Top;
 
-            int tempLabel;
+            int temp8;
             if (prod.isOnLine == false)
             {
                 prod.setTempValue_8(0);
-                tempLabel = 0;
+                temp8 = 0;
                 DetailsModel.PieChart.Value = 0;
                 DetailsModel.ChartSing.Value = 0;
 
@@ -90,12 +90,12 @@ namespace Program01.Szczegoly
             }
             else
             {
-                tempLabel = Math.Abs(prod.getTempValue_8());
+                temp8 = Math.Abs(prod.getTempValue_8());
             }
             int max2 = Math.Abs(prod.getMaxTemp());
             int min2 = Math.Abs(prod.getMintemp());
             int abs = min2 + max2;
-            double val = abs != 0 ? tempLabel * 100.0 / abs : 0;
+            double val = abs != 0 ? temp8 * 100.0 / abs : 0;
             if (prod.getSepEnabParam() == 1) { val /= 10; }
             produkt = new Model();
             produkt.Name = DetailsModel.Name;
