@@ -100,13 +100,12 @@ namespace Program01.Szczegoly
         {
 
             List<KeyValuePair<string, int>> list1 = new List<KeyValuePair<string, int>>();
-            DateTime dt1 = DateTime.Now.AddHours(-1);
 
             for (int i = 0; i < iloscMinut; i++)
             {
                 if (arrayTime[key, i] != null)
                 {
-                    list1.Add(new KeyValuePair<string, int>(arrayTime[key, i], (int)arrayValue[key, i]));
+                    list1.Add(new KeyValuePair<string, int>(arrayTime[key, i], arrayValue[key, i]));
                 }
 
             }
@@ -133,13 +132,12 @@ namespace Program01.Szczegoly
         public List<KeyValuePair<string, int>> getListFromArrays(int[,] arrayValue, string[,] arrayTime, int key, int iloscMinut)
         {
             List<KeyValuePair<string, int>> list1 = new List<KeyValuePair<string, int>>();
-            DateTime dt1 = DateTime.Now.AddHours(-1);
 
             for (int i = 0; i < iloscMinut; i++)
             {
                 if (arrayTime[key, i] != null)
                 {
-                    list1.Add(new KeyValuePair<string, int>(arrayTime[key, i], (int)arrayValue[key, i]));
+                    list1.Add(new KeyValuePair<string, int>(arrayTime[key, i], arrayValue[key, i]));
                 }
 
             }
@@ -162,7 +160,7 @@ namespace Program01.Szczegoly
             List<KeyValuePair<string, int>> list = new List<KeyValuePair<string, int>>();
             for (int i = 0; i < array.Length; i++)
             {
-                list.Add(new KeyValuePair<string, int>(arrayTime[i].ToString(), (int)array[i]));
+                list.Add(new KeyValuePair<string, int>(arrayTime[i].ToString(), array[i]));
             }
             return list;
         }

@@ -78,7 +78,7 @@ namespace Program01.Szczegoly
                 DetailsModel.PieChart.Visibility = Visibility.Visible;
 
             }
-            else { temp = Math.Abs((int)prod.getTempValue_5()); }
+            else { temp = Math.Abs(prod.getTempValue_5()); }
 
             int tempMax = Math.Abs(prod.getMaxTemp());
             int tempMin = Math.Abs(prod.getMintemp());

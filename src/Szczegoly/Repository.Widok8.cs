@@ -258,7 +258,7 @@ namespace Program01.Szczegoly
             DetailsModel.PieChart.FgBrush = new SolidColorBrush(ColorSignedChart);
             DetailsModel.PieChart.FontBrush = new SolidColorBrush(ColorSignedChart);
             DetailsModel.PieChart.BgBrush = new SolidColorBrush(ColorBorder);
-            DetailsModel.PieChart.HoleBrush = (Brush)produkt.PieChart.Background;
+            DetailsModel.PieChart.HoleBrush = produkt.PieChart.Background;
             DetailsModel.PieChart.Margin = new Thickness(-144, 0, 0, 0);
             DetailsModel.PieChart.RenderTransformOrigin = new System.Windows.Point(1, 0.1);
             rotateTransform3.Angle = -90;
@@ -290,7 +290,7 @@ namespace Program01.Szczegoly
             DetailsModel.ChartSing.FgBrush = new SolidColorBrush(Colors.Red);
             DetailsModel.ChartSing.FontBrush = new SolidColorBrush(Colors.Blue);
             DetailsModel.ChartSing.BgBrush = new SolidColorBrush(ColorBorder);
-            DetailsModel.ChartSing.HoleBrush = (Brush)produkt.PieChart.Background;
+            DetailsModel.ChartSing.HoleBrush = produkt.PieChart.Background;
             DetailsModel.ChartSing.Margin = new Thickness(25, 35, 0, 0);
             rotateTransform3.Angle = -90;
             DetailsModel.ChartSing.RenderTransform = rotateTransform3;
