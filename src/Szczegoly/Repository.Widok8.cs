@@ -77,11 +77,11 @@ namespace Program01.Szczegoly
             View8.HorizontalAlignment = HorizontalAlignment.Left;
             View8.VerticalAlignment = VerticalAlignment.Top;
 
-            int tempLabel;
+            int temp8;
             if (prod.isOnLine == false)
             {
                 prod.setTempValue_8(0);
-                tempLabel = 0;
+                temp8 = 0;
                 DetailsModel.PieChart.Value = 0;
                 DetailsModel.ChartSing.Value = 0;
 
@@ -90,12 +90,12 @@ namespace Program01.Szczegoly
             }
             else
             {
-                tempLabel = Math.Abs(prod.getTempValue_8());
+                temp8 = Math.Abs(prod.getTempValue_8());
             }
             int max2 = Math.Abs(prod.getMaxTemp());
             int min2 = Math.Abs(prod.getMintemp());
             int abs = min2 + max2;
-            double val = abs != 0 ? tempLabel * 100.0 / abs : 0;
+            double val = abs != 0 ? temp8 * 100.0 / abs : 0;
             if (prod.getSepEnabParam() == 1) { val /= 10; }
             produkt = new Model();
             produkt.Name = DetailsModel.Name;
@@ -258,7 +258,7 @@ namespace Program01.Szczegoly
             DetailsModel.PieChart.FgBrush = new SolidColorBrush(ColorSignedChart);
             DetailsModel.PieChart.FontBrush = new SolidColorBrush(ColorSignedChart);
             DetailsModel.PieChart.BgBrush = new SolidColorBrush(ColorBorder);
-            DetailsModel.PieChart.HoleBrush = (Brush)produkt.PieChart.Background;
+            DetailsModel.PieChart.HoleBrush = produkt.PieChart.Background;
             DetailsModel.PieChart.Margin = new Thickness(-144, 0, 0, 0);
             DetailsModel.PieChart.RenderTransformOrigin = new System.Windows.Point(1, 0.1);
             rotateTransform3.Angle = -90;
@@ -290,7 +290,7 @@ namespace Program01.Szczegoly
             DetailsModel.ChartSing.FgBrush = new SolidColorBrush(Colors.Red);
             DetailsModel.ChartSing.FontBrush = new SolidColorBrush(Colors.Blue);
             DetailsModel.ChartSing.BgBrush = new SolidColorBrush(ColorBorder);
-            DetailsModel.ChartSing.HoleBrush = (Brush)produkt.PieChart.Background;
+            DetailsModel.ChartSing.HoleBrush = produkt.PieChart.Background;
             DetailsModel.ChartSing.Margin = new Thickness(25, 35, 0, 0);
             rotateTransform3.Angle = -90;
             DetailsModel.ChartSing.RenderTransform = rotateTransform3;
@@ -358,187 +358,5 @@ namespace Program01.Szczegoly
             Program01.Produkt.Repository.SzczegolyGrid.Background = Brushes.White;
             return DetailsModel;
         }
-
-        public void setPieChartListDetail(Program01.Produkt.Model produkt, Model details)
-        {
-            float[] temperatury = { produkt.getTempValue_1(), produkt.getTempValue_1(), produkt.getTempValue_2(), produkt.getTempValue_3(), produkt.getTempValue_4(), produkt.getTempValue_5(), produkt.getTempValue_6(), produkt.getTempValue_7(), produkt.getTempValue_8() };
-            float value = Math.Abs(temperatury[details.NrCzujnika]);
-            int max2 = Math.Abs(produkt.getMaxTemp());
-            int min2 = Math.Abs(produkt.getMintemp());
-            int abs = min2 + max2;
-
-            details.isOnLine = produkt.isOnLine;
-            if (abs != 0)
-            {
-                details.Status1 = produkt.StatusParam;
-                details.Status1.Background = getBackgroundStatus(produkt.getTypStatusu());
-                details.ListStatus.Background = getBackgroundStatusElement(produkt.getTypStatusu());
-                //off line
-                if (produkt.isOnLine == false)
-                {
-
-                    details.Temp.Content = "   -    ";
-                    details.PieChart.Value = 0;
-                    details.ChartSing.Value = 0;
-                }
-                //online
-                else if (produkt.isOnLine == true && produkt.SensorLostStatus == 0)
-                {
-                    if (produkt.getSepEnabParam() == 1)
-                    {
-                        value /= 10;
-                        details.Temp.Content = produkt.TempLabel.Content;
-                    }
-                    else details.Temp.Content = produkt.getTempValue_1() + " °C";
-                    double val = value * 100 / abs;
-
-                    if (temperatury[details.NrCzujnika] < 0)
-                    {
-                        details.ChartSing.Visibility = Visibility.Hidden;
-                        details.PieChart.Visibility = Visibility.Visible;
-
-                    }
-                    else if (temperatury[details.NrCzujnika] > 0)
-                    {
-                        details.PieChart.Visibility = Visibility.Hidden;
-                        details.ChartSing.Visibility = Visibility.Visible;
-                    }
-                    details.PieChart.Value = val / 100;
-                    details.ChartSing.Value = val / 100;
-                    details.Status1.Content = produkt.statusProduktu.ToString();
-
-                    if (details.NrCzujnika == 2)
-                    {
-                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_2() / 10f).ToString("#0.0") : produkt.getTempValue_2().ToString()) + " °C";
-                    }
-                    if (details.NrCzujnika == 3)
-                    {
-                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_3() / 10f).ToString("#0.0") : produkt.getTempValue_3().ToString()) + " °C";
-                    }
-                    if (details.NrCzujnika == 4)
-                    {
-                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_4() / 10f).ToString("#0.0") : produkt.getTempValue_4().ToString()) + " °C";
-                    }
-                    if (details.NrCzujnika == 5)
-                    {
-                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_5() / 10f).ToString("#0.0") : produkt.getTempValue_5().ToString()) + " °C";
-                    }
-                    if (details.NrCzujnika == 6)
-                    {
-                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_6() / 10f).ToString("#0.0") : produkt.getTempValue_6().ToString()) + " °C";
-                    }
-                    if (details.NrCzujnika == 7)
-                    {
-                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_7() / 10f).ToString("#0.0") : produkt.getTempValue_7().ToString()) + " °C";
-                    }
-                    if (details.NrCzujnika == 8)
-                    {
-                        details.Temp.Content = (produkt.getSepEnabParam() == 1 ? (produkt.getTempValue_8() / 10f).ToString("#0.0") : produkt.getTempValue_8().ToString()) + " °C";
-                    }
-                }
-                //brak odczytu
-                if (produkt.isOnLine == false || produkt.SensorLostStatus == 1)
-                {
-                    details.Temp.Content = "   -   ";
-                    details.PieChart.Value = 0;
-                    details.ChartSing.Value = 0;
-                }
-            }
-        }
-
-        public void checkEmptyVal(int[,] arrayValue, string[,] arrayTime, int key, int iloscMinut)
-        {
-
-            List<KeyValuePair<string, int>> list1 = new List<KeyValuePair<string, int>>();
-            DateTime dt1 = DateTime.Now.AddHours(-1);
-
-            for (int i = 0; i < iloscMinut; i++)
-            {
-                if (arrayTime[key, i] != null)
-                {
-                    list1.Add(new KeyValuePair<string, int>(arrayTime[key, i], (int)arrayValue[key, i]));
-                }
-
-            }
-
-            Style LineDataPointStyle = new Style(typeof(LineDataPoint));
-            LineDataPointStyle.Setters.Add(new Setter(Control.TemplateProperty, null));
-            SolidColorBrush backgroundColor = new SolidColorBrush(Colors.Black);
-
-
-            LineDataPointStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Red));
-            LineSeries lineSeries = new LineSeries
-            {
-                DependentValuePath = "Value",
-                IndependentValuePath = "Key",
-                ItemsSource = list1,
-                DataPointStyle = LineDataPointStyle,
-                Background = backgroundColor,
-            };
-            wykres.Series.Add(lineSeries);
-            Liniowy2.Series.Add(new LineSeries { DependentValuePath = "Value", IndependentValuePath = "Key", ItemsSource = list1, DataPointStyle = LineDataPointStyle, Background = backgroundColor });
-        }
-
-
-        public List<KeyValuePair<string, int>> getListFromArrays(int[,] arrayValue, string[,] arrayTime, int key, int iloscMinut)
-        {
-            List<KeyValuePair<string, int>> list1 = new List<KeyValuePair<string, int>>();
-            DateTime dt1 = DateTime.Now.AddHours(-1);
-
-            for (int i = 0; i < iloscMinut; i++)
-            {
-                if (arrayTime[key, i] != null)
-                {
-                    list1.Add(new KeyValuePair<string, int>(arrayTime[key, i], (int)arrayValue[key, i]));
-                }
-
-            }
-            return list1;
-        }
-        public string[] contentArray()
-        {
-            DateTime dt1 = DateTime.Now.AddMinutes(-30);
-            String[] tab_2 = new String[30];
-            for (int i = 0; i < tab_2.Length; i++)
-            {
-                tab_2[i] = dt1.AddMinutes(1).ToShortTimeString();
-                dt1 = dt1.AddMinutes(1);
-            }
-            return tab_2;
-        }
-
-        public List<KeyValuePair<string, int>> buildList(string[] arrayTime, int[] array)
-        {
-            List<KeyValuePair<string, int>> list = new List<KeyValuePair<string, int>>();
-            for (int i = 0; i < array.Length; i++)
-            {
-                list.Add(new KeyValuePair<string, int>(arrayTime[i].ToString(), (int)array[i]));
-            }
-            return list;
-        }
-        public void getListSeries(List<KeyValuePair<string, int>> lista1)
-        {
-            Style LineDataPointStyle = new Style(typeof(LineDataPoint));
-            LineDataPointStyle.Setters.Add(new Setter(Control.TemplateProperty, null));
-            SolidColorBrush backgroundColor = new SolidColorBrush(Colors.Black);
-
-
-            LineDataPointStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Blue));
-            LineSeries lineSeries = new LineSeries
-            {
-                DependentValuePath = "Value",
-                IndependentValuePath = "Key",
-                ItemsSource = lista1,
-                Title = "emptyVal",
-                DataPointStyle = LineDataPointStyle,
-                Background = backgroundColor,
-
-            };
-            wykres.Series.Add(lineSeries);
-            Liniowy2.Series.Add(new LineSeries { DependentValuePath = "Value", IndependentValuePath = "Key", ItemsSource = lista1, Title = "emptyVal", DataPointStyle = LineDataPointStyle, Background = backgroundColor });
-
-        }
-
-
     }
 }
