@@ -231,14 +231,3 @@ namespace Program01.Szczegoly
 
     }
 }
-
-namespace Program01.Szczegoly
-{
-    class Wykres
-    {
-        public Wykres() { }
-
-        public long Key { get; set; }
-        public float Value { get; set; }
-    }
-}
