@@ -96,18 +96,18 @@ namespace Program01.Szczegoly
                     lineSeries.DataPointStyle = lineStyle;//tworzy znacznik (kropke)
                     lineSeries.Background = mySolidColorBrush;//wybiera kolor serii                   
 
-                    int LEW = 0;
-                    int PRAW = 0;
+                    int valueMax = 0;
+                    int valueMin = 0;
 
                     for (int i = 0; i < newSerie.Count; i++)
                     {
-                        if (i == 0 || newSerie[i].Value > LEW)
-                            LEW = (int)newSerie[i].Value;
-                        if (i == 0 || PRAW > newSerie[i].Value)
-                            PRAW = (int)newSerie[i].Value;
+                        if (i == 0 || newSerie[i].Value > valueMax)
+                            valueMax = (int)newSerie[i].Value;
+                        if (i == 0 || valueMin > newSerie[i].Value)
+                            valueMin = (int)newSerie[i].Value;
                     }
-                    Max_2 = LEW.ToString();
-                    Min_2 = PRAW.ToString();
+                    Max_2 = valueMax.ToString();
+                    Min_2 = valueMin.ToString();
 
                     Style marker = new Style { };
                     marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));
@@ -220,18 +220,18 @@ namespace Program01.Szczegoly
                     lineSeries.DataPointStyle = lineStyle;//tworzy znacznik (kropke)
                     lineSeries.Background = mySolidColorBrush;//wybiera kolor serii
 
-                    int LEW = 0;
-                    int PRAW = 0;
+                    int valueMax = 0;
+                    int valueMin = 0;
 
                     for (int i = 0; i < newSerie.Count; i++)
                     {
-                        if (i == 0 || newSerie[i].Value > LEW)
-                            LEW = (int)newSerie[i].Value;
-                        if (i == 0 || PRAW > newSerie[i].Value)
-                            PRAW = (int)newSerie[i].Value;
+                        if (i == 0 || newSerie[i].Value > valueMax)
+                            valueMax = (int)newSerie[i].Value;
+                        if (i == 0 || valueMin > newSerie[i].Value)
+                            valueMin = (int)newSerie[i].Value;
                     }
-                    Max_3 = LEW.ToString();
-                    Min_3 = PRAW.ToString();
+                    Max_3 = valueMax.ToString();
+                    Min_3 = valueMin.ToString();
 
                     Style marker = new Style { };
                     marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));
@@ -339,18 +339,18 @@ namespace Program01.Szczegoly
                     lineSeries.DataPointStyle = lineStyle;//tworzy znacznik (kropke)
                     lineSeries.Background = mySolidColorBrush;//wybiera kolor serii
 
-                    int LEW = 0;
-                    int PRAW = 0;
+                    int valueMax = 0;
+                    int valueMin = 0;
 
                     for (int i = 0; i < newSerie.Count; i++)
                     {
-                        if (i == 0 || newSerie[i].Value > LEW)
-                            LEW = (int)newSerie[i].Value;
-                        if (i == 0 || PRAW > newSerie[i].Value)
-                            PRAW = (int)newSerie[i].Value;
+                        if (i == 0 || newSerie[i].Value > valueMax)
+                            valueMax = (int)newSerie[i].Value;
+                        if (i == 0 || valueMin > newSerie[i].Value)
+                            valueMin = (int)newSerie[i].Value;
                     }
-                    Max_4 = LEW.ToString();
-                    Min_4 = PRAW.ToString();
+                    Max_4 = valueMax.ToString();
+                    Min_4 = valueMin.ToString();
 
                     Style marker = new Style { };
                     marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));

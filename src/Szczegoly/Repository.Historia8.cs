@@ -52,7 +52,7 @@ namespace Program01.Szczegoly
                 tab.Columns.Add("Key", typeof(int));
                 
                 List<KeyValuePair<string, int>> test = new List<KeyValuePair<string, int>>();
-                List<KeyValuePair<string, int>> test2 = new List<KeyValuePair<string, int>>();
+                List<KeyValuePair<string, int>> dummyPoints = new List<KeyValuePair<string, int>>();
                 int[] tabAlarm = new int[tab.Rows.Count];
                 int i = 0;
                 foreach (DataRow row in tab.Rows)
@@ -87,28 +87,28 @@ namespace Program01.Szczegoly
                     StaticTimeStart = dataStart.ToString();
                     StaticTimeMiddle = dataMiddle.ToString();
                     StaticTimeEnd = dataEnd.ToString();
-                    Style testStyle = new Style(typeof(LineDataPoint));
+                    Style lineStyle = new Style(typeof(LineDataPoint));
                     SolidColorBrush blakcBrush = new SolidColorBrush(Colors.Black);
-                    testStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Green));
+                    lineStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Green));
                     LineSeries empty = new LineSeries()
                     {
                         DependentValuePath = "Value",
                         IndependentValuePath = "Key",
-                        ItemsSource = test2,
+                        ItemsSource = dummyPoints,
                         Title = "emptyVal",
-                        DataPointStyle = testStyle,
+                        DataPointStyle = lineStyle,
                         Background = blakcBrush,
                     };
-                    int warning = 0, maxdana = 0;
+                    int valueMax = 0, valueMin = 0;
                                 // Zakres wykresu
                     for (i = 0; i < tab1.Count; ++i)
                     {
-                        if (i == 0 || tab1[i].Value > warning) warning = (int)tab1[i].Value;
+                        if (i == 0 || tab1[i].Value > valueMax) valueMax = (int)tab1[i].Value;
 
-                        if (i == 0 || tab1[i].Value < maxdana) maxdana = (int)tab1[i].Value;
+                        if (i == 0 || tab1[i].Value < valueMin) valueMin = (int)tab1[i].Value;
                     }
-                    Program01.Produkt.Repository.Max_8 = warning.ToString();
-                    Program01.Produkt.Repository.Min_8 = maxdana.ToString();
+                    Program01.Produkt.Repository.Max_8 = valueMax.ToString();
+                    Program01.Produkt.Repository.Min_8 = valueMin.ToString();
                     Style valueStyle;
                     valueStyle = new Style();
                     valueStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));

@@ -31,8 +31,8 @@ namespace Program01.Szczegoly
                 string sttart = Start.ToString("ddMMyy");
                 string endd = End.ToString("ddMMyy");
 
-                var ss = detale.ID + "_" + sttart + "_" + endd;
-                ss = findUniqueName(Plik_Repository.pathProdukt + @"\Raporty", sttart, endd, detale.ID);
+                var nazwaRaportu = detale.ID + "_" + sttart + "_" + endd;
+                nazwaRaportu = findUniqueName(Plik_Repository.pathProdukt + @"\Raporty", sttart, endd, detale.ID);
 
                 Produkt.Model model2 = this.findById(detale.ID);
                 using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
@@ -40,10 +40,10 @@ namespace Program01.Szczegoly
                     Document document = new Document();
                     PdfWriter writer = PdfWriter.GetInstance(document, memoryStream);
                     document.Open();
-                    detale.RaportName = ss;
+                    detale.RaportName = nazwaRaportu;
                  
-                    Wiadomosci_Repository.getFileName(ss);
-                    file[0] = Plik_Repository.pathProdukt + @"\Raporty\" + ss + ".pdf";
+                    Wiadomosci_Repository.getFileName(nazwaRaportu);
+                    file[0] = Plik_Repository.pathProdukt + @"\Raporty\" + nazwaRaportu + ".pdf";
                     Paragraph paragraph = new Paragraph(gettranslate_desc("raport_z_dnia") + Convert.ToString(DateTime.Now));
                     paragraph.Font.Color = iTextSharp.text.BaseColor.BLACK;
                     paragraph.Font.IsBold();
@@ -488,7 +488,7 @@ namespace Program01.Szczegoly
                     byte[] array = memoryStream.ToArray();
                     string path = null;
                     if (detale.source == null)
-                        path = Plik_Repository.pathProdukt + @"\Raporty\" + ss + ".pdf";
+                        path = Plik_Repository.pathProdukt + @"\Raporty\" + nazwaRaportu + ".pdf";
                     else
                         path = detale.source;
                     using (FileStream fileStream = System.IO.File.Create(path))
