@@ -148,7 +148,7 @@ namespace Program01.Szczegoly
                     ObservableCollection<KeyValuePair<String, int>> collection2 = new ObservableCollection<KeyValuePair<String, int>>();
                     DateTime start_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[0].Key);
                     DateTime mid_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[dl_0].Key);
-                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes((double)lista[lista.Count - 1].Key);
+                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[lista.Count - 1].Key);
                     collection2.Add(new KeyValuePair<String, int>(start_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(mid_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(end_data.ToString(), 0));
@@ -239,7 +239,7 @@ namespace Program01.Szczegoly
                     ObservableCollection<KeyValuePair<String, int>> collection2 = new ObservableCollection<KeyValuePair<String, int>>();
                     DateTime start_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[0].Key);
                     DateTime mid_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[dl_0].Key);
-                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes((double)lista[lista.Count - 1].Key);
+                    DateTime end_data = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(lista[lista.Count - 1].Key);
                     collection2.Add(new KeyValuePair<String, int>(start_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(mid_data.ToString(), 0));
                     collection2.Add(new KeyValuePair<String, int>(end_data.ToString(), 0));

@@ -215,8 +215,8 @@ namespace Program01.Szczegoly
             {
                 for (int j = 0; j < list.Count; j = j + 1)
                 {
-                    i = (long)list[j].Key;
-                    if ((j + 1) < list.Count) a = (long)list[j + 1].Key;
+                    i = list[j].Key;
+                    if ((j + 1) < list.Count) a = list[j + 1].Key;
                     sumaMinut = a - i;
                     if (sumaMinut > 60)
                     {
@@ -233,8 +233,8 @@ namespace Program01.Szczegoly
             {
                 for (int j = 0; j < list.Count; j = j + 1)
                 {
-                    i = (long)list[j].Key;
-                    if ((j + 1) < list.Count) a = (long)list[j + 1].Key;
+                    i = list[j].Key;
+                    if ((j + 1) < list.Count) a = list[j + 1].Key;
                     sumaMinut = a - i;
                     if (sumaMinut > 60)
                     {
@@ -252,8 +252,8 @@ namespace Program01.Szczegoly
             {
                 for (int j = 0; j < list.Count; j = j + 1)
                 {
-                    i = (long)list[j].Key;
-                    if ((j + 1) < list.Count) a = (long)list[j + 1].Key;
+                    i = list[j].Key;
+                    if ((j + 1) < list.Count) a = list[j + 1].Key;
                     sumaMinut = a - i;
                     if (sumaMinut > 60)
                     {
@@ -271,8 +271,8 @@ namespace Program01.Szczegoly
             {
                 for (int j = 0; j < list.Count; j = j + 1)
                 {
-                    i = (long)list[j].Key;
-                    if ((j + 1) < list.Count) a = (long)list[j + 1].Key;
+                    i = list[j].Key;
+                    if ((j + 1) < list.Count) a = list[j + 1].Key;
                     sumaMinut = a - i;
                     if (sumaMinut > 60)
                     {
@@ -290,8 +290,8 @@ namespace Program01.Szczegoly
             {
                 for (int j = 0; j < list.Count; j = j + 1)
                 {
-                    i = (long)list[j].Key;
-                    if ((j + 1) < list.Count) a = (long)list[j + 1].Key;
+                    i = list[j].Key;
+                    if ((j + 1) < list.Count) a = list[j + 1].Key;
                     sumaMinut = a - i;
                     if (sumaMinut > 60)
                     {
@@ -309,8 +309,8 @@ namespace Program01.Szczegoly
             {
                 for (int j = 0; j < list.Count; j = j + 1)
                 {
-                    i = (long)list[j].Key;
-                    if ((j + 1) < list.Count) a = (long)list[j + 1].Key;
+                    i = list[j].Key;
+                    if ((j + 1) < list.Count) a = list[j + 1].Key;
                     sumaMinut = a - i;
                     if (sumaMinut > 60)
                     {
@@ -328,8 +328,8 @@ namespace Program01.Szczegoly
             {
                 for (int j = 0; j < list.Count; j = j + 1)
                 {
-                    i = (long)list[j].Key;
-                    if ((j + 1) < list.Count) a = (long)list[j + 1].Key;
+                    i = list[j].Key;
+                    if ((j + 1) < list.Count) a = list[j + 1].Key;
                     sumaMinut = a - i;
                     if (sumaMinut > 60)
                     {
@@ -347,8 +347,8 @@ namespace Program01.Szczegoly
             {
                 for (int j = 0; j < list.Count; j = j + 1)
                 {
-                    i = (long)list[j].Key;
-                    if ((j + 1) < list.Count) a = (long)list[j + 1].Key;
+                    i = list[j].Key;
+                    if ((j + 1) < list.Count) a = list[j + 1].Key;
                     sumaMinut = a - i;
                     if (sumaMinut > 60)
                     {
@@ -378,7 +378,7 @@ namespace Program01.Szczegoly
             string[] jeden = new string[list.Count];
             for (int i = 0; i < list.Count; i++) { jeden[i] = list[i].Key; }
             int[] dwa = new int[list.Count];
-            for (int i = 0; i < list.Count; i++) { dwa[i] = (int)list[i].Value; }
+            for (int i = 0; i < list.Count; i++) { dwa[i] = list[i].Value; }
             bool ifOff = false;
             int getPoint = 0;
             for (int i = 0; i < data.Length; i++)

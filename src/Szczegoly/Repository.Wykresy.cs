@@ -127,7 +127,7 @@ namespace Program01.Szczegoly
         public void setPieChartColor(Produkt.Model produkt, int id)
         {
             var ile = produkt.getMintemp() * -1 + produkt.getMaxTemp(); //odleglosc miedzy min a max wskazan
-            var proc = ((float)produkt.getTempValue_1() * 100f) / ile; //procent miedzy min a max
+            var proc = (produkt.getTempValue_1() * 100f) / ile; //procent miedzy min a max
             string temperatura = "   -   ";
         }
 
