@@ -20,7 +20,6 @@ namespace Program01.Szczegoly
         {
             Liniowy2.Series.Clear();
             SqlCeConnection conn = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
-            DataSet ds = new DataSet();
             DateTime dateEnd = Tend;
             DateTime dateStrat = Tstrat;
 
@@ -48,7 +47,6 @@ namespace Program01.Szczegoly
                 dt.Columns.Add("Value", typeof(string));
                 dt.Columns.Add("Key", typeof(int));
 
-                List<KeyValuePair<string, int>> points = new List<KeyValuePair<string, int>>();
                 List<KeyValuePair<string, int>> dummyPoints = new List<KeyValuePair<string, int>>();
                 int[] tabelka = new int[dt.Rows.Count];
                 int count3= 0;
@@ -140,12 +138,9 @@ namespace Program01.Szczegoly
         {
             Liniowy3.Series.Clear();
             SqlCeConnection conn = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
-            DataSet ds = new DataSet();
 
             DateTime dateEnd = Tend;
             DateTime dateStrat = Tstrat;
-            DateTime dateNow = DateTime.Now;
-            dateNow.AddHours(-1);
 
             liniowy.Background = Brushes.White;
             liniowy.BorderThickness = new Thickness(0);
@@ -171,7 +166,6 @@ namespace Program01.Szczegoly
                 dt.Columns.Add("Value", typeof(string));
                 dt.Columns.Add("Key", typeof(int));
 
-                List<KeyValuePair<string, int>> points = new List<KeyValuePair<string, int>>();
                 List<KeyValuePair<string, int>> dummyPoints = new List<KeyValuePair<string, int>>();
                 int[] tabelka = new int[dt.Rows.Count];
                 int count3 = 0;
@@ -263,7 +257,6 @@ namespace Program01.Szczegoly
         {
             Liniowy4.Series.Clear();
             SqlCeConnection conn = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
-            DataSet ds = new DataSet();
             DateTime dateEnd = Tend;
             DateTime dateStrat = Tstrat;
 
@@ -291,7 +284,6 @@ namespace Program01.Szczegoly
                 dt.Columns.Add("Value", typeof(string));
                 dt.Columns.Add("Key", typeof(int));
 
-                List<KeyValuePair<string, int>> points = new List<KeyValuePair<string, int>>();
                 List<KeyValuePair<string, int>> dummyPoints = new List<KeyValuePair<string, int>>();
                 int[] tabelka = new int[dt.Rows.Count];
                 int count3 = 0;

@@ -23,7 +23,6 @@ namespace Program01.Szczegoly
         {
             Liniowy8.Series.Clear();
             SqlCeConnection c = new SqlCeConnection(@"Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
-            DataSet DS = new DataSet();
             DateTime Tstop = Tend;
             DateTime Tstart = Tstrat;
             liniowy.Background = Brushes.White;
@@ -51,7 +50,6 @@ namespace Program01.Szczegoly
                 tab.Columns.Add("Value", typeof(string));
                 tab.Columns.Add("Key", typeof(int));
                 
-                List<KeyValuePair<string, int>> test = new List<KeyValuePair<string, int>>();
                 List<KeyValuePair<string, int>> dummyPoints = new List<KeyValuePair<string, int>>();
                 int[] tabAlarm = new int[tab.Rows.Count];
                 int i = 0;

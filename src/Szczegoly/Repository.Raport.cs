@@ -279,7 +279,6 @@ namespace Program01.Szczegoly {
             fd.DefaultExt = ".PDF";
             fd.Filter = "Documents (.PDF)|*.PDF";
             if (fd.ShowDialog() == true) {
-                string targetPath = fd.FileName;
                 detale.source = fd.FileName;
 
                 generuj(sender, e);
@@ -451,7 +450,6 @@ namespace Program01.Szczegoly {
 
 
 
-                    DataSet dataSet = new DataSet();
                     if (dateStart > dateEnd || dateStart > DateTime.Now)
                     {
                         detale.Alert.Content = "";
@@ -592,7 +590,6 @@ namespace Program01.Szczegoly {
                                     
                                     showInfo(detale);
 
-                                    String raportowanieDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Raporty");
                                     Console.WriteLine("raport - pobrano z bazy "+detale.source);
                                     Program01.Produkt.Repository.Wiadomosci_Repository.getFileName(detale.source);
                                     string[] name = Baza_Repository.parsujPath(detale.source);

@@ -31,8 +31,7 @@ namespace Program01.Szczegoly
                 string sttart = Start.ToString("ddMMyy");
                 string endd = End.ToString("ddMMyy");
 
-                var nazwaRaportu = detale.ID + "_" + sttart + "_" + endd;
-                nazwaRaportu = findUniqueName(Plik_Repository.pathProdukt + @"\Raporty", sttart, endd, detale.ID);
+                string nazwaRaportu = findUniqueName(Plik_Repository.pathProdukt + @"\Raporty", sttart, endd, detale.ID);
 
                 Produkt.Model model2 = this.findById(detale.ID);
                 using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())

@@ -62,7 +62,6 @@ namespace Program01.Szczegoly
         {
             Produkt.Repository.wykres = chart;
             Produkt.Repository.wykres.BorderBrush = new SolidColorBrush(Colors.LightBlue);
-            Style dataPointStyle = new Style(typeof(LineDataPoint));
             return Produkt.Repository.wykres;
         }
 
@@ -452,7 +451,6 @@ namespace Program01.Szczegoly
         public List<Wykres> selectParametrsDbEmko(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
         {
             SqlCeConnection conn = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf"); //inicjalizacja połączenia do emko.sdf
-            System.Data.DataSet dataSet = new System.Data.DataSet(); //creating a dataSet
 
             liniowy.Background = System.Windows.Media.Brushes.White; //clean the chart
             liniowy.BorderThickness = new Thickness(0d);
@@ -477,7 +475,6 @@ namespace Program01.Szczegoly
 
                 adapter.Fill(dataTable); //wypelnia tablice danymi bazy verified!
 
-                List<KeyValuePair<string, int>> listOne = new List<KeyValuePair<string, int>>();
                 List<KeyValuePair<string, int>> listOnExstra = new List<KeyValuePair<string, int>>();
 
                 int[] tabelaAlarm = new int[dataTable.Rows.Count];

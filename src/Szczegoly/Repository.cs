@@ -89,8 +89,6 @@ namespace Program01.Szczegoly
             try
             {
                 details.ReportStartTime = details.ReportStartTime.AddMinutes(-2);
-                string ReportStartTime = details.ReportStartTime.ToString("HHmm ddMMyy");
-                string ReportEndTime = details.ReportEndTime.ToString("ddMMyy HHmm");
 
                 string file_name = produkt.getName() + "_" + DateTime.Now.ToString("HHmm ddMMyy");
 
@@ -115,7 +113,6 @@ namespace Program01.Szczegoly
                 List<ReportValue> listt = new List<ReportValue>();
                 List<KeyValuePair<string, string>> listX = new List<KeyValuePair<string, string>>();
                 List<KeyValuePair<string, string>> logList = new List<KeyValuePair<string, string>>();
-                List<KeyValuePair<string, string>> logListAlarm = new List<KeyValuePair<string, string>>();
 
                 getList(UnixSystemTime(details.ReportStartTime), UnixSystemTime(details.ReportEndTime), details.ID, produkt, details.ReportStartTime, details.ReportEndTime);
 
