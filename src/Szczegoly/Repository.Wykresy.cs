@@ -508,9 +508,7 @@ namespace Program01.Szczegoly
                     int k = dataer1.Count / 2;
                     DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime fs = epoch.AddMinutes(dataer1[0].Key);
-                    epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime fm = epoch.AddMinutes(dataer1[k].Key);
-                    epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime fe = epoch.AddMinutes(dataer1[dataer1.Count - 1].Key);
 
                     StaticTimeStart = fs.ToString("yyyy-MM-dd HH:mm");
