@@ -2,382 +2,229 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
-using System.Windows;
-using System.Collections.ObjectModel;
-using System.Windows.Controls.DataVisualization.Charting;
-using System.Windows.Media;
+using System.IO;
 using System.Windows.Controls;
-using System.Windows.Baml2006;
-using Program01.Plik;
+using System.Windows.Controls.DataVisualization.Charting;
 
 namespace Program01.Szczegoly
 {
     partial class Repository : Program01.Produkt.Repository
     {
-        public int Rekordy = 0;
-              
-        public List<Wykres> selectTemp_2 (string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
+        private DataSet ds = new DataSet();
+        private Program01.Baza.Repository Baza_Repository = new Program01.Baza.Repository();
+        private Program01.Produkt.Repository Produkt_Repository = new Program01.Produkt.Repository();
+        public Grid View1 = new Grid();
+        public Grid View2 = new Grid();
+        public Grid View3 = new Grid();
+        public Grid View4 = new Grid();
+        public Grid View5 = new Grid();
+        public Grid View6 = new Grid();
+        public Grid View7 = new Grid();
+        public Grid View8 = new Grid();
+        private Program01.Plik.Repository Plik_Repository = new Program01.Plik.Repository();
+        public Grid GridCharts = new Grid();
+        public Grid Chart1 = new Grid();
+        public Grid GridKolowy = new Grid();
+
+        public Repository() { }
+
+        public static Wiadomosci.Repository Wiadomosci_Repository1 = Wiadomosci_Repository = new Program01.Wiadomosci.Repository();
+        public static Chart wykres2 = new Chart();
+        public static Chart liniowy = new Chart();
+        public static Chart WykresRaportu = new Chart();
+        public static Chart Liniowy2 = new Chart();
+        public static Grid GridLiniowy2 = new Grid();
+        public static Chart Liniowy3 = new Chart();
+        public static Grid GridLiniowy3 = new Grid();
+        public static Chart Liniowy4 = new Chart();
+        public static Grid GridLiniowy4 = new Grid();
+        public static Chart Liniowy5 = new Chart();
+        public static Grid GridLiniowy5 = new Grid();
+        public static Chart Liniowy6 = new Chart();
+        public static Grid GridLiniowy6 = new Grid();
+        public static Chart Liniowy7 = new Chart();
+        public static Grid GridLiniowy7 = new Grid();
+        public static Chart Liniowy8 = new Chart();
+        public static Grid GridLiniowy8 = new Grid();
+
+        public static string pathFromexe = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
+        public static Pie PieChart = new Pie();
+        public Chart selectChart(int option)
         {
-            Liniowy2.Series.Clear();
-            SqlCeConnection conn = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
-            DataSet ds = new DataSet();
-            DateTime dateEnd = Tend;
-            DateTime dateStrat = Tstrat;
+            Chart ChartType = new Chart();
+            switch (option)
+            {
+                
+                case 1:
+                    ChartType = wykres;
+                    break;
+                case 2:
+                    ChartType = Liniowy2;
+                    break;
+                case 3:
+                    ChartType = Liniowy3;
+                    break;
+                case 4:
+                    ChartType = Liniowy4;
+                    break;
+                case 5:
+                    ChartType = Liniowy5;
+                    break;
+                case 6:
+                    ChartType = Liniowy6;
+                    break;
+                case 7:
+                    ChartType = Liniowy7;
+                    break;
+                case 8:
+                    ChartType = Liniowy8;
+                    break;
+                   
+            }
 
-            liniowy.Background = Brushes.White;
-            liniowy.BorderThickness = new Thickness(0);
-            wykres.DataContext = null;
-            Min_2 = "-";
-            Max_2 = "-";
-             
-            Rekordy = 0;
-
-            List<Wykres> newSerie = new List<Wykres>();       
-
+            return ChartType;
+        }
+        public void genrePdf(Model details, Produkt.Model produkt)
+        {
             try
             {
-                conn.Open();
-                SqlCeCommand cmd1 = new SqlCeCommand("SELECT Temp_2, Data, Alarm FROM Parametry WHERE (Data > @dataStart) AND (Data <= @dataEnd) AND (IdProd = @idProd)", conn);
-                cmd1.Parameters.Add("@dataStart", SqlDbType.DateTime).Value = dateStrat;
-                cmd1.Parameters.Add("@dataEnd", SqlDbType.DateTime).Value = dateEnd;
-                cmd1.Parameters.AddWithValue("@idProd", (object)param2 ?? DBNull.Value);
-                SqlCeDataAdapter da1 = new SqlCeDataAdapter(cmd1);
+                details.ReportStartTime = details.ReportStartTime.AddMinutes(-2);
 
-                DataTable dt = new DataTable(tabela);
-                da1.Fill(dt);
-                dt.Columns.Add("Value", typeof(string));
-                dt.Columns.Add("Key", typeof(int));
+                string file_name = produkt.getName() + "_" + DateTime.Now.ToString("HHmm ddMMyy");
 
-                List<KeyValuePair<string, int>> points = new List<KeyValuePair<string, int>>();
-                List<KeyValuePair<string, int>> dummyPoints = new List<KeyValuePair<string, int>>();
-                int[] tabelka = new int[dt.Rows.Count];
-                int count3= 0;
+                Console.WriteLine("html to pdf");
+
+
+                Wiadomosci_Repository.getFileName(file_name);
+                Console.WriteLine("pobieranie nazwy");
+                string str = null;
+                string destinationPath = Plik_Repository.pathProdukt + "\\Raporty\\" + file_name + ".pdf";
+                string SubPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "TelvovelPC");
+
+                bool isExists = Directory.Exists(SubPath);
+
+                if (!isExists)
+                    Directory.CreateDirectory(SubPath);
+                destinationPath = SubPath + "\\" + file_name + ".pdf";
+                if (details.source == null|| details.source == "")
+                    details.source = destinationPath;
+                DataTable dt = getLogsFromDb(details);
+                List<ReportValue> list = new List<ReportValue>();
+                List<ReportValue> listt = new List<ReportValue>();
+                List<KeyValuePair<string, string>> listX = new List<KeyValuePair<string, string>>();
+                List<KeyValuePair<string, string>> logList = new List<KeyValuePair<string, string>>();
+
+                getList(UnixSystemTime(details.ReportStartTime), UnixSystemTime(details.ReportEndTime), details.ID, produkt, details.ReportStartTime, details.ReportEndTime);
+
+
                 foreach (DataRow row in dt.Rows)
                 {
-                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = float.Parse(row[0].ToString()) });
-                    tabelka[count3] = (int)row[2];
-                    count3++;
-                }
-
-                if (newSerie.Count == 0)
-                {
-                    ObservableCollection<KeyValuePair<string, int>> values2 = new ObservableCollection<KeyValuePair<string, int>>();
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.AddHours(-1).ToShortTimeString(), 0));
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.AddMinutes(-30).ToShortTimeString(), 0));
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.ToShortTimeString(), 0));
-
-                    liniowy.DataContext = values2;
-
-                }
-                else if (newSerie.Count > 0)
-                {
-                    int xx= newSerie.Count / 2;
-                    ObservableCollection<KeyValuePair<string, int>> values = new ObservableCollection<KeyValuePair<string, int>>();               
-                    DateTime t1 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[0].Key);
-                    DateTime t2 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[xx].Key);
-                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count-1].Key);
-                    values.Add(new KeyValuePair<string, int>(t1.ToString(), 0));
-                    values.Add(new KeyValuePair<string, int>(t2.ToString(), 0));
-                    values.Add(new KeyValuePair<string, int>(t3.ToString(), 0));
-                    liniowy.DataContext = values;
-                    StaticTimeStart = t1.ToString();
-                    StaticTimeMiddle = t2.ToString();
-                    StaticTimeEnd = t3.ToString();
-
-                    Style lineStyle = new Style(typeof(LineDataPoint));//tworzy model markera
-                    SolidColorBrush mySolidColorBrush = new SolidColorBrush(Colors.Black);
-                    lineStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Green));
-
-                    LineSeries lineSeries = new LineSeries();//tworzy serie liniowa
-                    lineSeries.DependentValuePath = "Value";//wartosc zalezna
-                    lineSeries.IndependentValuePath = "Key";//wartosc niezalezna
-                    lineSeries.ItemsSource = dummyPoints;
-                    lineSeries.Title = "emptyVal";//nazwa wyswietlana w serii
-                    lineSeries.DataPointStyle = lineStyle;//tworzy znacznik (kropke)
-                    lineSeries.Background = mySolidColorBrush;//wybiera kolor serii                   
-
-                    int LEW = 0;
-                    int PRAW = 0;
-
-                    for (int i = 0; i < newSerie.Count; i++)
+                    list.Add(new ReportValue
                     {
-                        if (i == 0 || newSerie[i].Value > LEW)
-                            LEW = (int)newSerie[i].Value;
-                        if (i == 0 || PRAW > newSerie[i].Value)
-                            PRAW = (int)newSerie[i].Value;
-                    }
-                    Max_2 = LEW.ToString();
-                    Min_2 = PRAW.ToString();
+                        data = Convert.ToDateTime(row[0].ToString()).ToString("yyyy-MM-dd HH:mm"),
+                         Temp_1 = float.Parse(row[1].ToString()).ToString("#0.0"),
+                        Temp_2 = row[2].ToString(),
+                        Temp_3 = row[3].ToString(),
+                        Temp_4 = row[4].ToString(),
+                        Alarm = row[5].ToString(),
+                    });
+                    logList.Add(new KeyValuePair<string, string>(DateTime.Parse(row[0].ToString()).ToString("yyyy-MM-dd HH:mm"), row[5].ToString()));
 
-                    Style marker = new Style { };
-                    marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));
-                    marker.Setters.Add(new Setter(Control.WidthProperty, 0.00));
-                    marker.Setters.Add(new Setter(Control.HeightProperty, 0.00));
-
-                    conn.Close();
                 }
-                for (int i = 0; i < tabelka.Length; i++)
-                {
-                    if (tabelka[i] == 2)
-                    {
-                        Rekordy++;
-                    }
-                }
-
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
-            finally
-            {
-                conn.Close();
-            }
-
-            return newSerie;
-        }
-        public List<Wykres> selectTemp_3(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
-        {
-            Liniowy3.Series.Clear();
-            SqlCeConnection conn = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
-            DataSet ds = new DataSet();
-
-            DateTime dateEnd = Tend;
-            DateTime dateStrat = Tstrat;
-            DateTime dateNow = DateTime.Now;
-            dateNow.AddHours(-1);
-
-            liniowy.Background = Brushes.White;
-            liniowy.BorderThickness = new Thickness(0);
-            wykres.DataContext = null;
-            Min_3 = "-";
-            Max_3 = "-";
-
-            Rekordy = 0;
-            
-        List<Wykres> newSerie = new List<Wykres>();
-
-            try
-            {
-                conn.Open();
-                SqlCeCommand cmd1 = new SqlCeCommand("SELECT Temp_3, Data, Alarm FROM Parametry WHERE (Data > @dataStart) AND (Data <= @dataEnd) AND (IdProd = @idProd)", conn);
-                cmd1.Parameters.Add("@dataStart", SqlDbType.DateTime).Value = dateStrat;
-                cmd1.Parameters.Add("@dataEnd", SqlDbType.DateTime).Value = dateEnd;
-                cmd1.Parameters.AddWithValue("@idProd", (object)param2 ?? DBNull.Value);
-                SqlCeDataAdapter da1 = new SqlCeDataAdapter(cmd1);
-
-                DataTable dt = new DataTable(tabela);
-                da1.Fill(dt);
-                dt.Columns.Add("Value", typeof(string));
-                dt.Columns.Add("Key", typeof(int));
-
-                List<KeyValuePair<string, int>> points = new List<KeyValuePair<string, int>>();
-                List<KeyValuePair<string, int>> dummyPoints = new List<KeyValuePair<string, int>>();
-                int[] tabelka = new int[dt.Rows.Count];
-                int count3 = 0;
+                listt = listParams(details.ReportStartTime, details.ReportEndTime, list);
                 foreach (DataRow row in dt.Rows)
                 {
-                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = float.Parse(row[0].ToString()) });
-                    tabelka[count3] = (int)row[2];
-                    count3++;
+
+                    if (row[5].ToString() != "0")
+                        listX.Add(new KeyValuePair<string, string>(DateTime.Parse(row[0].ToString()).ToString("yyyy-MM-dd HH:mm"), row[5].ToString()));
+
+                    logList.Add(new KeyValuePair<string, string>(DateTime.Parse(row[0].ToString()).ToString("yyyy-MM-dd HH:mm"), row[2].ToString()));
                 }
 
-                if (newSerie.Count == 0)
+
+                List<KeyValuePair<string, string>> list3 = listParamsReport(details.ReportStartTime, details.ReportEndTime, listX, 2);
+                long Hour = UnixTimeNowHours(details.ReportStartTime, details.ReportEndTime);
+
+
+                string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Modules\", "top.html");
+                string html = Plik_Repository.readFile(path);
+                html = replace_in_file(html, "$data_create", Convert.ToString(DateTime.Now));
+                html = replace_in_file(html, "$Logo", Plik_Repository.pathProdukt + "\\images\\ReportLogo.png");
+                html = replace_in_file(html, "$nazwa", produkt.Name);
+                html = replace_in_file(html, "$count_date", list3.Count.ToString());
+                html = replace_in_file(html, "$start", details.ReportStartTime.ToString("yyyy-MM-dd HH:mm"));
+                html = replace_in_file(html, "$stop", details.ReportEndTime.ToString("yyyy-MM-dd HH:mm"));
+                html = replace_in_file(html, "$alarm_count", listX.Count.ToString());
+                html = replace_in_file(html, "$time_all", Hour.ToString());
+
+                string path2 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Modules\", "min_max.html");
+                string html1 = Plik_Repository.readFile(path2);
+                if (produkt.ReportMaxTemp != null)
+                    html1 = replace_in_file(html1, "$max_t1", produkt.ReportMaxTemp.ToString());
+                else
+                    html1 = replace_in_file(html1, "$max_t1", " - ");
+                html1 = replace_in_file(html1, "$max_t2", Program01.Produkt.Repository.Max_2);
+                html1 = replace_in_file(html1, "$max_t3", Program01.Produkt.Repository.Max_3);
+                html1 = replace_in_file(html1, "$max_t4", Program01.Produkt.Repository.Max_4);
+                if  (produkt.ReportMinTemp != null)
+                    html1 = replace_in_file(html1, "$min_t1", produkt.ReportMinTemp.ToString());
+                else
+                    html1 = replace_in_file(html1, "$min_t1", " - ");
+                html1 = replace_in_file(html1, "$min_t2", Program01.Produkt.Repository.Min_2);
+                html1 = replace_in_file(html1, "$min_t3", Program01.Produkt.Repository.Min_3);
+                html1 = replace_in_file(html1, "$min_t4", Program01.Produkt.Repository.Min_4);
+
+
+                Repository.AutoClosingMessageBox.Show(".", "Caption", 400);
+                if (produkt.Widok == 1)
                 {
-                    ObservableCollection<KeyValuePair<string, int>> values2 = new ObservableCollection<KeyValuePair<string, int>>();
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.AddHours(-1).ToShortTimeString(), 0));
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.AddMinutes(-30).ToShortTimeString(), 0));
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.ToShortTimeString(), 0));
-
-                    liniowy.DataContext = values2;
-
-                }
-                else if (newSerie.Count > 0)
-                {
-                    int xx = newSerie.Count / 2;
-                    ObservableCollection<KeyValuePair<string, int>> values = new ObservableCollection<KeyValuePair<string, int>>();
-                    DateTime t1 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[0].Key);
-                    DateTime t2 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[xx].Key);
-                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count - 1].Key);
-                    values.Add(new KeyValuePair<string, int>(t1.ToString(), 0));
-                    values.Add(new KeyValuePair<string, int>(t2.ToString(), 0));
-                    values.Add(new KeyValuePair<string, int>(t3.ToString(), 0));
-                    liniowy.DataContext = values;
-
-                    StaticTimeStart = t1.ToString("yyyy-MM-dd HH:mm");
-                    StaticTimeMiddle = t2.ToString("yyyy-MM-dd HH:mm");
-                    StaticTimeEnd = t3.ToString("yyyy-MM-dd HH:mm");
-
-                    Style lineStyle = new Style(typeof(LineDataPoint));//tworzy model markera
-                    SolidColorBrush mySolidColorBrush = new SolidColorBrush(Colors.Black);
-                    lineStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Green));
-
-                    LineSeries lineSeries = new LineSeries();//tworzy serie liniowa
-                    lineSeries.DependentValuePath = "Value";//wartosc zalezna
-                    lineSeries.IndependentValuePath = "Key";//wartosc niezalezna
-                    lineSeries.ItemsSource = dummyPoints;
-                    lineSeries.Title = "emptyVal";//nazwa wyswietlana w serii
-                    lineSeries.DataPointStyle = lineStyle;//tworzy znacznik (kropke)
-                    lineSeries.Background = mySolidColorBrush;//wybiera kolor serii
-
-                    int LEW = 0;
-                    int PRAW = 0;
-
-                    for (int i = 0; i < newSerie.Count; i++)
+                    if (File.Exists(Plik_Repository.pathProdukt + "\\images\\raport\\" + file_name + ".bmp"))
                     {
-                        if (i == 0 || newSerie[i].Value > LEW)
-                            LEW = (int)newSerie[i].Value;
-                        if (i == 0 || PRAW > newSerie[i].Value)
-                            PRAW = (int)newSerie[i].Value;
+                        File.Delete(Plik_Repository.pathProdukt + "\\images\\raport\\" + file_name + ".bmp");
                     }
-                    Max_3 = LEW.ToString();
-                    Min_3 = PRAW.ToString();
-
-                    Style marker = new Style { };
-                    marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));
-                    marker.Setters.Add(new Setter(Control.WidthProperty, 0.00));
-                    marker.Setters.Add(new Setter(Control.HeightProperty, 0.00));
-
-                    conn.Close();
+                    CreateSaveBitmap(wykres, "\\raport\\" + file_name + ".bmp");
                 }
-                for (int i = 0; i < tabelka.Length; i++)
+                string path3 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Modules\", "wykres.html");
+                string html2 = Plik_Repository.readFile(path3);
+                html2 = replace_in_file(html2, "$wykres", Plik_Repository.pathProdukt + "\\images\\raport\\" + file_name + ".bmp");
+
+                //table
+                string path4 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Modules\", "top_log_row.html");
+                string html3 = Plik_Repository.readFile(path4);
+                string path4_1 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Modules\", "log_row.html");
+                string logs_row = Plik_Repository.readFile(path4_1);
+
+                string[] log_row = new string[listt.Count + 2];
+
+                for (int i = 0; i < listt.Count; i++)
                 {
-                    if (tabelka[i] == 2)
-                    {
-                        Rekordy++;
-                    }
-                }
+                    string row_replace = replace_in_file(logs_row, "$data", listt[i].data.ToString());
+                    row_replace = replace_in_file(row_replace, "$temp1", listt[i].Temp_1.ToString());
+                    if (produkt.getTypProduktu() == 2) row_replace = replace_in_file(row_replace, "$temp2", listt[i].Temp_2.ToString());
+                    if (produkt.getTypProduktu() == 2 || produkt.getTypProduktu() == 3) row_replace = replace_in_file(row_replace, "$temp3", listt[i].Temp_3.ToString());
+                    if (!(produkt.getTypProduktu() != 2 && produkt.getTypProduktu() != 3) || produkt.getTypProduktu() == 4) row_replace = replace_in_file(row_replace, "$temp4", listt[i].Temp_4.ToString());
+                    row_replace = replace_in_file(row_replace, "$alarm", list3[i].Value.ToString());
 
+                    log_row[i + 1] = row_replace;
+
+                }
+                string path5 = "</table></body></html>";
+
+                str = html + html1+ html2 + html3;
+
+                //setup main document
+                log_row[0] = str;
+                log_row[log_row.Length - 1] = path5;
+
+                genre_pdf(log_row, details.source, file_name);
+                getList(UnixSystemTime(System.DateTime.Now.AddHours(-1)), UnixSystemTime(System.DateTime.Now), produkt.SlaveIdParam, produkt, System.DateTime.Now.AddHours(-1), System.DateTime.Now);
+                    
             }
-            catch (Exception ex)
+            catch (System.Exception )
             {
-                MessageBox.Show(ex.Message);
+                throw;
             }
-            finally
-            {
-                conn.Close();
-            }
-            return newSerie;
         }
-        public List<Wykres> selectTemp_4(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
-        {
-            Liniowy4.Series.Clear();
-            SqlCeConnection conn = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf");
-            DataSet ds = new DataSet();
-            DateTime dateEnd = Tend;
-            DateTime dateStrat = Tstrat;
 
-            liniowy.Background = Brushes.White;
-            liniowy.BorderThickness = new Thickness(0);
-            wykres.DataContext = null;
-            Min_4 = "-";
-            Max_4 = "-";
-
-            Rekordy = 0;
-
-            List<Wykres> newSerie = new List<Wykres>();
-
-            try
-            {
-                conn.Open();
-                SqlCeCommand cmd1 = new SqlCeCommand("SELECT Temp_4, Data, Alarm FROM Parametry WHERE (Data > @dataStart) AND (Data <= @dataEnd) AND (IdProd = @idProd)", conn);
-                cmd1.Parameters.Add("@dataStart", SqlDbType.DateTime).Value = dateStrat;
-                cmd1.Parameters.Add("@dataEnd", SqlDbType.DateTime).Value = dateEnd;
-                cmd1.Parameters.AddWithValue("@idProd", (object)param2 ?? DBNull.Value);
-                SqlCeDataAdapter da1 = new SqlCeDataAdapter(cmd1);
-
-                DataTable dt = new DataTable(tabela);
-                da1.Fill(dt);
-                dt.Columns.Add("Value", typeof(string));
-                dt.Columns.Add("Key", typeof(int));
-
-                List<KeyValuePair<string, int>> points = new List<KeyValuePair<string, int>>();
-                List<KeyValuePair<string, int>> dummyPoints = new List<KeyValuePair<string, int>>();
-                int[] tabelka = new int[dt.Rows.Count];
-                int count3 = 0;
-                foreach (DataRow row in dt.Rows)
-                {
-                    newSerie.Add(new Wykres() { Key = UnixSystemTime(Convert.ToDateTime(row[1])), Value = float.Parse(row[0].ToString()) });
-                    tabelka[count3] = (int)row[2];
-                    count3++;
-                }
-
-                if (newSerie.Count == 0)
-                {
-                    ObservableCollection<KeyValuePair<string, int>> values2 = new ObservableCollection<KeyValuePair<string, int>>();
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.AddHours(-1).ToShortTimeString(), 0));
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.AddMinutes(-30).ToShortTimeString(), 0));
-                    values2.Add(new KeyValuePair<string, int>(DateTime.Now.ToShortTimeString(), 0));
-
-                    liniowy.DataContext = values2;
-
-                }
-                else if (newSerie.Count > 0)
-                {
-                    int xx = newSerie.Count / 2;
-                    ObservableCollection<KeyValuePair<string, int>> values = new ObservableCollection<KeyValuePair<string, int>>();
-                    DateTime t1 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[0].Key);
-                    DateTime t2 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[xx].Key);
-                    DateTime t3 = new DateTime(1970, 1, 1, 0, 0, 0).AddMinutes(newSerie[newSerie.Count - 1].Key);
-                    values.Add(new KeyValuePair<string, int>(t1.ToString(), 0));
-                    values.Add(new KeyValuePair<string, int>(t2.ToString(), 0));
-                    values.Add(new KeyValuePair<string, int>(t3.ToString(), 0));
-                    liniowy.DataContext = values;
-                    StaticTimeStart = t1.ToString("yyyy-MM-dd HH:mm");
-                    StaticTimeMiddle = t2.ToString("yyyy-MM-dd HH:mm");
-                    StaticTimeEnd = t3.ToString("yyyy-MM-dd HH:mm");
-
-                    Style lineStyle = new Style(typeof(LineDataPoint));//tworzy model markera
-                    SolidColorBrush mySolidColorBrush = new SolidColorBrush(Colors.Black);
-                    lineStyle.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Green));
-
-                    LineSeries lineSeries = new LineSeries();//tworzy serie liniowa
-                    lineSeries.DependentValuePath = "Value";//wartosc zalezna
-                    lineSeries.IndependentValuePath = "Key";//wartosc niezalezna
-                    lineSeries.ItemsSource = dummyPoints;
-                    lineSeries.Title = "emptyVal";//nazwa wyswietlana w serii
-                    lineSeries.DataPointStyle = lineStyle;//tworzy znacznik (kropke)
-                    lineSeries.Background = mySolidColorBrush;//wybiera kolor serii
-
-                    int LEW = 0;
-                    int PRAW = 0;
-
-                    for (int i = 0; i < newSerie.Count; i++)
-                    {
-                        if (i == 0 || newSerie[i].Value > LEW)
-                            LEW = (int)newSerie[i].Value;
-                        if (i == 0 || PRAW > newSerie[i].Value)
-                            PRAW = (int)newSerie[i].Value;
-                    }
-                    Max_4 = LEW.ToString();
-                    Min_4 = PRAW.ToString();
-
-                    Style marker = new Style { };
-                    marker.Setters.Add(new Setter(Control.BackgroundProperty, Brushes.Aqua));
-                    marker.Setters.Add(new Setter(Control.WidthProperty, 0.00));
-                    marker.Setters.Add(new Setter(Control.HeightProperty, 0.00));
-
-                    conn.Close();
-                }
-                for (int i = 0; i < tabelka.Length; i++)
-                {
-                    if (tabelka[i] == 2)
-                    {
-                        Rekordy++;
-                    }
-                }
-
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
-            finally
-            {
-                conn.Close();
-            }
-            return newSerie;
-
-        }
     }
 }

@@ -62,7 +62,6 @@ namespace Program01.Szczegoly
         {
             Produkt.Repository.wykres = chart;
             Produkt.Repository.wykres.BorderBrush = new SolidColorBrush(Colors.LightBlue);
-            Style dataPointStyle = new Style(typeof(LineDataPoint));
             return Produkt.Repository.wykres;
         }
 
@@ -127,7 +126,7 @@ namespace Program01.Szczegoly
         public void setPieChartColor(Produkt.Model produkt, int id)
         {
             var ile = produkt.getMintemp() * -1 + produkt.getMaxTemp(); //odleglosc miedzy min a max wskazan
-            var proc = ((float)produkt.getTempValue_1() * 100f) / ile; //procent miedzy min a max
+            var proc = (produkt.getTempValue_1() * 100f) / ile; //procent miedzy min a max
             string temperatura = "   -   ";
         }
 
@@ -452,7 +451,6 @@ namespace Program01.Szczegoly
         public List<Wykres> selectParametrsDbEmko(string tabela, string param, string param2, DateTime Tstrat, DateTime Tend)
         {
             SqlCeConnection conn = new SqlCeConnection("Data Source=" + Plik_Repository.pathProdukt + "\\Emko.sdf"); //inicjalizacja połączenia do emko.sdf
-            System.Data.DataSet dataSet = new System.Data.DataSet(); //creating a dataSet
 
             liniowy.Background = System.Windows.Media.Brushes.White; //clean the chart
             liniowy.BorderThickness = new Thickness(0d);
@@ -477,7 +475,6 @@ namespace Program01.Szczegoly
 
                 adapter.Fill(dataTable); //wypelnia tablice danymi bazy verified!
 
-                List<KeyValuePair<string, int>> listOne = new List<KeyValuePair<string, int>>();
                 List<KeyValuePair<string, int>> listOnExstra = new List<KeyValuePair<string, int>>();
 
                 int[] tabelaAlarm = new int[dataTable.Rows.Count];
@@ -511,9 +508,7 @@ namespace Program01.Szczegoly
                     int k = dataer1.Count / 2;
                     DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime fs = epoch.AddMinutes(dataer1[0].Key);
-                    epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime fm = epoch.AddMinutes(dataer1[k].Key);
-                    epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                     DateTime fe = epoch.AddMinutes(dataer1[dataer1.Count - 1].Key);
 
                     StaticTimeStart = fs.ToString("yyyy-MM-dd HH:mm");

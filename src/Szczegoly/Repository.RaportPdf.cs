@@ -31,8 +31,7 @@ namespace Program01.Szczegoly
                 string sttart = Start.ToString("ddMMyy");
                 string endd = End.ToString("ddMMyy");
 
-                var ss = detale.ID + "_" + sttart + "_" + endd;
-                ss = findUniqueName(Plik_Repository.pathProdukt + @"\Raporty", sttart, endd, detale.ID);
+                string nazwaRaportu = findUniqueName(Plik_Repository.pathProdukt + @"\Raporty", sttart, endd, detale.ID);
 
                 Produkt.Model model2 = this.findById(detale.ID);
                 using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
@@ -40,26 +39,26 @@ namespace Program01.Szczegoly
                     Document document = new Document();
                     PdfWriter writer = PdfWriter.GetInstance(document, memoryStream);
                     document.Open();
-                    detale.RaportName = ss;
+                    detale.RaportName = nazwaRaportu;
                  
-                    Wiadomosci_Repository.getFileName(ss);
-                    file[0] = Plik_Repository.pathProdukt + @"\Raporty\" + ss + ".pdf";
+                    Wiadomosci_Repository.getFileName(nazwaRaportu);
+                    file[0] = Plik_Repository.pathProdukt + @"\Raporty\" + nazwaRaportu + ".pdf";
                     Paragraph paragraph = new Paragraph(gettranslate_desc("raport_z_dnia") + Convert.ToString(DateTime.Now));
                     paragraph.Font.Color = iTextSharp.text.BaseColor.BLACK;
                     paragraph.Font.IsBold();
-                    paragraph.Alignment = 1;
-                    paragraph.Font.SetStyle(3);
+                    paragraph.Alignment = Element.ALIGN_CENTER;
+                    paragraph.Font.SetStyle(Font.BOLDITALIC);
                     paragraph.IndentationLeft = 1f;
                     document.Add(paragraph);
                     Image image = Image.GetInstance(Plik_Repository.pathProdukt + @"\images\ReportLogo.png");
                     image.ScaleAbsoluteHeight(60f);
                     image.ScaleAbsoluteWidth(180f);
-                    image.Alignment = 2;
+                    image.Alignment = Image.ALIGN_RIGHT;
                     document.Add(image);
                     Paragraph paragraph2 = new Paragraph(gettranslate_desc("info_ogolne"));
                     paragraph2.Font.Color = iTextSharp.text.BaseColor.BLACK;
                     paragraph2.Font.IsBold();
-                    paragraph2.Alignment = 0;
+                    paragraph2.Alignment = Element.ALIGN_LEFT;
                     paragraph2.Font.Size = 16f;
                     paragraph2.IndentationLeft = 50f;
                     document.Add(paragraph2);
@@ -203,7 +202,7 @@ namespace Program01.Szczegoly
                     Paragraph paragraph3 = new Paragraph(gettranslate_desc("maxs_temp"));
                     paragraph3.Font.Color = iTextSharp.text.BaseColor.BLACK;
                     paragraph3.Font.IsBold();
-                    paragraph3.Alignment = 0;
+                    paragraph3.Alignment = Element.ALIGN_LEFT;
                     paragraph3.Font.Size = 15f;
                     paragraph3.IndentationLeft = 50f;
                     document.Add(paragraph3);
@@ -479,7 +478,7 @@ namespace Program01.Szczegoly
                     Paragraph paragraph26 = new Paragraph(gettranslate_desc("zalogowane_dane"));
                     paragraph26.Font.Color = iTextSharp.text.BaseColor.BLACK;
                     paragraph26.Font.IsBold();
-                    paragraph26.Alignment = 0;
+                    paragraph26.Alignment = Element.ALIGN_LEFT;
                     paragraph26.Font.Size = 15f;
                     paragraph26.IndentationLeft = 50f;
                     document.Add(paragraph26);
@@ -488,7 +487,7 @@ namespace Program01.Szczegoly
                     byte[] array = memoryStream.ToArray();
                     string path = null;
                     if (detale.source == null)
-                        path = Plik_Repository.pathProdukt + @"\Raporty\" + ss + ".pdf";
+                        path = Plik_Repository.pathProdukt + @"\Raporty\" + nazwaRaportu + ".pdf";
                     else
                         path = detale.source;
                     using (FileStream fileStream = System.IO.File.Create(path))
