@@ -40,15 +40,11 @@ namespace Program01.Produkt
             String pathTypeFileParam = Plik_Repository.pathTyp + tempModel.getTypProduktu() + ".csv";
             String readFileType = Plik_Repository.readFile(pathTypeFileParam);
             String[] typeRead = Baza_Repository.parsuj(readFileType);
-            int[] deviceType = new int[100];
-            int _int;
             
             showTopTitle(fileName);
 
             for (int i = 0; i < typeRead.Length; i++)
             {
-                String val = CodeRead[i];
-                parametrs = null;
                 parametrs = Baza_Repository.parsujDane(CodeRead[i]);
                 String[] host = Baza_Repository.parsujDane(typeRead[i]);
                 if (tempModel.getTypProduktu() == 1 || tempModel.getTypProduktu() == 2)
@@ -56,8 +52,7 @@ namespace Program01.Produkt
                     if (i > 2 || i == 0)
                     {
                         virtualEditProduk[i] = ViewEditParameter(host, slave, parametrs[0], parametrs[1], fileName, i, sizeModelVirtual);
-                        _int = sizeModelVirtual;
-                        sizeModelVirtual = _int + 1;
+                        sizeModelVirtual++;
                     }
                 }
             }
@@ -83,11 +78,8 @@ namespace Program01.Produkt
                 || tempModel.getTypProduktu() == 8) { 
             showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_1(), 1);
             virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 1);
-            deviceType[count1] = 88;
-            _int = sizeModelVirtual;
-            sizeModelVirtual = _int + 1;
-            _int = count1;
-            count1 = _int + 1;
+            sizeModelVirtual++;
+            count1++;
             }
             if (tempModel.getTypProduktu() == 2
                 || tempModel.getTypProduktu() == 3
@@ -100,11 +92,8 @@ namespace Program01.Produkt
 
             showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_2(), 2);
             virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 2);
-            deviceType[count1] = 89;
-            _int = sizeModelVirtual;
-            sizeModelVirtual = _int + 1;
-            _int = count1;
-            count1 = _int + 1;
+            sizeModelVirtual++;
+            count1++;
             }
             if (tempModel.getTypProduktu() == 3
                 || tempModel.getTypProduktu() == 4
@@ -118,10 +107,8 @@ namespace Program01.Produkt
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_3(), 3);
 
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 3);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 4
                 || tempModel.getTypProduktu() == 5
@@ -133,10 +120,8 @@ namespace Program01.Produkt
 
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_4(), 4);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 4);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 5
                 || tempModel.getTypProduktu() == 6
@@ -147,10 +132,8 @@ namespace Program01.Produkt
 
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_5(), 5);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 5);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 6
                 || tempModel.getTypProduktu() == 7
@@ -159,10 +142,8 @@ namespace Program01.Produkt
                 magrginContentMoveAlarm = magrginContentMoveAlarm + 36;
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_6(), 6);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 6);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             //7,8
             if (tempModel.getTypProduktu() == 7
@@ -170,27 +151,21 @@ namespace Program01.Produkt
                 magrginContentMoveAlarm = magrginContentMoveAlarm + 36;
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_7(), 7);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 7);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 8){
                 magrginContentMoveAlarm = magrginContentMoveAlarm + 36;
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_8(), 8);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 8);
-                _int = sizeModelVirtual;
-                 sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             //AUTO REPORT
         
             virtualEditProduk[count1] = setAutoReport((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam);
-            _int = sizeModelVirtual;
-            sizeModelVirtual = _int + 1;  
-            _int = count1;
-            count1 = _int + 1;
+            sizeModelVirtual++;
+            count1++;
 
             LightBoxWrap.Height = ((sizeModelVirtual + tempModel.Widok) * 100) + 0;
 
@@ -339,8 +314,6 @@ namespace Program01.Produkt
             LightBoxWrap.Width = 0;
 
             //RETURN TO POSITION
-            Window _x = System.Windows.Application.Current.MainWindow;
-            double _y = _x.ActualHeight;
             scrollBody.ScrollToEnd();
         }
         /// <summary>
@@ -357,8 +330,6 @@ namespace Program01.Produkt
             LightBoxWrap.Height = 0;
             LightBoxWrap.Width = 0;
             //RETURN TO POSITION
-            Window _x = System.Windows.Application.Current.MainWindow;
-            double _y = _x.ActualHeight;
             scrollBody.ScrollToEnd();
         }
 
@@ -404,13 +375,9 @@ namespace Program01.Produkt
             String readFileType = Plik_Repository.readFile(pathTypeFileParam);
             String[] typeRead = Baza_Repository.parsuj(readFileType);
             /* ------------------------------------------------------------- */
-            int[] deviceType = new int[100];
-            int _int;
             showTopTitle(fileName);
             for (int i = 0; i < typeRead.Length; i++)
             {
-                String val = CodeCom[i];
-                parametrs = null;
                 parametrs = Baza_Repository.parsujDane(CodeCom[i]);
                 String[] host = Baza_Repository.parsujDane(typeRead[i]);
                 if (tempModel.getTypProduktu() == 1 || tempModel.getTypProduktu() == 2)
@@ -418,8 +385,7 @@ namespace Program01.Produkt
                     if (i > 2 || i == 0)
                     {
                         virtualEditProduk[i] = ViewEditParameter(host, uid, parametrs[0], parametrs[1], fileName, i, sizeModelVirtual);
-                        _int = sizeModelVirtual;
-                        sizeModelVirtual = _int + 1;
+                        sizeModelVirtual++;
                     }
                 }
             }
@@ -444,11 +410,8 @@ namespace Program01.Produkt
             {
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_1(), 1);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 1);
-                deviceType[count1] = 88;
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 2
                 || tempModel.getTypProduktu() == 3
@@ -461,11 +424,8 @@ namespace Program01.Produkt
                 magrginContentMoveAlarm = magrginContentMoveAlarm + 36;
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_2(), 2);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 2);
-                deviceType[count1] = 89;
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 3
                 || tempModel.getTypProduktu() == 4
@@ -479,10 +439,8 @@ namespace Program01.Produkt
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_3(), 3);
 
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 3);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 4
                 || tempModel.getTypProduktu() == 5
@@ -493,10 +451,8 @@ namespace Program01.Produkt
                 magrginContentMoveAlarm = magrginContentMoveAlarm + 36;
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_4(), 4);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 4);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 5
                 || tempModel.getTypProduktu() == 6
@@ -507,10 +463,8 @@ namespace Program01.Produkt
 
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_5(), 5);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 5);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 6
                 || tempModel.getTypProduktu() == 7
@@ -519,10 +473,8 @@ namespace Program01.Produkt
                 magrginContentMoveAlarm = magrginContentMoveAlarm + 36;
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_6(), 6);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 6);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             //7,8
             if (tempModel.getTypProduktu() == 7
@@ -531,27 +483,21 @@ namespace Program01.Produkt
                 magrginContentMoveAlarm = magrginContentMoveAlarm + 36;
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_7(), 7);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 7);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             if (tempModel.getTypProduktu() == 8)
             {
                 magrginContentMoveAlarm = magrginContentMoveAlarm + 36;
                 showTopAlarms((sizeModelVirtual) * 100 + magrginContentMoveAlarm, tempModel.getCzujnik_8(), 8);
                 virtualEditProduk[count1] = AlarmParams((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam, 8);
-                _int = sizeModelVirtual;
-                sizeModelVirtual = _int + 1;
-                _int = count1;
-                count1 = _int + 1;
+                sizeModelVirtual++;
+                count1++;
             }
             //AUTO RAPORT
             virtualEditProduk[count1] = setAutoReport((sizeModelVirtual) * 100 + magrginContentMoveAlarm, ValueArrayParam);
-            _int = sizeModelVirtual;
-            sizeModelVirtual = _int + 1;
-            _int = count1;
-            count1 = _int + 1;
+            sizeModelVirtual++;
+            count1++;
             LightBoxWrap.Height = ((sizeModelVirtual + tempModel.Widok) * 100) + 0;
             
             magrginContentMoveAlarm = magrginContentMoveAlarm - 5;
@@ -590,11 +536,9 @@ namespace Program01.Produkt
             newTab[0] = VirtualEditProd[0];
             newTab[1] = device;
             newTab[2] = device2;
-            int _int = 1;
             for (int i = 3; i <= heightPosition; i++)
             {
                 newTab[i] = VirtualEditProd[i];
-                _int++;
             }
             return newTab;
         }
