@@ -38,8 +38,7 @@ namespace Program01.Produkt
             ImageBrush pusty = new ImageBrush();
             pusty.ImageSource = oBF;
 
-            int index = 91;
-            index = Array.IndexOf(CodeArrayParam, "91");
+            int index = Array.IndexOf(CodeArrayParam, "91");
             //----------------------------------------------------------
 
             viewEdit = new ViewEdit();
@@ -148,7 +147,6 @@ namespace Program01.Produkt
         {
             ViewEdit[] tag = (ViewEdit[])((System.Windows.Controls.CheckBox)sender).Tag;
             ViewEdit firstTag = tag[0];
-            int nrKomendy = firstTag.numberCommand;
             if (firstTag.AlarmUp.IsChecked == true)
             {
                 firstTag.txt_AlarmUp.IsEnabled = true;
@@ -181,7 +179,6 @@ namespace Program01.Produkt
         public void isAlarm(Program01.Produkt.Model alarm)
         {
             //---------------------Alarm ON OFF-----------------------------------------
-            DateTime dt = DateTime.Now;
             int AlarmUp_temp = alarm.AlarmUp - alarm.AlarmUpH;
             int AlarmDown_temp = alarm.AlarmDown - alarm.AlarmDownH;
             float wartoscTemp = alarm.getTempValue_1();
@@ -222,7 +219,6 @@ namespace Program01.Produkt
 
         public void checkAlarmUp(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 1 -----------------------------------------
             int AlarmUp_temp = alarm.AlarmUp - alarm.AlarmUpH;
             float wartoscTemp = alarm.getTempValue_1();
@@ -269,7 +265,6 @@ namespace Program01.Produkt
 
         public void checkAlarmDown(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown + alarm.AlarmDownH;
             float wartoscTemp = alarm.getTempValue_1();
@@ -314,7 +309,6 @@ namespace Program01.Produkt
 
         public void checkAlarmUp_2(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 1 -----------------------------------------
             int AlarmUp_temp = alarm.AlarmUp_2 - alarm.AlarmUpH_2;
             int wartoscTemp = alarm.getTempValue_2();
@@ -356,7 +350,6 @@ namespace Program01.Produkt
 
         public void checkAlarmDown_2(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown_2 + alarm.AlarmDownH_2;
             int wartoscTemp = alarm.getTempValue_2();
@@ -398,7 +391,6 @@ namespace Program01.Produkt
 
         public void checkAlarmUp_3(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 1 -----------------------------------------
             int AlarmUp_temp = alarm.AlarmUp_3 - alarm.AlarmUpH_3;
             int wartoscTemp = alarm.getTempValue_3();
@@ -441,7 +433,6 @@ namespace Program01.Produkt
 
         public void checkAlarmDown_3(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown_3 + alarm.AlarmDownH_3;
             int wartoscTemp = alarm.getTempValue_3();
@@ -483,7 +474,6 @@ namespace Program01.Produkt
 
         public void checkAlarmUp_4(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 1 -----------------------------------------
             int AlarmUp_temp = alarm.AlarmUp_4 - alarm.AlarmUpH_4;
             int wartoscTemp = alarm.getTempValue_4();
@@ -525,7 +515,6 @@ namespace Program01.Produkt
 
         public void checkAlarmDown_4(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown_4 + alarm.AlarmDownH_4;
             int wartoscTemp = alarm.getTempValue_4();
@@ -567,7 +556,6 @@ namespace Program01.Produkt
 
         public void checkAlarmUp_5(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 1 -----------------------------------------
             int AlarmUp_temp = alarm.AlarmUp_5 - alarm.AlarmUpH_5;
             int wartoscTemp = alarm.getTempValue_5();
@@ -609,7 +597,6 @@ namespace Program01.Produkt
 
         public void checkAlarmDown_5(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 2 -----------------------------------------
             int AlarmDown_temp = alarm.AlarmDown_5 + alarm.AlarmDownH_5;
             int wartoscTemp = alarm.getTempValue_5();
@@ -651,7 +638,6 @@ namespace Program01.Produkt
 
         public void checkAlarmUp_6(Program01.Produkt.Model alarm)
         {
-            MD5 md5Hasher = MD5.Create();
             //--------------------- 1 -----------------------------------------
             int AlarmUp_temp = alarm.AlarmUp_6 - alarm.AlarmUpH_6;
             int wartoscTemp = alarm.getTempValue_6();
