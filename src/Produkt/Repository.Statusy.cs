@@ -15,18 +15,18 @@ namespace Program01.Produkt
     {
         public void checkAlarmDown_6(Model alarm)
         {
-            int v = alarm.AlarmDown_6 + alarm.AlarmDownH_6;
-            int ccvalue = alarm.getTempValue_6();
+            int AlarmDown_temp = alarm.AlarmDown_6 + alarm.AlarmDownH_6;
+            int wartoscTemp = alarm.getTempValue_6();
             if (alarm.getSepEnabParam() == 1)
             {
-                ccvalue = ccvalue / 10;
+                wartoscTemp = wartoscTemp / 10;
             }
 
             if (alarm.AlarmDownOn_6 == 1)
             {
                 if (alarm.AlarmDownActive_6== 0)
                 {
-                    if (ccvalue < alarm.AlarmDown_6)
+                    if (wartoscTemp < alarm.AlarmDown_6)
                     {
                         alarm.AlarmDownActive_6 = 1;                       
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 6   " + alarm.getCzujnik_6(), 2, alarm.SlaveIdParam, "");
@@ -34,15 +34,15 @@ namespace Program01.Produkt
                         saveToDbEmko(alarm, 2);
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 2);
-                        Alarm ArrayUid = sendSMS(alarm, "0", 1);
-                        Baza_Repository.sendArrayPOST(URL , ArrayUid, null);
+                        Alarm alarmSMS = sendSMS(alarm, "0", 1);
+                        Baza_Repository.sendArrayPOST(URL , alarmSMS, null);
 
                     }
                 }
 
                 if (alarm.AlarmDownActive_6 == 1)
                 {
-                    if (ccvalue > v)
+                    if (wartoscTemp > AlarmDown_temp)
                     {
 
                         alarm.AlarmDownActive_6 = 0;
@@ -56,11 +56,11 @@ namespace Program01.Produkt
 
         public void checkAlarmUp_7(Model alarm)
         {
-            int v = alarm.AlarmUp_7 - alarm.AlarmUpH_7;
-            int ccvalue = alarm.getTempValue_7();
+            int AlarmUp_temp = alarm.AlarmUp_7 - alarm.AlarmUpH_7;
+            int wartoscTemp = alarm.getTempValue_7();
 
             if(alarm.getSepEnabParam()==1){
-               ccvalue = ccvalue / 10;
+               wartoscTemp = wartoscTemp / 10;
             }
             if (alarm.AlarmUpOn_7 == 1)
             {
@@ -68,7 +68,7 @@ namespace Program01.Produkt
                 if (alarm.AlarmUpActive_7 == 0)
                 {
                    
-                    if (ccvalue > alarm.AlarmUp_7)
+                    if (wartoscTemp > alarm.AlarmUp_7)
                     {
                         alarm.AlarmUpActive_7 = 1;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 7   " + alarm.getCzujnik_7(), 2, alarm.SlaveIdParam, "");
@@ -76,14 +76,14 @@ namespace Program01.Produkt
                         LicznikWiadomosci++;
                         //dodanie alarmu do bazy sqlCE
                         saveToDbEmko(alarm, 2);
-                        Alarm ArrayUid = sendSMS(alarm, "1", 1);
-                        Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
+                        Alarm alarmSMS = sendSMS(alarm, "1", 1);
+                        Baza_Repository.sendArrayPOST(URL, alarmSMS, null);
                     }
                 }
 
                 if (alarm.AlarmUpActive_7 == 1)
                 {
-                    if (ccvalue < v)
+                    if (wartoscTemp < AlarmUp_temp)
                     {
 
                         alarm.AlarmUpActive_7 = 0;
@@ -97,18 +97,18 @@ namespace Program01.Produkt
 
         public void checkAlarmDown_7(Model alarm)
         {
-            int v = alarm.AlarmDown_7 + alarm.AlarmDownH_7;
-            int ccvalue = alarm.getTempValue_7();
+            int AlarmDown_temp = alarm.AlarmDown_7 + alarm.AlarmDownH_7;
+            int wartoscTemp = alarm.getTempValue_7();
 
             if(alarm.getSepEnabParam()==1){
-               ccvalue = ccvalue / 10;
+               wartoscTemp = wartoscTemp / 10;
             }
 
             if (alarm.AlarmDownOn_7 == 1)
             {
                 if (alarm.AlarmDownActive_7 == 0)
                 {
-                    if (ccvalue < alarm.AlarmDown_7)
+                    if (wartoscTemp < alarm.AlarmDown_7)
                     {
                         alarm.AlarmDownActive_7 = 1;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 7   " + alarm.getCzujnik_7(), 2, alarm.SlaveIdParam, "");
@@ -116,15 +116,15 @@ namespace Program01.Produkt
                         saveToDbEmko(alarm, 2);
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 2);
-                        Alarm ArrayUid = sendSMS(alarm, "0", 1);
-                        Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
+                        Alarm alarmSMS = sendSMS(alarm, "0", 1);
+                        Baza_Repository.sendArrayPOST(URL, alarmSMS, null);
 
                     }
                 }
 
                 if (alarm.AlarmDownActive_7 == 1)
                 {
-                    if (ccvalue > v)
+                    if (wartoscTemp > AlarmDown_temp)
                     {
 
                         alarm.AlarmDownActive_7 = 0;                      
@@ -138,12 +138,12 @@ namespace Program01.Produkt
 
         public void checkAlarmUp_8(Model alarm)
         {
-            int v = alarm.AlarmUp_8 - alarm.AlarmUpH_8;
-            int ccvalue = alarm.getTempValue_8();
+            int AlarmUp_temp = alarm.AlarmUp_8 - alarm.AlarmUpH_8;
+            int wartoscTemp = alarm.getTempValue_8();
 
             if (alarm.getSepEnabParam() == 1)
             {
-                ccvalue = ccvalue / 10;
+                wartoscTemp = wartoscTemp / 10;
             }
 
             if (alarm.AlarmUpOn_8 == 1)
@@ -151,7 +151,7 @@ namespace Program01.Produkt
                
                 if (alarm.AlarmUpActive_8 == 0)
                 {
-                    if (ccvalue > alarm.AlarmUp_8)
+                    if (wartoscTemp > alarm.AlarmUp_8)
                     {
                         alarm.AlarmUpActive_8 = 1;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmUp_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 2, alarm.SlaveIdParam, "");
@@ -159,14 +159,14 @@ namespace Program01.Produkt
                         LicznikWiadomosci++;
                         //dodanie alarmu do bazy sqlCE
                         saveToDbEmko(alarm, 2);
-                        Alarm ArrayUid = sendSMS(alarm, "1", 1);
-                        Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
+                        Alarm alarmSMS = sendSMS(alarm, "1", 1);
+                        Baza_Repository.sendArrayPOST(URL, alarmSMS, null);
                     }
                 }
 
                 if (alarm.AlarmUpActive_8 == 1)
                 {
-                    if (ccvalue < v)
+                    if (wartoscTemp < AlarmUp_temp)
                     {
 
                         alarm.AlarmUpActive_8 = 0;
@@ -180,19 +180,19 @@ namespace Program01.Produkt
 
         public void checkAlarmDown_8(Model alarm)
         {
-            int v = alarm.AlarmDown_8 + alarm.AlarmDownH_8;
-            int ccvalue = alarm.getTempValue_8();
+            int AlarmDown_temp = alarm.AlarmDown_8 + alarm.AlarmDownH_8;
+            int wartoscTemp = alarm.getTempValue_8();
 
             if (alarm.getSepEnabParam() == 1)
             {
-                ccvalue = ccvalue / 10;
+                wartoscTemp = wartoscTemp / 10;
             }
 
             if (alarm.AlarmDownOn_8 == 1)
             {
                 if (alarm.AlarmDownActive_8 == 0)
                 {
-                    if (ccvalue < alarm.AlarmDown_8)
+                    if (wartoscTemp < alarm.AlarmDown_8)
                     {
                         alarm.AlarmDownActive_8 = 1;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 2, alarm.SlaveIdParam, "");
@@ -200,14 +200,14 @@ namespace Program01.Produkt
                         saveToDbEmko(alarm, 2);
                         LicznikWiadomosci++;
                         changeStatusList(alarm, 2);
-                        Alarm ArrayUid = sendSMS(alarm, "0", 1);
-                        Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
+                        Alarm alarmSMS = sendSMS(alarm, "0", 1);
+                        Baza_Repository.sendArrayPOST(URL, alarmSMS, null);
                     }
                 }
 
                 if (alarm.AlarmDownActive_8 == 1)
                 {
-                    if (ccvalue > v)
+                    if (wartoscTemp > AlarmDown_temp)
                     {
                         alarm.AlarmDownActive_8 = 0;
                         Wiadomosci_Repository.addMessage(System.DateTime.Now, gettranslate_desc("produkt") + ": [" + alarm.getName() + "] " + gettranslate_desc("alarmDown_off_sensor_nr") + " 8   " + alarm.getCzujnik_8(), 1, alarm.SlaveIdParam, "");
@@ -228,8 +228,8 @@ namespace Program01.Produkt
                 produkt.LastValueParam = false;
                 LicznikWiadomosci++;
                 produkt.TempLabel.Content = "   -   ";
-                Alarm ArrayUid = sendSMS(produkt, "2", 1);
-                Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
+                Alarm alarmSMS = sendSMS(produkt, "2", 1);
+                Baza_Repository.sendArrayPOST(URL, alarmSMS, null);
             }
             if (produkt.SensorLostStatus == 0 && produkt.LastValueParam == false)
             {
@@ -249,8 +249,8 @@ namespace Program01.Produkt
                 changeStatusList(produkt, 7);
                 produkt.LastValueParam_2 = false;
                 LicznikWiadomosci++;
-                Alarm ArrayUid = sendSMS(produkt, "2", 1);
-                Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
+                Alarm alarmSMS = sendSMS(produkt, "2", 1);
+                Baza_Repository.sendArrayPOST(URL, alarmSMS, null);
             }
             if (produkt.SensorLostStatus_2 == 0 && produkt.LastValueParam_2 == false)
             {
@@ -266,8 +266,8 @@ namespace Program01.Produkt
                 changeStatusList(produkt, 7);
                 produkt.LastValueParam_3 = false;
                 LicznikWiadomosci++;
-                Alarm ArrayUid = sendSMS(produkt, "2", 1);
-                Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
+                Alarm alarmSMS = sendSMS(produkt, "2", 1);
+                Baza_Repository.sendArrayPOST(URL, alarmSMS, null);
             }
             if (produkt.SensorLostStatus_3 == 0 && produkt.LastValueParam_3 == false)
             {
@@ -283,8 +283,8 @@ namespace Program01.Produkt
                 changeStatusList(produkt, 5);
                 produkt.BuzzerOn = false;
                 LicznikWiadomosci++;
-                Alarm ArrayUid = sendSMS(produkt, "3", 1);
-                Baza_Repository.sendArrayPOST(URL, ArrayUid, null);
+                Alarm alarmSMS = sendSMS(produkt, "3", 1);
+                Baza_Repository.sendArrayPOST(URL, alarmSMS, null);
 
             }
             if (produkt.BuzzerStatus == 0 && produkt.BuzzerOn == false)
@@ -481,7 +481,6 @@ namespace Program01.Produkt
         public Grid showProgressBar()
         {
             setSizeForm();
-            Window doLicznika = System.Windows.Application.Current.MainWindow;
             model = new Model();
             LightBoxBody.Width = 500;
             LightBoxBody.Height = 500;
