@@ -40,10 +40,8 @@ namespace Program01.Produkt
                     temp_control_bit[1] = data11[6];
                     temp_status[0] = data11[7];
                     temp_status[1] = data11[8];
-                    string[] ledSts = new string[4];
-                    ledSts = readLedStatus(temp_control_bit);
-                    string[] devSts = new string[2];
-                    devSts = readDeviceStatus(temp_status);
+                    string[] ledSts = readLedStatus(temp_control_bit);
+                    string[] devSts = readDeviceStatus(temp_status);
 
                     /* logical status */
                     tabVal[0] = ledSts[0];
@@ -208,16 +206,14 @@ namespace Program01.Produkt
                     byte[] data22 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)registerLed, true);
                     temp_control_bit[0] = data22[3];
                     temp_control_bit[1] = data22[4];
-                    string[] ledSt = new string[4];
-                    ledSt = readLedStatus(temp_control_bit);
+                    string[] ledSt = readLedStatus(temp_control_bit);
 
                     int registerStatus = select_rejestr(produkt.getSlaveIdParam(), 22);
                     byte[] data23 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)registerStatus, true);
                     temp_status[0] = data23[3];
                     temp_status[1] = data23[4];
 
-                    string[] devSt = new string[2];
-                    devSt = readDeviceStatus(temp_status);
+                    string[] devSt = readDeviceStatus(temp_status);
 
                     int registerAux = select_rejestr(produkt.getSlaveIdParam(), 23);
                     byte[] data24 = Modbus.sendSingleParam(produkt.getSlaveIdParam(), (ushort)registerAux, true);
@@ -262,7 +258,6 @@ namespace Program01.Produkt
             float tmin = prod.getMintemp();
             float tmax = prod.getMaxTemp();
 
-            float liczba = 0.1f;
             float liczba1;
             bool checkIsNumeric = float.TryParse(prod.txt_Nastawa.Text, out liczba1);
             if (prod.txt_Nastawa.Text != "" & checkIsNumeric)
@@ -340,7 +335,6 @@ namespace Program01.Produkt
             if (produkt.getSepEnabParam() == 1)
             {
                 value = value * 10;
-                rez = (int)value;
             }
             rez = Convert.ToInt32(value);
             byte msb = (byte)(rez >> 8);
@@ -350,7 +344,7 @@ namespace Program01.Produkt
             byte[] data = this.Communication_Repository.setSlaveId(temp, produkt.SlaveIdParam);
             byte[] querLoad = this.Communication_Repository.setSignedParam(data, msb, lsb);
 
-            int id = QueryParamsCount(querLoad);
+            QueryParamsCount(querLoad);
         }
 
         public void ValidationTextBox(object sender, TextCompositionEventArgs e)
@@ -473,7 +467,7 @@ namespace Program01.Produkt
                 byte[] data = this.Communication_Repository.setSlaveId(temp, prod.SlaveIdParam);
                 byte[] querLoad = this.Communication_Repository.setSignedParam(data, msb_val, lsb_val);
 
-                int id = QueryParamsCount(querLoad);
+                QueryParamsCount(querLoad);
                 prod.setTempSetVal(value);
             }
             else
@@ -491,7 +485,7 @@ namespace Program01.Produkt
                     byte[] temp3 = this.Communication_Repository.tabSetTempSetVal;
                     byte[] data = this.Communication_Repository.setSlaveId(temp3, prod.SlaveIdParam);
                     byte[] querLoad = this.Communication_Repository.setSignedParam(data, msb_tempsetval, lsb_tempsetval);
-                    int id = QueryParamsCount(querLoad);
+                    QueryParamsCount(querLoad);
                     prod.setTempSetVal(float.Parse(tempSetVal));
                 }
                 catch (Exception ex)
@@ -762,8 +756,8 @@ namespace Program01.Produkt
             }
 
             Console.WriteLine("zakres temp dla wukresu kołowego: " + procent / 100 + " wartośc temp: " + temp + " min: " + tmin + " max: " + tmax);
-            produkt.PieChart.Value = (double)(procent / 100);
-            produkt.ChartSing.Value = (double)(procent / 100);
+            produkt.PieChart.Value = procent / 100;
+            produkt.ChartSing.Value = procent / 100;
             if (produkt.DifferntStatus == 1)
             {
                 /*obsa  topnienie*/
