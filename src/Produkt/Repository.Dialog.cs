@@ -16,7 +16,6 @@ namespace Program01.Produkt
     {  
         public void zatwierdz(Model prod)
         {
-            byte[] _value = Communication_Repository.tabTempSetVal;
             int _slave = prod.SlaveIdParam;
             double scrollpos = scrollBody.VerticalOffset;
 
@@ -27,7 +26,7 @@ namespace Program01.Produkt
 
                 if (_result)
                 {
-                    Plik_Repository.saveFileArray(Plik_Repository.PathExe + "\\Produkty\\", ArrayParam, _slave);
+                    Plik_Repository.saveFileArray(Plik_Repository.paths, ArrayParam, _slave);
 
                     setSizeForm();
                     Window window = App.Current.MainWindow;
@@ -193,7 +192,6 @@ namespace Program01.Produkt
         public void showDialog(int slave, int option, String title, String description, Grid row)
         {
             setSizeForm();
-            Window win = App.Current.MainWindow;
 
             model = new Model();
 
@@ -451,12 +449,12 @@ namespace Program01.Produkt
                         model.btn.HorizontalContentAlignment = HorizontalAlignment.Center;
                         model.btn.Tag = new Model[] { model };
                         model.btn.Margin = new Thickness(290, 180, 0, 10);
-                        model.btn.Style = (Style)btn_styl;
+                        model.btn.Style = btn_styl;
                         model.btn.Height = 37;
                         model.btn.FontSize = 14;
                         model.btn.Width = 87;
 
-                        model.btnBack.Style = (Style)btn_styl_no_img;
+                        model.btnBack.Style = btn_styl_no_img;
                         model.btnBack.Background = IBdis_Btn_img_1;
                         model.btnBack.Content = gettranslate_desc("btn_pobierz");
 
@@ -486,12 +484,12 @@ namespace Program01.Produkt
                         model.btn.HorizontalContentAlignment = HorizontalAlignment.Center;
                         model.btn.Tag = new Model[] { model };
                         model.btn.Margin = new Thickness(290, 190, 0, 10);
-                        model.btn.Style = (Style)btn_styl;
+                        model.btn.Style = btn_styl;
                         model.btn.Height = 37;
                         model.btn.FontSize = 14;
                         model.btn.Width = 87;
 
-                        model.btnBack.Style = (Style)btn_styl_no_img;
+                        model.btnBack.Style = btn_styl_no_img;
                         model.btnBack.Background = IBdis_Btn_img_1;
                         model.btnBack.Content = gettranslate_desc("btn_pobierz");
 
@@ -598,11 +596,11 @@ namespace Program01.Produkt
 
             WrapGrid.Width = 0;
         }
-        private void cmbBooks_DropDown(object sender, EventArgs e)
+        private void ListCominAlert_DropDownClosed(object sender, EventArgs e)
         {
-            ComboBox cmbBooks = (ComboBox)sender;
+            ComboBox lista = (ComboBox)sender;
 
-            if (cmbBooks.Items.Contains(cmbBooks.Text))
+            if (lista.Items.Contains(lista.Text))
             {
                 model.btn.Visibility = Visibility.Visible;
             }

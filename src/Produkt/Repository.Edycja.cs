@@ -158,7 +158,7 @@ namespace Program01.Produkt
             {
                 ListCominAlert.Items.Add(port);
             }
-            ListCominAlert.DropDownClosed += cmbBooks_DropDown;
+            ListCominAlert.DropDownClosed += ListCominAlert_DropDownClosed;
             wybor.Children.Add(ListCominAlert);
 
             return wybor;
