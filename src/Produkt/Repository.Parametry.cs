@@ -13,7 +13,7 @@ namespace Program01.Produkt
     {
         public bool UpdateParamEdit(int index, int code, string value, string valueOn, string valueOff, string valueUp, string valueDown, string valueUpH, string valueDownH, Model produkt, ViewEdit EditProdukt)
         {
-            bool parameterValue = true;
+            bool poprawny = true;
 
             try
             {
@@ -25,7 +25,7 @@ namespace Program01.Produkt
                             MessageBox.Show(gettranslate_desc("brak_nazwy_produktu") + ArrayEditProdukt[0].Nazwa.Content.ToString());
                             ArrayEditProdukt[0].txt_Nastawa.Background = Brushes.Red;
                             scrollBody.ScrollToVerticalOffset(ArrayEditProdukt[0].Contener.Margin.Top);
-                            parameterValue = false;
+                            poprawny = false;
                         }
                         ProduktEdit.Name = value;
                         produkt.Name = value;
@@ -66,7 +66,7 @@ namespace Program01.Produkt
                         if (ProduktEdit.TempSetVal < float.Parse(value))
                         {
                             MessageBox.Show("Wartośc nastawy wykracza poza zakres : " + EditProdukt.Nazwa.Content.ToString());
-                            parameterValue = false;
+                            poprawny = false;
                         }
                         break;
                     case 6:
@@ -77,7 +77,7 @@ namespace Program01.Produkt
                         if (ProduktEdit.TempSetVal > float.Parse(value))
                         {
                             MessageBox.Show("Wartośc nastawy wykracza poza zakres : " + EditProdukt.Nazwa.Content.ToString());
-                            parameterValue = false;
+                            poprawny = false;
                         }
                         Console.WriteLine("wartość max temp: " + value);
                         break;
@@ -346,10 +346,10 @@ namespace Program01.Produkt
             catch (Exception ex)
             {
                 MessageBox.Show("W formularzu wprowadzono błąd. Sprawdź format zmianionych danych", "Uwaga", MessageBoxButton.OK, MessageBoxImage.Information);
-                parameterValue = false;
+                poprawny = false;
             }
 
-            return parameterValue;
+            return poprawny;
         }
 
         public void ValidationTimeFormat(ViewEdit viewEdit)
@@ -440,7 +440,7 @@ namespace Program01.Produkt
 
         public ViewEdit ViewEditParameter(string[] szablon, int uid, string code, string param, string name, int index, int margin)
         {
-            int kop = margin * 100;
+            int odstep = margin * 100;
             int RodzajEdytcji = Convert.ToInt32(szablon[0]);
             string Nazwa = szablon[1];
             string Etykieta = szablon[2];
@@ -452,7 +452,7 @@ namespace Program01.Produkt
             viewEdit.Contener.Height = 100;
             viewEdit.Contener.Width = 1024;
             viewEdit.Contener.Background = new SolidColorBrush(Colors.White);
-            viewEdit.Contener.Margin = new Thickness(0, kop + 36, 0, 0);
+            viewEdit.Contener.Margin = new Thickness(0, odstep + 36, 0, 0);
             viewEdit.Contener.VerticalAlignment = VerticalAlignment.Top;
             viewEdit.Contener.ShowGridLines = true;
             WrapGrid.Children.Add(viewEdit.Contener);
@@ -507,7 +507,7 @@ namespace Program01.Produkt
             viewEdit.Contener.Children.Add(viewEdit.Etykieta);
 
             viewEdit.id = uid;
-            viewEdit.numberCommand = Convert.ToInt32(index);
+            viewEdit.numberCommand = index;
             Edit = viewEdit;
             viewEdit = RowOption(RodzajEdytcji, ptr, uid, param, name, viewEdit, szablon);
 
