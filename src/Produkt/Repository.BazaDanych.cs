@@ -98,7 +98,7 @@ namespace Program01.Produkt
         public void saveToDbEmko(Model produkt, int alarm)
         {
             float WartoscTemp;
-            if (produkt.getSepEnabParam() == 1) WartoscTemp = (float)produkt.getTempValue_1() / 10;
+            if (produkt.getSepEnabParam() == 1) WartoscTemp = produkt.getTempValue_1() / 10;
             else WartoscTemp = produkt.getTempValue_1();
 
             SqlCeConnection connection = null;
@@ -277,10 +277,10 @@ namespace Program01.Produkt
         public string[] searchInList(List<ReportValue> list, string data)
         {
             string[] results = new string[4];
-            var queryLondonCustomers1 = from kolekcja in list
+            var query = from kolekcja in list
                                         where kolekcja.data == data
                                         select kolekcja;
-            foreach (var temperaturze in queryLondonCustomers1)
+            foreach (var temperaturze in query)
             {
                 if (temperaturze.Temp_1 == "") results[0] = "ern";
                 else results[0] = String.Format("{0:N1}", temperaturze.Temp_1);
