@@ -575,7 +575,6 @@ namespace Program01.Produkt
             chartLiniowy = chart;
             chartLiniowy.BorderBrush = new SolidColorBrush(Colors.LightBlue);
 
-            Style pointStyle = new Style(typeof(LineDataPoint));
             return chartLiniowy;
         }
         public List<SelectValue> get_names_Produkt()
