@@ -452,7 +452,7 @@ namespace Program01.Produkt
             StatusParam = statusp;
         }
 
-        public Label setStatusParam() //zwraca sie dane z statusParam 
+        public Label getStatusParam() //zwraca sie dane z statusParam 
         {
             return StatusParam;
         }
