@@ -44,9 +44,9 @@ namespace Program01.Produkt
             {
                 int slave = produkty[i].SlaveIdParam;
 
-                byte[] tablica3 = Communication_Repository.setSlaveId(tablicaNastawy, (int)slave);
+                byte[] tablica3 = Communication_Repository.setSlaveId(tablicaNastawy, slave);
 
-                byte[] komenda_nastawa = queriesToProduct(tablica3, (byte)3);
+                byte[] komenda_nastawa = queriesToProduct(tablica3, 3);
                 bool maintain = true;
                 byte[] nastawa = Communication_Repository.SendToProduktUpdate(GlobalElements.SerialPortArray[0], komenda_nastawa, 3);
 
@@ -163,13 +163,13 @@ namespace Program01.Produkt
                                         if (now > modele[i].NastawaTime)
                                         {
                                             sendTempSetVal(modele[i], modele[i].getTempSetVal());
-                                            modele[i].LastNastawa = (float)modele[i].getTempSetVal();
+                                            modele[i].LastNastawa = modele[i].getTempSetVal();
                                             modele[i].NastawaIsChange = 0;
                                             option = 9;
                                         }
                                     }
 
-                                    byte[] slaveIDSelect = Communication_Repository.setSlaveId(Communication_Repository.tabSelectParam, (int)modele[i].getSlaveIdParam());
+                                    byte[] slaveIDSelect = Communication_Repository.setSlaveId(Communication_Repository.tabSelectParam, modele[i].getSlaveIdParam());
                                     byte[] selectResp = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0], slaveIDSelect);
 
                                     if (selectResp[4] == 0)
@@ -193,7 +193,7 @@ namespace Program01.Produkt
                                     }
                                     Console.WriteLine("odczytana temp z urządzenia w pcom: " + modele[i].getTempValue_1());
 
-                                    worker.ReportProgress((int)modele[i].getSlaveIdParam(), modele[i]);
+                                    worker.ReportProgress(modele[i].getSlaveIdParam(), modele[i]);
                                 }
                                 catch (Exception ex)
                                 {
@@ -211,8 +211,8 @@ namespace Program01.Produkt
                                         countOnline();
                                         byte[] tablicaZapis = Communication_Repository.tabTempSetVal;
                                         int slave = modele[i].SlaveIdParam;
-                                        byte[] tablicaZapisSlave = Communication_Repository.setSlaveId(tablicaZapis, (int)slave);
-                                        byte[] komendaZapis = queriesToProduct(tablicaZapisSlave, (byte)3);
+                                        byte[] tablicaZapisSlave = Communication_Repository.setSlaveId(tablicaZapis, slave);
+                                        byte[] komendaZapis = queriesToProduct(tablicaZapisSlave, 3);
 
                                         if (modele[i].isOnLine)
                                         {
@@ -256,7 +256,7 @@ namespace Program01.Produkt
 
                                                 if (modele[i].SensorLostStatus == 0) saveToDbEmko(modele[i], alarmtype);
 
-                                                worker.ReportProgress((int)modele[i].getSlaveIdParam(), modele[i]);
+                                                worker.ReportProgress(modele[i].getSlaveIdParam(), modele[i]);
                                             }
                                         }
                                     }
@@ -341,7 +341,7 @@ namespace Program01.Produkt
                         int val3 = 0;
                         byte[] tablica = Communication_Repository.tabTempSetVal;
                         byte[] tablica1 = Communication_Repository.setSlaveId(tablica, editprod);
-                        byte[] komenda = queriesToProduct(tablica1, (byte)19);
+                        byte[] komenda = queriesToProduct(tablica1, 19);
                         bool sstatus = true;
                         byte[] odczyt = Communication_Repository.SendToProduktUpdate(GlobalElements.SerialPortArray[0], komenda, 19);
                         int[] PARAMETRY = new int[odczyt.Length];
@@ -365,7 +365,7 @@ namespace Program01.Produkt
 
                         worker.ReportProgress(30, editprod);
 
-                        int count_params = get_CountParams((int)TypProd);
+                        int count_params = get_CountParams(TypProd);
 
                         byte[] komenda_nastawa = queriesToProduct(tablica3, (byte)count_params);
                         bool maintain = true;
@@ -581,7 +581,7 @@ namespace Program01.Produkt
              
                 Thread.Sleep(300);
 
-                tablica = Communication_Repository.setSlaveId(tablica2, (int)nrProd);
+                tablica = Communication_Repository.setSlaveId(tablica2, nrProd);
 
                 bool status = true;
 
@@ -613,8 +613,8 @@ namespace Program01.Produkt
               
                 Thread.Sleep(300);
 
-                tablica = Communication_Repository.setSlaveId(tablica2, (int)nrProd);
-                tablicaNastawy = Communication_Repository.setSlaveId(Communication_Repository.tabTempSetVal, (int)nrProd);
+                tablica = Communication_Repository.setSlaveId(tablica2, nrProd);
+                tablicaNastawy = Communication_Repository.setSlaveId(Communication_Repository.tabTempSetVal, nrProd);
                 
                 rozmiar = Communication_Repository.CommandToProduct1(GlobalElements.SerialPortArray[0],tablica);
                
