@@ -287,11 +287,11 @@ namespace Program01.Produkt
                     case 8: break;
                     case 3: break;
                     case 4:
-                        for (int jim = 0; jim <= 21; jim++)
+                        for (int nrParametru = 0; nrParametru <= 21; nrParametru++)
                         {
-                            sendUpdateToProdukt(editprod, jim);
-                            int jimIndex = jim * 5;
-                            worker.ReportProgress(jimIndex, editprod);
+                            sendUpdateToProdukt(editprod, nrParametru);
+                            int postep = nrParametru * 5;
+                            worker.ReportProgress(postep, editprod);
                             if ((option == 0))
                             {
                                 break;
@@ -349,7 +349,6 @@ namespace Program01.Produkt
                         {
                             PARAMETRY[j] = Communication_Repository.HexToBit(odczyt, idx, idx + 1);
                             j++;
-                            int dupa = 100;
                         }
                         Communication_Repository.getparams(PARAMETRY, editprod, option); //sensor parameters handler
                         createNewProd();
@@ -517,9 +516,9 @@ namespace Program01.Produkt
                 byte[] sendBuffer = System.Text.Encoding.UTF8.GetBytes("test");
                 try
                 {
-                    bool bobl = NetworkInterface.GetIsNetworkAvailable();
+                    bool siecDostepna = NetworkInterface.GetIsNetworkAvailable();
                     NextTime = UnixSystemTime(System.DateTime.Now.AddMinutes(1));
-                    if (bobl)
+                    if (siecDostepna)
                     {
                         lbl_network.Content = "OnLine";
                         lbl_network.Background = Brushes.LawnGreen;//green!
@@ -550,8 +549,7 @@ namespace Program01.Produkt
             byte[] tablica4 = Communication_Repository.setSlaveId(tablica2, id);
 
             byte[] nastawa = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0], tablica4);
-            int gimme = Communication_Repository.HexToBit(nastawa, 3, 4);
-            ret_val[0] = gimme;
+            ret_val[0] = Communication_Repository.HexToBit(nastawa, 3, 4);
             ret_val[1] = nastawa[0];
             return ret_val;
         }
@@ -585,9 +583,9 @@ namespace Program01.Produkt
 
                 bool status = true;
 
-                byte[] dupa = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0],tablica);
+                byte[] odczyt = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0],tablica);
 
-                odpowiedz[0] = Communication_Repository.ReadValue(dupa);
+                odpowiedz[0] = Communication_Repository.ReadValue(odczyt);
                 odpowiedz[1] = nrProd;
 
                 Thread.Sleep(1000);
@@ -620,9 +618,9 @@ namespace Program01.Produkt
                
                 if (rozmiar == nrProd)
                 {   
-                    byte[] dupa = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0], tablicaNastawy);
+                    byte[] odczyt = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0], tablicaNastawy);
 
-                    odpowiedz[0] = Communication_Repository.ReadValue(dupa);
+                    odpowiedz[0] = Communication_Repository.ReadValue(odczyt);
                     odpowiedz[1] = nrProd;
                     Thread.Sleep(1000);
                     return odpowiedz;
