@@ -9,7 +9,7 @@ namespace Program01.Produkt {
         {
             #region Konstruktor
 
-            Model DataModel = (Model)findById(detale.ID);
+            Model DataModel = findById(detale.ID);
 
             iTextSharp.text.Document document = new iTextSharp.text.Document();
             iTextSharp.text.Font temp_1 = new iTextSharp.text.Font();
@@ -68,7 +68,7 @@ namespace Program01.Produkt {
                 iTextSharp.text.Paragraph time = new iTextSharp.text.Paragraph(gettranslate_desc("raport_z_dnia") + Convert.ToString(DateTime.Now));
                 time.Font.Color = iTextSharp.text.BaseColor.BLACK;
                 time.Font.IsBold();
-                time.Alignment = (int)iTextSharp.text.Element.ALIGN_CENTER;
+                time.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
                 time.Font.SetStyle(iTextSharp.text.Font.BOLDITALIC);
                 time.IndentationLeft = 1;
                 document.Add(time);
@@ -88,7 +88,7 @@ namespace Program01.Produkt {
                 iTextSharp.text.Paragraph generalParameters = new iTextSharp.text.Paragraph(gettranslate_desc("info_ogolne"));
                 generalParameters.Font.Color = iTextSharp.text.BaseColor.BLACK;
                 generalParameters.Font.IsBold();
-                generalParameters.Alignment = (int)iTextSharp.text.Element.ALIGN_LEFT;
+                generalParameters.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
                 generalParameters.Font.Size = 16;
                 generalParameters.IndentationLeft = 50;
 
@@ -250,7 +250,7 @@ namespace Program01.Produkt {
                 iTextSharp.text.Paragraph Min_Max = new iTextSharp.text.Paragraph(gettranslate_desc("maxs_temp"));
                 Min_Max.Font.Color = iTextSharp.text.BaseColor.BLACK;
                 Min_Max.Font.IsBold();
-                Min_Max.Alignment = (int)iTextSharp.text.Element.ALIGN_LEFT;
+                Min_Max.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
                 Min_Max.Font.Size = 15;
                 Min_Max.IndentationLeft = 50;
 
@@ -600,7 +600,7 @@ namespace Program01.Produkt {
                 iTextSharp.text.Paragraph logData = new iTextSharp.text.Paragraph(gettranslate_desc("zalogowane_dane"));
                 logData.Font.Color = iTextSharp.text.BaseColor.BLACK;
                 logData.Font.IsBold();
-                logData.Alignment = (int)iTextSharp.text.Element.ALIGN_LEFT;
+                logData.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
                 logData.Font.Size = 15;
                 logData.IndentationLeft = 50;
 
