@@ -24,8 +24,8 @@ namespace Program01.Produkt {
 
             string RaportName = null;
             string RaportName2 = null;
-            string raport2 = null;
-            string raport3 = null;
+            string dataKoncaUnix = null;
+            string dataStartuUnix = null;
             DateTime dEnd;
             DateTime dStart;
             string dstart2;
@@ -40,8 +40,8 @@ namespace Program01.Produkt {
                 dStart = detale.ReportStartTime;
                 dstart2 = dStart.ToString("ddMMyy HHmm");
                 dEnd2 = dEnd.ToString("ddMMyyHHmm");
-                raport2 = UnixSysTimeSec(dEnd).ToString();
-                raport3 = UnixSysTimeSec(dStart).ToString();
+                dataKoncaUnix = UnixSysTimeSec(dEnd).ToString();
+                dataStartuUnix = UnixSysTimeSec(dStart).ToString();
 
                 dEnd2 = dEnd.ToString("ddMMyy HHmm");
 
@@ -60,8 +60,8 @@ namespace Program01.Produkt {
                 Wiadomosci_Repository.getFileName(RaportName);
 
                 arrayToSend[0] = get_Email();
-                arrayToSend[1] = raport3;
-                arrayToSend[2] = raport2;
+                arrayToSend[1] = dataStartuUnix;
+                arrayToSend[2] = dataKoncaUnix;
                 #endregion docdeclation
 
                 #region paragraph
@@ -637,18 +637,18 @@ namespace Program01.Produkt {
                     array[1] = fileInfo.Length.ToString();
                     array[2] = "PDF";
 
-                    string check = commendGen(arr, arrayToSend, array, Repository.mcom, raport2);
+                    string check = commendGen(arr, arrayToSend, array, Repository.mcom, dataKoncaUnix);
 
-                    String[] data1 = new string[2];
-                    long str2third_int = Convert.ToInt32(raport2);
+                    String[] daneWysylki = new string[2];
+                    long dateEndValue = Convert.ToInt32(dataKoncaUnix);
 
-                    String pdftest = "email=" + arrayToSend[0] + "&datestart=" + arrayToSend[1] + "&dateend=" + arrayToSend[2] + "&size=" + ((Convert.ToInt32(file[1]) + str2third_int) + 203).ToString() + "&mcom=" + Repository.mcom + "&scom=" + check;
-                    data1[0] = pdftest;
-                    data1[1] = RaportName;
+                    String sendData = "email=" + arrayToSend[0] + "&datestart=" + arrayToSend[1] + "&dateend=" + arrayToSend[2] + "&size=" + ((Convert.ToInt32(file[1]) + dateEndValue) + 203).ToString() + "&mcom=" + Repository.mcom + "&scom=" + check;
+                    daneWysylki[0] = sendData;
+                    daneWysylki[1] = RaportName;
                     Repository.Id_Report++;
 
                     Raport kolejka = new Raport();
-                    kolejka.sgetArray = data1;
+                    kolejka.sgetArray = daneWysylki;
                     kolejka.id = Repository.Id_Report;
                     kolejka.send = 0;
                     GlobalElements.Kolejka_Raportow.Add(kolejka);

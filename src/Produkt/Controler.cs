@@ -259,20 +259,20 @@ namespace Program01.Produkt
 
                     fileData = new[] { nazwa, fi.Length.ToString(), "PDF" };
 
-                    String xd = commendGen(arr, PostMsg, fileData, Repository.mcom, dateend);
+                    String scom = commendGen(arr, PostMsg, fileData, Repository.mcom, dateend);
 
-                    string[] sendSMS = new string[2];
+                    string[] daneWysylki = new string[2];
 
                     long dateEndValue = Convert.ToInt32(dateend);
                     long fileLen = Convert.ToInt32(file[1]) + dateEndValue + 203;
 
-                    string sendData = "email=" + PostMsg[0] + "&datestart=" + PostMsg[1] + "&dateend=" + PostMsg[2] + "&size=" + fileLen.ToString() + "&mcom=" + Repository.mcom + "&scom=" + xd;
-                    sendSMS[0] = sendData;
-                    sendSMS[1] = nazwa;
+                    string sendData = "email=" + PostMsg[0] + "&datestart=" + PostMsg[1] + "&dateend=" + PostMsg[2] + "&size=" + fileLen.ToString() + "&mcom=" + Repository.mcom + "&scom=" + scom;
+                    daneWysylki[0] = sendData;
+                    daneWysylki[1] = nazwa;
 
 
                     Raport send = new Raport();
-                    send.sgetArray = sendSMS;
+                    send.sgetArray = daneWysylki;
                     send.id = ++Repository.Id_Report;
                     send.send = 0;
                     GlobalElements.Kolejka_Raportow.Add(send);
