@@ -12,13 +12,13 @@ namespace Program01.Produkt {
             Model DataModel = findById(detale.ID);
 
             iTextSharp.text.Document document = new iTextSharp.text.Document();
-            iTextSharp.text.Font temp_1 = new iTextSharp.text.Font();
+            iTextSharp.text.Font czcionka = new iTextSharp.text.Font();
             byte[] file = null;
             string[] arrayToSend = new string[3];
 
             #endregion Konstruktor
 
-            temp_1.Size = 10;
+            czcionka.Size = 10;
 
             #region declare
 
@@ -188,15 +188,15 @@ namespace Program01.Produkt {
 
                 iTextSharp.text.pdf.PdfPTable dataTable1 = new iTextSharp.text.pdf.PdfPTable(3);
 
-                temp_1.Size = 10;
-                dataTable1.DefaultCell.Phrase = new iTextSharp.text.Phrase() { Font = temp_1 };
+                czcionka.Size = 10;
+                dataTable1.DefaultCell.Phrase = new iTextSharp.text.Phrase() { Font = czcionka };
 
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("lbl_nazwa_produktu") + ": " + detale.Name.ToString(), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase((gettranslate_desc("start_logowania") + ": " + detale.ReportStartTime.ToShortDateString()), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_alarmow") + ": " + Report_Temperatura.Count, temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_probek") + ": " + Report_Probki.Count, temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("stop_logowania") + ": " + detale.ReportEndTime.ToShortDateString(), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("okres_probkowania") + ": " + samplehours + " H", temp_1));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("lbl_nazwa_produktu") + ": " + detale.Name.ToString(), czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase((gettranslate_desc("start_logowania") + ": " + detale.ReportStartTime.ToShortDateString()), czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_alarmow") + ": " + Report_Temperatura.Count, czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_probek") + ": " + Report_Probki.Count, czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("stop_logowania") + ": " + detale.ReportEndTime.ToShortDateString(), czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("okres_probkowania") + ": " + samplehours + " H", czcionka));
                 dataTable1.SpacingBefore = 30f;
                 dataTable1.SpacingAfter = 40f;
                 Szczegoly_Repository.getList(UnixSystemTime(detale.ReportStartTime), UnixSystemTime(detale.ReportEndTime), DataModel.SlaveIdParam, DataModel, detale.ReportStartTime, detale.ReportEndTime);
@@ -261,106 +261,106 @@ namespace Program01.Produkt {
                 {
                     case 1:
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(DataModel.ReportMinTemp, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(DataModel.ReportMaxTemp, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(DataModel.ReportMinTemp, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(DataModel.ReportMaxTemp, czcionka));
 
                         break;
 
                     case 2:
                         min_max_table = new iTextSharp.text.pdf.PdfPTable(3);
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, czcionka));
 
                         break;
 
                     case 3:
                         min_max_table = new iTextSharp.text.pdf.PdfPTable(4);
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, czcionka));
 
                         break;
 
                     case 4:
                         min_max_table = new iTextSharp.text.pdf.PdfPTable(5);
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_4 °C", temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_4 °C", czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_4, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_4, czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_4, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_4, czcionka));
                         break;
 
                     case 8:
                         min_max_table = new iTextSharp.text.pdf.PdfPTable(9);
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_4 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_5 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_6 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_7 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_8 °C", temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_4 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_5 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_6 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_7 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_8 °C", czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_4, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_5, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_6, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_7, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_8, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_4, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_5, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_6, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_7, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_8, czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_4, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_5, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_6, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_7, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_8, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_4, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_5, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_6, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_7, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_8, czcionka));
 
                         break;
                 }
@@ -384,28 +384,28 @@ namespace Program01.Produkt {
                             break;
 
                         case 2:
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), temp_1));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), czcionka));
 
                             break;
 
                         case 3:
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_3.ToString(), temp_1));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_3.ToString(), czcionka));
                             break;
 
                         case 4:
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_3.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_4.ToString(), temp_1));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_3.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_4.ToString(), czcionka));
                             break;
                     }
-                    dataTable.AddCell(new iTextSharp.text.Phrase(Report_Probki[i].Value.ToString(), temp_1));
+                    dataTable.AddCell(new iTextSharp.text.Phrase(Report_Probki[i].Value.ToString(), czcionka));
                 }
 
                 #region sensor1
