@@ -630,7 +630,6 @@ namespace Program01.Produkt
                 case 12:
                     try
                     {
-                        int n2 = e.ProgressPercentage;
                         Raport r = (Raport)e.UserState;
 
                         if (r.odpowiedz.Equals("OK"))
@@ -649,7 +648,6 @@ namespace Program01.Produkt
                 case 13:
                     try
                     {
-                        int n2 = e.ProgressPercentage;
                         Alarm r = (Alarm)e.UserState;
 
                         if (r.odpowiedz.Equals("Ok"))

@@ -215,7 +215,7 @@ namespace Program01.Produkt
             model.txt_Nastawa.Width = 136;
             if (model.getSepEnabParam() == 1)
             {
-                model.setTempSetVal((float)(model.getTempSetVal() / 10));
+                model.setTempSetVal(model.getTempSetVal() / 10);
             }
 
             model.txt_Nastawa.Text = model.getTempSetVal().ToString();
