@@ -172,8 +172,8 @@ namespace Program01.Produkt {
 
         public void listEdit(object sender, RoutedEventArgs e) {
 
-            Model[] button = (Model[])((Button)sender).Tag;
-            Model produkt = button[0];
+            Model[] tag = (Model[])((Button)sender).Tag;
+            Model produkt = tag[0];
 
             int id = produkt.SlaveIdParam;
             TypProd = produkt.getTypProduktu();
@@ -220,8 +220,8 @@ namespace Program01.Produkt {
 
             Szczegoly.Model DetailsModel = new Szczegoly.Model();
 
-            Model[] button = (Model[])((Button)sender).Tag;
-            Model produkt = button[0];
+            Model[] tag = (Model[])((Button)sender).Tag;
+            Model produkt = tag[0];
 
             getDetails(DetailsModel, produkt);
 
@@ -533,14 +533,14 @@ namespace Program01.Produkt {
         {
             j = 0;
 
-            Model[] button = (Model[])((Button)sender).Tag;
+            Model[] tag = (Model[])((Button)sender).Tag;
 
             if (GlobalElements.SerialPortArray[0].IsOpen  && !GlobalElements.SerialPortArray[0].PortName.Equals("null"))
             {
 
                 option = 6;
                 Grid root = createProgressBar(0);
-                if (button == null)
+                if (tag == null)
                 {
                     showDialog(editprod, 8, "Skanowanie portu COM", "Wyszukwanie nowych produktów", root);
 

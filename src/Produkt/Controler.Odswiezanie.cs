@@ -112,8 +112,8 @@ namespace Program01.Produkt
         public void moveUp(object sender, RoutedEventArgs e)
         {
 
-            Model[] conf = (Model[])((Button)sender).Tag;
-            Model product = conf[0];
+            Model[] tag = (Model[])((Button)sender).Tag;
+            Model product = tag[0];
 
             //pobranie pliku sortowania
             string Sort = Plik_Repo.readFile(Plik_Repo.pathSort);
@@ -137,8 +137,8 @@ namespace Program01.Produkt
         }
         public void moveDown(object sender, RoutedEventArgs e)
         {
-            Model[] conf = (Model[])((Button)sender).Tag;
-            Model product = conf[0];
+            Model[] tag = (Model[])((Button)sender).Tag;
+            Model product = tag[0];
 
             //pobranie pliku sortowania
             string Sort = Plik_Repo.readFile(Plik_Repo.pathSort);
