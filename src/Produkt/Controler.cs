@@ -119,7 +119,6 @@ namespace Program01.Produkt
             string plik = Plik_Repo.pathProdukt + "\\Raporty\\" + filename + ".pdf";
             details.RaportName = plik;
 
-            string result = null;
             details.ReportStartTime = details.ReportStartTime.AddDays(-1);
             Szczegoly_Repository.getList(UnixSystemTime(details.ReportStartTime), UnixSystemTime(details.ReportEndTime), details.ID, produkt, details.ReportStartTime, details.ReportEndTime);
             DataTable allRap = getLogsFromDb(details);
@@ -230,8 +229,7 @@ namespace Program01.Produkt
 
         
             string down = "</table></body></html>";
-            result = top_r + stats_r + wykres_r + log_top_r;
-            tab[0] = result;
+            tab[0] = top_r + stats_r + wykres_r + log_top_r;
             tab[tab.Length - 1] = down;
 
             genre_pdf(tab, plik, filename);
