@@ -119,7 +119,6 @@ namespace Program01.Produkt
             string plik = Plik_Repo.pathProdukt + "\\Raporty\\" + filename + ".pdf";
             details.RaportName = plik;
 
-            string result = null;
             details.ReportStartTime = details.ReportStartTime.AddDays(-1);
             Szczegoly_Repository.getList(UnixSystemTime(details.ReportStartTime), UnixSystemTime(details.ReportEndTime), details.ID, produkt, details.ReportStartTime, details.ReportEndTime);
             DataTable allRap = getLogsFromDb(details);
@@ -230,8 +229,7 @@ namespace Program01.Produkt
 
         
             string down = "</table></body></html>";
-            result = top_r + stats_r + wykres_r + log_top_r;
-            tab[0] = result;
+            tab[0] = top_r + stats_r + wykres_r + log_top_r;
             tab[tab.Length - 1] = down;
 
             genre_pdf(tab, plik, filename);
@@ -259,20 +257,20 @@ namespace Program01.Produkt
 
                     fileData = new[] { nazwa, fi.Length.ToString(), "PDF" };
 
-                    String xd = commendGen(arr, PostMsg, fileData, Repository.mcom, dateend);
+                    String scom = commendGen(arr, PostMsg, fileData, Repository.mcom, dateend);
 
-                    string[] sendSMS = new string[2];
+                    string[] daneWysylki = new string[2];
 
                     long dateEndValue = Convert.ToInt32(dateend);
                     long fileLen = Convert.ToInt32(file[1]) + dateEndValue + 203;
 
-                    string sendData = "email=" + PostMsg[0] + "&datestart=" + PostMsg[1] + "&dateend=" + PostMsg[2] + "&size=" + fileLen.ToString() + "&mcom=" + Repository.mcom + "&scom=" + xd;
-                    sendSMS[0] = sendData;
-                    sendSMS[1] = nazwa;
+                    string sendData = "email=" + PostMsg[0] + "&datestart=" + PostMsg[1] + "&dateend=" + PostMsg[2] + "&size=" + fileLen.ToString() + "&mcom=" + Repository.mcom + "&scom=" + scom;
+                    daneWysylki[0] = sendData;
+                    daneWysylki[1] = nazwa;
 
 
                     Raport send = new Raport();
-                    send.sgetArray = sendSMS;
+                    send.sgetArray = daneWysylki;
                     send.id = ++Repository.Id_Report;
                     send.send = 0;
                     GlobalElements.Kolejka_Raportow.Add(send);

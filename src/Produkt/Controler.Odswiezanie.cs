@@ -112,8 +112,8 @@ namespace Program01.Produkt
         public void moveUp(object sender, RoutedEventArgs e)
         {
 
-            Model[] conf = (Model[])((Button)sender).Tag;
-            Model product = conf[0];
+            Model[] tag = (Model[])((Button)sender).Tag;
+            Model product = tag[0];
 
             //pobranie pliku sortowania
             string Sort = Plik_Repo.readFile(Plik_Repo.pathSort);
@@ -137,8 +137,8 @@ namespace Program01.Produkt
         }
         public void moveDown(object sender, RoutedEventArgs e)
         {
-            Model[] conf = (Model[])((Button)sender).Tag;
-            Model product = conf[0];
+            Model[] tag = (Model[])((Button)sender).Tag;
+            Model product = tag[0];
 
             //pobranie pliku sortowania
             string Sort = Plik_Repo.readFile(Plik_Repo.pathSort);
@@ -630,7 +630,6 @@ namespace Program01.Produkt
                 case 12:
                     try
                     {
-                        int n2 = e.ProgressPercentage;
                         Raport r = (Raport)e.UserState;
 
                         if (r.odpowiedz.Equals("OK"))
@@ -649,7 +648,6 @@ namespace Program01.Produkt
                 case 13:
                     try
                     {
-                        int n2 = e.ProgressPercentage;
                         Alarm r = (Alarm)e.UserState;
 
                         if (r.odpowiedz.Equals("Ok"))

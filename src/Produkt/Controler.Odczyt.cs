@@ -44,9 +44,9 @@ namespace Program01.Produkt
             {
                 int slave = produkty[i].SlaveIdParam;
 
-                byte[] tablica3 = Communication_Repository.setSlaveId(tablicaNastawy, (int)slave);
+                byte[] tablica3 = Communication_Repository.setSlaveId(tablicaNastawy, slave);
 
-                byte[] komenda_nastawa = queriesToProduct(tablica3, (byte)3);
+                byte[] komenda_nastawa = queriesToProduct(tablica3, 3);
                 bool maintain = true;
                 byte[] nastawa = Communication_Repository.SendToProduktUpdate(GlobalElements.SerialPortArray[0], komenda_nastawa, 3);
 
@@ -163,13 +163,13 @@ namespace Program01.Produkt
                                         if (now > modele[i].NastawaTime)
                                         {
                                             sendTempSetVal(modele[i], modele[i].getTempSetVal());
-                                            modele[i].LastNastawa = (float)modele[i].getTempSetVal();
+                                            modele[i].LastNastawa = modele[i].getTempSetVal();
                                             modele[i].NastawaIsChange = 0;
                                             option = 9;
                                         }
                                     }
 
-                                    byte[] slaveIDSelect = Communication_Repository.setSlaveId(Communication_Repository.tabSelectParam, (int)modele[i].getSlaveIdParam());
+                                    byte[] slaveIDSelect = Communication_Repository.setSlaveId(Communication_Repository.tabSelectParam, modele[i].getSlaveIdParam());
                                     byte[] selectResp = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0], slaveIDSelect);
 
                                     if (selectResp[4] == 0)
@@ -193,7 +193,7 @@ namespace Program01.Produkt
                                     }
                                     Console.WriteLine("odczytana temp z urządzenia w pcom: " + modele[i].getTempValue_1());
 
-                                    worker.ReportProgress((int)modele[i].getSlaveIdParam(), modele[i]);
+                                    worker.ReportProgress(modele[i].getSlaveIdParam(), modele[i]);
                                 }
                                 catch (Exception ex)
                                 {
@@ -211,8 +211,8 @@ namespace Program01.Produkt
                                         countOnline();
                                         byte[] tablicaZapis = Communication_Repository.tabTempSetVal;
                                         int slave = modele[i].SlaveIdParam;
-                                        byte[] tablicaZapisSlave = Communication_Repository.setSlaveId(tablicaZapis, (int)slave);
-                                        byte[] komendaZapis = queriesToProduct(tablicaZapisSlave, (byte)3);
+                                        byte[] tablicaZapisSlave = Communication_Repository.setSlaveId(tablicaZapis, slave);
+                                        byte[] komendaZapis = queriesToProduct(tablicaZapisSlave, 3);
 
                                         if (modele[i].isOnLine)
                                         {
@@ -256,7 +256,7 @@ namespace Program01.Produkt
 
                                                 if (modele[i].SensorLostStatus == 0) saveToDbEmko(modele[i], alarmtype);
 
-                                                worker.ReportProgress((int)modele[i].getSlaveIdParam(), modele[i]);
+                                                worker.ReportProgress(modele[i].getSlaveIdParam(), modele[i]);
                                             }
                                         }
                                     }
@@ -287,11 +287,11 @@ namespace Program01.Produkt
                     case 8: break;
                     case 3: break;
                     case 4:
-                        for (int jim = 0; jim <= 21; jim++)
+                        for (int nrParametru = 0; nrParametru <= 21; nrParametru++)
                         {
-                            sendUpdateToProdukt(editprod, jim);
-                            int jimIndex = jim * 5;
-                            worker.ReportProgress(jimIndex, editprod);
+                            sendUpdateToProdukt(editprod, nrParametru);
+                            int postep = nrParametru * 5;
+                            worker.ReportProgress(postep, editprod);
                             if ((option == 0))
                             {
                                 break;
@@ -341,7 +341,7 @@ namespace Program01.Produkt
                         int val3 = 0;
                         byte[] tablica = Communication_Repository.tabTempSetVal;
                         byte[] tablica1 = Communication_Repository.setSlaveId(tablica, editprod);
-                        byte[] komenda = queriesToProduct(tablica1, (byte)19);
+                        byte[] komenda = queriesToProduct(tablica1, 19);
                         bool sstatus = true;
                         byte[] odczyt = Communication_Repository.SendToProduktUpdate(GlobalElements.SerialPortArray[0], komenda, 19);
                         int[] PARAMETRY = new int[odczyt.Length];
@@ -349,7 +349,6 @@ namespace Program01.Produkt
                         {
                             PARAMETRY[j] = Communication_Repository.HexToBit(odczyt, idx, idx + 1);
                             j++;
-                            int dupa = 100;
                         }
                         Communication_Repository.getparams(PARAMETRY, editprod, option); //sensor parameters handler
                         createNewProd();
@@ -365,7 +364,7 @@ namespace Program01.Produkt
 
                         worker.ReportProgress(30, editprod);
 
-                        int count_params = get_CountParams((int)TypProd);
+                        int count_params = get_CountParams(TypProd);
 
                         byte[] komenda_nastawa = queriesToProduct(tablica3, (byte)count_params);
                         bool maintain = true;
@@ -517,9 +516,9 @@ namespace Program01.Produkt
                 byte[] sendBuffer = System.Text.Encoding.UTF8.GetBytes("test");
                 try
                 {
-                    bool bobl = NetworkInterface.GetIsNetworkAvailable();
+                    bool siecDostepna = NetworkInterface.GetIsNetworkAvailable();
                     NextTime = UnixSystemTime(System.DateTime.Now.AddMinutes(1));
-                    if (bobl)
+                    if (siecDostepna)
                     {
                         lbl_network.Content = "OnLine";
                         lbl_network.Background = Brushes.LawnGreen;//green!
@@ -550,8 +549,7 @@ namespace Program01.Produkt
             byte[] tablica4 = Communication_Repository.setSlaveId(tablica2, id);
 
             byte[] nastawa = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0], tablica4);
-            int gimme = Communication_Repository.HexToBit(nastawa, 3, 4);
-            ret_val[0] = gimme;
+            ret_val[0] = Communication_Repository.HexToBit(nastawa, 3, 4);
             ret_val[1] = nastawa[0];
             return ret_val;
         }
@@ -581,13 +579,13 @@ namespace Program01.Produkt
              
                 Thread.Sleep(300);
 
-                tablica = Communication_Repository.setSlaveId(tablica2, (int)nrProd);
+                tablica = Communication_Repository.setSlaveId(tablica2, nrProd);
 
                 bool status = true;
 
-                byte[] dupa = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0],tablica);
+                byte[] odczyt = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0],tablica);
 
-                odpowiedz[0] = Communication_Repository.ReadValue(dupa);
+                odpowiedz[0] = Communication_Repository.ReadValue(odczyt);
                 odpowiedz[1] = nrProd;
 
                 Thread.Sleep(1000);
@@ -613,16 +611,16 @@ namespace Program01.Produkt
               
                 Thread.Sleep(300);
 
-                tablica = Communication_Repository.setSlaveId(tablica2, (int)nrProd);
-                tablicaNastawy = Communication_Repository.setSlaveId(Communication_Repository.tabTempSetVal, (int)nrProd);
+                tablica = Communication_Repository.setSlaveId(tablica2, nrProd);
+                tablicaNastawy = Communication_Repository.setSlaveId(Communication_Repository.tabTempSetVal, nrProd);
                 
                 rozmiar = Communication_Repository.CommandToProduct1(GlobalElements.SerialPortArray[0],tablica);
                
                 if (rozmiar == nrProd)
                 {   
-                    byte[] dupa = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0], tablicaNastawy);
+                    byte[] odczyt = Communication_Repository.SendToProdukt(GlobalElements.SerialPortArray[0], tablicaNastawy);
 
-                    odpowiedz[0] = Communication_Repository.ReadValue(dupa);
+                    odpowiedz[0] = Communication_Repository.ReadValue(odczyt);
                     odpowiedz[1] = nrProd;
                     Thread.Sleep(1000);
                     return odpowiedz;

@@ -9,23 +9,23 @@ namespace Program01.Produkt {
         {
             #region Konstruktor
 
-            Model DataModel = (Model)findById(detale.ID);
+            Model DataModel = findById(detale.ID);
 
             iTextSharp.text.Document document = new iTextSharp.text.Document();
-            iTextSharp.text.Font temp_1 = new iTextSharp.text.Font();
+            iTextSharp.text.Font czcionka = new iTextSharp.text.Font();
             byte[] file = null;
             string[] arrayToSend = new string[3];
 
             #endregion Konstruktor
 
-            temp_1.Size = 10;
+            czcionka.Size = 10;
 
             #region declare
 
             string RaportName = null;
             string RaportName2 = null;
-            string raport2 = null;
-            string raport3 = null;
+            string dataKoncaUnix = null;
+            string dataStartuUnix = null;
             DateTime dEnd;
             DateTime dStart;
             string dstart2;
@@ -40,8 +40,8 @@ namespace Program01.Produkt {
                 dStart = detale.ReportStartTime;
                 dstart2 = dStart.ToString("ddMMyy HHmm");
                 dEnd2 = dEnd.ToString("ddMMyyHHmm");
-                raport2 = UnixSysTimeSec(dEnd).ToString();
-                raport3 = UnixSysTimeSec(dStart).ToString();
+                dataKoncaUnix = UnixSysTimeSec(dEnd).ToString();
+                dataStartuUnix = UnixSysTimeSec(dStart).ToString();
 
                 dEnd2 = dEnd.ToString("ddMMyy HHmm");
 
@@ -60,15 +60,15 @@ namespace Program01.Produkt {
                 Wiadomosci_Repository.getFileName(RaportName);
 
                 arrayToSend[0] = get_Email();
-                arrayToSend[1] = raport3;
-                arrayToSend[2] = raport2;
+                arrayToSend[1] = dataStartuUnix;
+                arrayToSend[2] = dataKoncaUnix;
                 #endregion docdeclation
 
                 #region paragraph
                 iTextSharp.text.Paragraph time = new iTextSharp.text.Paragraph(gettranslate_desc("raport_z_dnia") + Convert.ToString(DateTime.Now));
                 time.Font.Color = iTextSharp.text.BaseColor.BLACK;
                 time.Font.IsBold();
-                time.Alignment = (int)iTextSharp.text.Element.ALIGN_CENTER;
+                time.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
                 time.Font.SetStyle(iTextSharp.text.Font.BOLDITALIC);
                 time.IndentationLeft = 1;
                 document.Add(time);
@@ -88,7 +88,7 @@ namespace Program01.Produkt {
                 iTextSharp.text.Paragraph generalParameters = new iTextSharp.text.Paragraph(gettranslate_desc("info_ogolne"));
                 generalParameters.Font.Color = iTextSharp.text.BaseColor.BLACK;
                 generalParameters.Font.IsBold();
-                generalParameters.Alignment = (int)iTextSharp.text.Element.ALIGN_LEFT;
+                generalParameters.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
                 generalParameters.Font.Size = 16;
                 generalParameters.IndentationLeft = 50;
 
@@ -188,15 +188,15 @@ namespace Program01.Produkt {
 
                 iTextSharp.text.pdf.PdfPTable dataTable1 = new iTextSharp.text.pdf.PdfPTable(3);
 
-                temp_1.Size = 10;
-                dataTable1.DefaultCell.Phrase = new iTextSharp.text.Phrase() { Font = temp_1 };
+                czcionka.Size = 10;
+                dataTable1.DefaultCell.Phrase = new iTextSharp.text.Phrase() { Font = czcionka };
 
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("lbl_nazwa_produktu") + ": " + detale.Name.ToString(), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase((gettranslate_desc("start_logowania") + ": " + detale.ReportStartTime.ToShortDateString()), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_alarmow") + ": " + Report_Temperatura.Count, temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_probek") + ": " + Report_Probki.Count, temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("stop_logowania") + ": " + detale.ReportEndTime.ToShortDateString(), temp_1));
-                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("okres_probkowania") + ": " + samplehours + " H", temp_1));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("lbl_nazwa_produktu") + ": " + detale.Name.ToString(), czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase((gettranslate_desc("start_logowania") + ": " + detale.ReportStartTime.ToShortDateString()), czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_alarmow") + ": " + Report_Temperatura.Count, czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("liczba_probek") + ": " + Report_Probki.Count, czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("stop_logowania") + ": " + detale.ReportEndTime.ToShortDateString(), czcionka));
+                dataTable1.AddCell(new iTextSharp.text.Phrase(gettranslate_desc("okres_probkowania") + ": " + samplehours + " H", czcionka));
                 dataTable1.SpacingBefore = 30f;
                 dataTable1.SpacingAfter = 40f;
                 Szczegoly_Repository.getList(UnixSystemTime(detale.ReportStartTime), UnixSystemTime(detale.ReportEndTime), DataModel.SlaveIdParam, DataModel, detale.ReportStartTime, detale.ReportEndTime);
@@ -250,7 +250,7 @@ namespace Program01.Produkt {
                 iTextSharp.text.Paragraph Min_Max = new iTextSharp.text.Paragraph(gettranslate_desc("maxs_temp"));
                 Min_Max.Font.Color = iTextSharp.text.BaseColor.BLACK;
                 Min_Max.Font.IsBold();
-                Min_Max.Alignment = (int)iTextSharp.text.Element.ALIGN_LEFT;
+                Min_Max.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
                 Min_Max.Font.Size = 15;
                 Min_Max.IndentationLeft = 50;
 
@@ -261,106 +261,106 @@ namespace Program01.Produkt {
                 {
                     case 1:
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(DataModel.ReportMinTemp, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(DataModel.ReportMaxTemp, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(DataModel.ReportMinTemp, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(DataModel.ReportMaxTemp, czcionka));
 
                         break;
 
                     case 2:
                         min_max_table = new iTextSharp.text.pdf.PdfPTable(3);
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, czcionka));
 
                         break;
 
                     case 3:
                         min_max_table = new iTextSharp.text.pdf.PdfPTable(4);
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, czcionka));
 
                         break;
 
                     case 4:
                         min_max_table = new iTextSharp.text.pdf.PdfPTable(5);
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_4 °C", temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_4 °C", czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_4, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_4, czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_4, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_4, czcionka));
                         break;
 
                     case 8:
                         min_max_table = new iTextSharp.text.pdf.PdfPTable(9);
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_4 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_5 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_6 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_7 °C", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_8 °C", temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_2 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_3 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_4 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_5 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_6 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_7 °C", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Temp_8 °C", czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_4, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_5, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_6, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_7, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_8, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Min Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_3, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_4, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_5, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_6, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_7, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Min_8, czcionka));
 
-                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_4, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_5, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_6, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_7, temp_1));
-                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_8, temp_1));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase("Max Temp: ", czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_2, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_3, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_4, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_5, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_6, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_7, czcionka));
+                        min_max_table.AddCell(new iTextSharp.text.Phrase(Max_8, czcionka));
 
                         break;
                 }
@@ -384,28 +384,28 @@ namespace Program01.Produkt {
                             break;
 
                         case 2:
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), temp_1));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), czcionka));
 
                             break;
 
                         case 3:
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_3.ToString(), temp_1));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_3.ToString(), czcionka));
                             break;
 
                         case 4:
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_3.ToString(), temp_1));
-                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_4.ToString(), temp_1));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].data.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_1.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_2.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_3.ToString(), czcionka));
+                            dataTable.AddCell(new iTextSharp.text.Phrase(sample[i].Temp_4.ToString(), czcionka));
                             break;
                     }
-                    dataTable.AddCell(new iTextSharp.text.Phrase(Report_Probki[i].Value.ToString(), temp_1));
+                    dataTable.AddCell(new iTextSharp.text.Phrase(Report_Probki[i].Value.ToString(), czcionka));
                 }
 
                 #region sensor1
@@ -600,7 +600,7 @@ namespace Program01.Produkt {
                 iTextSharp.text.Paragraph logData = new iTextSharp.text.Paragraph(gettranslate_desc("zalogowane_dane"));
                 logData.Font.Color = iTextSharp.text.BaseColor.BLACK;
                 logData.Font.IsBold();
-                logData.Alignment = (int)iTextSharp.text.Element.ALIGN_LEFT;
+                logData.Alignment = iTextSharp.text.Element.ALIGN_LEFT;
                 logData.Font.Size = 15;
                 logData.IndentationLeft = 50;
 
@@ -637,18 +637,18 @@ namespace Program01.Produkt {
                     array[1] = fileInfo.Length.ToString();
                     array[2] = "PDF";
 
-                    string check = commendGen(arr, arrayToSend, array, Repository.mcom, raport2);
+                    string check = commendGen(arr, arrayToSend, array, Repository.mcom, dataKoncaUnix);
 
-                    String[] data1 = new string[2];
-                    long str2third_int = Convert.ToInt32(raport2);
+                    String[] daneWysylki = new string[2];
+                    long dateEndValue = Convert.ToInt32(dataKoncaUnix);
 
-                    String pdftest = "email=" + arrayToSend[0] + "&datestart=" + arrayToSend[1] + "&dateend=" + arrayToSend[2] + "&size=" + ((Convert.ToInt32(file[1]) + str2third_int) + 203).ToString() + "&mcom=" + Repository.mcom + "&scom=" + check;
-                    data1[0] = pdftest;
-                    data1[1] = RaportName;
+                    String sendData = "email=" + arrayToSend[0] + "&datestart=" + arrayToSend[1] + "&dateend=" + arrayToSend[2] + "&size=" + ((Convert.ToInt32(file[1]) + dateEndValue) + 203).ToString() + "&mcom=" + Repository.mcom + "&scom=" + check;
+                    daneWysylki[0] = sendData;
+                    daneWysylki[1] = RaportName;
                     Repository.Id_Report++;
 
                     Raport kolejka = new Raport();
-                    kolejka.sgetArray = data1;
+                    kolejka.sgetArray = daneWysylki;
                     kolejka.id = Repository.Id_Report;
                     kolejka.send = 0;
                     GlobalElements.Kolejka_Raportow.Add(kolejka);
