@@ -624,12 +624,12 @@ namespace Program01.Communication
       
         public int readParameter(byte[] tab)
         {
-            int wynik = (int)tab[4];
+            int wynik = tab[4];
             return wynik;
         }
         public int readParam5(byte[] tab)
         {
-            int wynik = (int)tab[5];
+            int wynik = tab[5];
             return wynik;
         }
         public string[] readAll()
@@ -1367,7 +1367,7 @@ namespace Program01.Communication
         
         public int readData(byte[] tab)
         {
-            int wynik = (int)readingbytet[4];
+            int wynik = readingbytet[4];
             return wynik;
             
         }
@@ -1375,8 +1375,6 @@ namespace Program01.Communication
         {
             int ilosc = tab.Length;
             ushort crc = 0xFFFF;
-            byte Highest_byte = 0xFF;
-            byte Lowest_byte = 0xFF;
             char bitlsb;
             int i, j;
             for (i = 0; i < (tab.Length - 2); i++)
@@ -1390,8 +1388,8 @@ namespace Program01.Communication
                         crc ^= (40961);
                 }
             }
-            crcHigh = Highest_byte = (byte)((crc >> 8) & 0x00FF);
-            crcLow = Lowest_byte = (byte)((byte)(crc) & 0x00FF); 
+            crcHigh = (byte)((crc >> 8) & 0x00FF);
+            crcLow = (byte)(crc & 0x00FF); 
         }
 
         
