@@ -1310,10 +1310,10 @@ namespace Program01.Communication
         public int ReadValue(byte[] tab)
         {
            
-            string regex = System.BitConverter.ToString(tab);
-                string byte_4 = System.Convert.ToString(regex[10]);
-                string byte_5 = System.Convert.ToString(regex[12]);
-                string byte_6 = System.Convert.ToString(regex[13]);
+            string hex = System.BitConverter.ToString(tab);
+                string byte_4 = System.Convert.ToString(hex[10]);
+                string byte_5 = System.Convert.ToString(hex[12]);
+                string byte_6 = System.Convert.ToString(hex[13]);
                 string byte_56 = byte_5 + byte_6;
                 typZnaku = System.Convert.ToInt32(byte_4, 16);
                 int inna = System.Convert.ToInt32(byte_56, 16);
