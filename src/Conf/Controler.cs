@@ -35,7 +35,7 @@ namespace Program01.Conf
             string path = plik.getpathRelese() + "/Config/setup.txt";
             string config = plik.readFile(path);
             string[] tabv = baza.parsuj(config);
-            model=create(Convert.ToString(tabv[0]), Convert.ToInt32(tabv[1]), tabv[2], Convert.ToInt32(tabv[3]),tabv[4]);
+            model=create(tabv[0], Convert.ToInt32(tabv[1]), tabv[2], Convert.ToInt32(tabv[3]),tabv[4]);
             try
             {
                 model.Tel = tabv[5];

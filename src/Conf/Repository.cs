@@ -15,8 +15,8 @@ namespace Program01.Conf
 
         public Model create(string port, int baudrate, string parity1, int databits,string stopbits1)
         {
-            var parity = (Parity)Enum.Parse(typeof(Parity), parity1.ToString());
-            var stopbits = (StopBits)Enum.Parse(typeof(StopBits), stopbits1.ToString());
+            var parity = (Parity)Enum.Parse(typeof(Parity), parity1);
+            var stopbits = (StopBits)Enum.Parse(typeof(StopBits), stopbits1);
             model = new Model(); 
             model.Port = port;
             model.Baudrate = baudrate;
