@@ -73,15 +73,13 @@ namespace Program01.Log
      public void connectComLogToFile(String data, String opis)
      {
          String d=data + " Status: " + opis;
-         int time = IloscUruchomien;
-             Plik_Repository.createFile(pathLogsCOM, d,Convert.ToString(time));
+             Plik_Repository.createFile(pathLogsCOM, d,Convert.ToString(IloscUruchomien));
      }
 
      public void connectProdLogToFile(String data, String opis)
      {
              String d = data + " Status: " + opis;
-             int time = IloscUruchomien;
-             Plik_Repository.createFile(pathLogsProd, d, Convert.ToString(time));
+             Plik_Repository.createFile(pathLogsProd, d, Convert.ToString(IloscUruchomien));
      }
 
      public void countTimesOpten()
