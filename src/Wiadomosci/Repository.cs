@@ -360,9 +360,7 @@ namespace Program01.Wiadomosci
             // Message container
             if (Program01.Produkt.Repository.inDetails == 1 && Program01.Produkt.Repository.IdDetails == id || Program01.Produkt.Repository.inDetails != 1)
             {
-                Model message = new Model();
-
-                message = createMessage(dt, textInfo, option, id);
+                Model message = createMessage(dt, textInfo, option, id);
                 checkNewMessage();
                 insertMessage(message);
             }
@@ -388,14 +386,14 @@ namespace Program01.Wiadomosci
             }
 
             Model[] NewArrayMessage = new Model[ArrayMessage.Length + 1];
-            NewArrayMessage[0] = (Model)newmessage;
+            NewArrayMessage[0] = newmessage;
             Model[] toindex = findAll();
             int i = 1;
             Console.WriteLine(" Licznik: " + toindex.Length);
             foreach (Model message in toindex)
             {
                 message.MessageContent.Margin = new Thickness(0, 40 * i, 0, 0);
-                NewArrayMessage[i] = (Model)message;
+                NewArrayMessage[i] = message;
                 i = i + 1;
             }
             ArrayMessage = NewArrayMessage;
@@ -411,7 +409,7 @@ namespace Program01.Wiadomosci
         public void insertMesgForDetails(Model newmessage)
         {
             Model[] NewArrayMessage = new Model[ArrayMessage.Length + 1];
-            NewArrayMessage[0] = (Model)newmessage;
+            NewArrayMessage[0] = newmessage;
             Model[] toindex = findByIdArray(newmessage.IDProd);
             int i = 1;
             foreach (Model message in toindex)
@@ -419,7 +417,7 @@ namespace Program01.Wiadomosci
                 if (message != null)
                 {
                     message.MessageContent.Margin = new Thickness(0, 40 * i, 0, 0);
-                    NewArrayMessage[i] = (Model)message;
+                    NewArrayMessage[i] = message;
                     i = i + 1;
                 }
             }
@@ -449,7 +447,7 @@ namespace Program01.Wiadomosci
             Model[] toReturn = new Model[item];
             for (int j = 0; j <= item - 1; j++)
             {
-                toReturn[j] = (Model)ArrayMessage[j];
+                toReturn[j] = ArrayMessage[j];
             }
             return toReturn;
         }
