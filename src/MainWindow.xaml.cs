@@ -810,20 +810,19 @@ namespace Program01
 
         public void loadList_language(string path)
         {
-            string pathListLanguage = path;
-            string list_language = Plik_Repo.readFile(pathListLanguage);
+            string list_language = Plik_Repo.readFile(path);
             ListLanguage.ItemsSource = SpliterLanguage(list_language);
         }
 
         public String[] SpliterLanguage(String data)
         {
 
-            String[] MyClass = Regex.Split(data.Trim(), "\r\n");
+            String[] jezyki = Regex.Split(data.Trim(), "\r\n");
 
-            String[] _Data = new String[MyClass.Length];
-            for (int i = 0; i < MyClass.Length; i++)
+            String[] _Data = new String[jezyki.Length];
+            for (int i = 0; i < jezyki.Length; i++)
             {
-                _Data[i] = MyClass[i];
+                _Data[i] = jezyki[i];
             }
             return _Data;
 
