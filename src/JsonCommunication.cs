@@ -51,14 +51,14 @@ namespace Program01
             string path = Plik_Repository.pathProdukt + "\\Emko.sdf";
             SqlCeConnection con = new SqlCeConnection("Data Source=" + path + "");
             con.Open();
-            SqlCeCommand cmdProducenci = new SqlCeCommand("SELECT Nazwa, Opis, Cena, Wersja, Link FROM Polecane WHERE Wersja = " + wersja + "", con);
-            SqlCeDataAdapter adapterProducenci = new SqlCeDataAdapter(cmdProducenci);
-            DataTable tableProducenci = new DataTable("Polecane");
-            adapterProducenci.Fill(tableProducenci);
+            SqlCeCommand cmdPolecane = new SqlCeCommand("SELECT Nazwa, Opis, Cena, Wersja, Link FROM Polecane WHERE Wersja = " + wersja + "", con);
+            SqlCeDataAdapter adapterPolecane = new SqlCeDataAdapter(cmdPolecane);
+            DataTable tablePolecane = new DataTable("Polecane");
+            adapterPolecane.Fill(tablePolecane);
             con.Close();
-            tableProducenci.Columns.Add("Value", typeof(String));
-            tableProducenci.Columns.Add("Key", typeof(Int32));
-            DataRow now = tableProducenci.Rows[tableProducenci.Rows.Count - 1];
+            tablePolecane.Columns.Add("Value", typeof(String));
+            tablePolecane.Columns.Add("Key", typeof(Int32));
+            DataRow now = tablePolecane.Rows[tablePolecane.Rows.Count - 1];
 
             json.Nazwa = now[0].ToString();
             json.Opis = now[1].ToString();
@@ -75,13 +75,13 @@ namespace Program01
                 string path = Plik_Repository.pathProdukt + "\\Emko.sdf";
                 con = new SqlCeConnection("Data Source=" + path + "");
                 con.Open();
-                SqlCeCommand cmdProducenci = new SqlCeCommand("INSERT INTO Polecane (Nazwa, Opis, Cena, Wersja, Link) VALUES (@Nazwa, @Opis, @Cena, @Wersja, @Link)", con);
-                cmdProducenci.Parameters.AddWithValue("@Nazwa", json.Nazwa ?? "");
-                cmdProducenci.Parameters.AddWithValue("@Opis", json.Opis ?? "");
-                cmdProducenci.Parameters.AddWithValue("@Cena", json.Cena);
-                cmdProducenci.Parameters.AddWithValue("@Wersja", json.Wersja);
-                cmdProducenci.Parameters.AddWithValue("@Link", json.link ?? "");
-                cmdProducenci.ExecuteNonQuery();
+                SqlCeCommand cmdPolecane = new SqlCeCommand("INSERT INTO Polecane (Nazwa, Opis, Cena, Wersja, Link) VALUES (@Nazwa, @Opis, @Cena, @Wersja, @Link)", con);
+                cmdPolecane.Parameters.AddWithValue("@Nazwa", json.Nazwa ?? "");
+                cmdPolecane.Parameters.AddWithValue("@Opis", json.Opis ?? "");
+                cmdPolecane.Parameters.AddWithValue("@Cena", json.Cena);
+                cmdPolecane.Parameters.AddWithValue("@Wersja", json.Wersja);
+                cmdPolecane.Parameters.AddWithValue("@Link", json.link ?? "");
+                cmdPolecane.ExecuteNonQuery();
                 con.Close();
 
             }
@@ -93,18 +93,18 @@ namespace Program01
         }
         public DataTable selectTop2Ad()
         {
-            DataTable tableProducenci = null;
+            DataTable tablePolecane = null;
             string path = Plik_Repository.pathProdukt + "\\Emko.sdf";
             SqlCeConnection con = new SqlCeConnection("Data Source=" + path + "");
             con.Open();
-            SqlCeCommand cmdProducenci = new SqlCeCommand("SELECT TOP 2 Nazwa, Opis, Cena, Wersja, Link FROM Polecane ORDER BY idPolecanych DESC", con);
+            SqlCeCommand cmdPolecane = new SqlCeCommand("SELECT TOP 2 Nazwa, Opis, Cena, Wersja, Link FROM Polecane ORDER BY idPolecanych DESC", con);
             try
             {
-                SqlCeDataAdapter adapterProducenci = new SqlCeDataAdapter(cmdProducenci);
-                tableProducenci = new DataTable("Polecane");
-                adapterProducenci.Fill(tableProducenci);
-                tableProducenci.Columns.Add("Value", typeof(String));
-                tableProducenci.Columns.Add("Key", typeof(Int32));
+                SqlCeDataAdapter adapterPolecane = new SqlCeDataAdapter(cmdPolecane);
+                tablePolecane = new DataTable("Polecane");
+                adapterPolecane.Fill(tablePolecane);
+                tablePolecane.Columns.Add("Value", typeof(String));
+                tablePolecane.Columns.Add("Key", typeof(Int32));
 
             }
             catch (Exception)
@@ -115,22 +115,22 @@ namespace Program01
             {
                 con.Close();
             }
-            return tableProducenci;
+            return tablePolecane;
         }
         public JsonCommunication getAdDb(JsonCommunication json)
         {
             string path = Plik_Repository.pathProdukt + "\\Emko.sdf";
             SqlCeConnection con = new SqlCeConnection("Data Source=" + path + "");
             con.Open();
-            SqlCeCommand cmdProducenci = new SqlCeCommand("SELECT TOP 1 Nazwa, Opis, Cena, Wersja, Link FROM Polecane ORDER BY idPolecanych DESC", con);
-            SqlCeDataAdapter adapterProducenci = new SqlCeDataAdapter(cmdProducenci);
-                DataTable tableProducenci = new DataTable("Polecane");
-            adapterProducenci.Fill(tableProducenci);
+            SqlCeCommand cmdPolecane = new SqlCeCommand("SELECT TOP 1 Nazwa, Opis, Cena, Wersja, Link FROM Polecane ORDER BY idPolecanych DESC", con);
+            SqlCeDataAdapter adapterPolecane = new SqlCeDataAdapter(cmdPolecane);
+                DataTable tablePolecane = new DataTable("Polecane");
+            adapterPolecane.Fill(tablePolecane);
             con.Close();
-            tableProducenci.Columns.Add("Value", typeof(String));
-            tableProducenci.Columns.Add("Key", typeof(Int32));
+            tablePolecane.Columns.Add("Value", typeof(String));
+            tablePolecane.Columns.Add("Key", typeof(Int32));
             
-            DataRow now = tableProducenci.Rows[tableProducenci.Rows.Count - 1];
+            DataRow now = tablePolecane.Rows[tablePolecane.Rows.Count - 1];
 
             json.Nazwa = now[0].ToString();
             json.Opis = now[1].ToString();
