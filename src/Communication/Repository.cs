@@ -624,12 +624,12 @@ namespace Program01.Communication
       
         public int readParameter(byte[] tab)
         {
-            int wynik = (int)tab[4];
+            int wynik = tab[4];
             return wynik;
         }
         public int readParam5(byte[] tab)
         {
-            int wynik = (int)tab[5];
+            int wynik = tab[5];
             return wynik;
         }
         public string[] readAll()
@@ -1310,10 +1310,10 @@ namespace Program01.Communication
         public int ReadValue(byte[] tab)
         {
            
-            string regex = System.BitConverter.ToString(tab);
-                string byte_4 = System.Convert.ToString(regex[10]);
-                string byte_5 = System.Convert.ToString(regex[12]);
-                string byte_6 = System.Convert.ToString(regex[13]);
+            string hex = System.BitConverter.ToString(tab);
+                string byte_4 = System.Convert.ToString(hex[10]);
+                string byte_5 = System.Convert.ToString(hex[12]);
+                string byte_6 = System.Convert.ToString(hex[13]);
                 string byte_56 = byte_5 + byte_6;
                 typZnaku = System.Convert.ToInt32(byte_4, 16);
                 int inna = System.Convert.ToInt32(byte_56, 16);
@@ -1367,7 +1367,7 @@ namespace Program01.Communication
         
         public int readData(byte[] tab)
         {
-            int wynik = (int)readingbytet[4];
+            int wynik = readingbytet[4];
             return wynik;
             
         }
@@ -1375,8 +1375,6 @@ namespace Program01.Communication
         {
             int ilosc = tab.Length;
             ushort crc = 0xFFFF;
-            byte Highest_byte = 0xFF;
-            byte Lowest_byte = 0xFF;
             char bitlsb;
             int i, j;
             for (i = 0; i < (tab.Length - 2); i++)
@@ -1390,8 +1388,8 @@ namespace Program01.Communication
                         crc ^= (40961);
                 }
             }
-            crcHigh = Highest_byte = (byte)((crc >> 8) & 0x00FF);
-            crcLow = Lowest_byte = (byte)((byte)(crc) & 0x00FF); 
+            crcHigh = (byte)((crc >> 8) & 0x00FF);
+            crcLow = (byte)(crc & 0x00FF); 
         }
 
         
