@@ -124,7 +124,7 @@ namespace Program01
 
 
 
-                string path_counter = Plik_Repo.readFile(Plik_Repo.pathBellafenLog + "\\Log.txt");
+                string path_counter = Plik_Repo.readFile(Plik_Repo.pathEmkoLog + "\\Log.txt");
                 Int64 Counter = Convert.ToInt64(path_counter);
                 if (Counter == 0)
                 {

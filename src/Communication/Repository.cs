@@ -1305,7 +1305,7 @@ namespace Program01.Communication
             return tab;
         } 
        
-        #region  to czyta tablicê bajtów pochodz¹cych z urz¹dzenia i wstawia jako warroœci np. ostatni_komunikat
+        #region  to czyta tablicę bajtów pochodzących z urządzenia i wstawia jako wartości np. ostatni_komunikat
 
         public int ReadValue(byte[] tab)
         {

@@ -84,11 +84,11 @@ namespace Program01.Log
 
      public void countTimesOpten()
      {
-         String odczyt = Plik_Repository.readFile(Plik_Repository.pathBellafenLog + "\\Log.txt");
+         String odczyt = Plik_Repository.readFile(Plik_Repository.pathEmkoLog + "\\Log.txt");
          string[] codes = Baza_Repository.parsuj(odczyt);
          int time = System.Convert.ToInt32(codes[0]);
          time++;
-         Plik_Repository.saveFile(Plik_Repository.pathBellafenLog + "\\Log.txt", System.Convert.ToString(time));
+         Plik_Repository.saveFile(Plik_Repository.pathEmkoLog + "\\Log.txt", System.Convert.ToString(time));
          IloscUruchomien = time;
      }
  }

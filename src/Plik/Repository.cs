@@ -22,21 +22,21 @@ namespace Program01.Plik
         public string pathProdukt = pathFromexe;
         public string PathExe = pathFromexe;
         public string pathAlarm = Path.Combine(pathFromProgram01, "Alarmy.txt");
-        public string pathBellafenLog = Path.Combine(pathFromBellafen, "Logi\\");
+        public string pathEmkoLog = Path.Combine(pathFromEmko, "Logi\\");
         public string[] NamesFilesArray = new string[50];
         public int[] IdFormFile = new int[50];
         public static String pathFromexe = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
         public static string pathFromBin = Path.GetDirectoryName(pathFromexe);
         public static string pathFromProgram01 = Path.GetDirectoryName(pathFromBin);
         public static string pathFromProgram1 = Path.GetDirectoryName(pathFromProgram01);
-        public static string pathFromBellafen = pathFromexe;
+        public static string pathFromEmko = pathFromexe;
 
         public static string pathsetup = System.Reflection.Assembly.GetExecutingAssembly().Location;
         public static string pathToexe = System.IO.Path.GetDirectoryName(pathsetup);
         public static string pathToBin = Path.GetDirectoryName(pathToexe);
         public static string pathToProgram01 = Path.GetDirectoryName(pathToBin);
         public static string pathToProgram1 = Path.GetDirectoryName(pathToProgram01);
-        public static string pathToBellafen = Path.GetDirectoryName(pathToProgram1);
+        public static string pathToEmko = Path.GetDirectoryName(pathToProgram1);
 
         public string getpathRelese()
         {
